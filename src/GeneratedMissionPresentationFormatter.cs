@@ -7,14 +7,7 @@ using RoR2;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using UniversalSurvivorUnlocks.GameModes;
-using UniversalSurvivorUnlocks.IntroSystem;
-using UniversalSurvivorUnlocks.PauseCommando;
-using UniversalSurvivorUnlocks.UISettings;
-using UniversalSurvivorUnlocks.VoidRaidMission;
 using UnityEngine.Events;
-using USU.Runtime.Missions;
-using USU.Runtime;
 
 namespace UniversalSurvivorUnlocks
 {

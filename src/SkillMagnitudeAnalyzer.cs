@@ -31,7 +31,6 @@ using Object = UnityEngine.Object;
 using Random = System.Random;
 using TMPro;
 
-using static UniversalSurvivorUnlocks.MissionGenerator;
 
 namespace UniversalSurvivorUnlocks
 {

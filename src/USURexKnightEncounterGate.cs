@@ -6,17 +6,9 @@ using R2API.Networking.Interfaces;
 using BepInEx;
 using R2API;
 using R2API.Networking;
-using UniversalSurvivorUnlocks.DataStructs;
-using MonoMod.RuntimeDetour;
-using EntityStates.Diary;
 using UnityEngine.Networking;
 using RoR2.UI;
 using System.Net.Http.Headers;
-using static UniversalSurvivorUnlocks.UniversalPlugin.UnityAssetUtils;
-using UniversalSurvivorUnlocks.Utils;
-using RoR2.Achievements.UESRex;
-using Unity.Jobs;
-using UniversalSurvivorUnlocks.DiarySystem;
 
 namespace UniversalSurvivorUnlocks
 {

@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using BepInEx;
+using BepInEx.Logging;
+using RoR2;
+using UnityEngine;
+using UniversalSurvivorUnlocks;
+using Xunit;
+
+namespace UniversalSurvivorUnlocks.Tests
+{
+    /// <summary>
+    /// Does the host's part once per test process: its own config folder, the plug-in created the
+    /// way BepInEx does it, then the game's onLoad. The plug-in keeps static state, so every test
+    /// shares this start and brings its own run, players and survivors.
+    /// </summary>
+    public sealed partial class PluginFixture : ILogListener
+    {
+        private readonly List<string> lines = new List<string>();
+
+        public PluginFixture()
+        {
+            ConfigFolder = Path.Combine(Path.GetTempPath(), "usu-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(ConfigFolder);
+            Paths.ConfigPath = ConfigFolder;
+            BepInEx.Logging.Logger.Listeners.Add(this);
+            PlaceHostContent();
+            Plugin = new GameObject("BepInEx_Manager").AddComponent<UniversalPlugin>();
+            RoR2Application.onLoad?.Invoke();
+        }
+
+        /// <summary>Each part's test file puts its survivors into the host's catalogs here, before the start.</summary>
+        partial void PlaceHostContent();
+
+        public string ConfigFolder { get; }
+        public UniversalPlugin Plugin { get; }
+        public string PluginConfigPath => Path.Combine(ConfigFolder, "com.dalbelix.UniversalSurvivorUnlocks.cfg");
+
+        public IReadOnlyList<string> Lines
+        {
+            get
+            {
+                lock (lines)
+                {
+                    return lines.ToList();
+                }
+            }
+        }
+
+        public void LogEvent(object sender, LogEventArgs eventArgs)
+        {
+            lock (lines)
+            {
+                lines.Add(eventArgs.Data?.ToString() ?? string.Empty);
+            }
+        }
+    }
+
+    [CollectionDefinition("Plugin")]
+    public sealed class PluginCollection : ICollectionFixture<PluginFixture>
+    {
+    }
+}
