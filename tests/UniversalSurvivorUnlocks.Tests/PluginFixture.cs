@@ -26,13 +26,23 @@ namespace UniversalSurvivorUnlocks.Tests
             Directory.CreateDirectory(ConfigFolder);
             Paths.ConfigPath = ConfigFolder;
             BepInEx.Logging.Logger.Listeners.Add(this);
-            PlaceHostContent();
+            PlaceCatalogContent();
+            PlaceTextContent();
+            PlaceAnalysisContent();
+            PlaceRuntimeContent();
+            PlaceObjectiveContent();
+            PlaceCampaignContent();
             Plugin = new GameObject("BepInEx_Manager").AddComponent<UniversalPlugin>();
             RoR2Application.onLoad?.Invoke();
         }
 
-        /// <summary>Each part's test file puts its survivors into the host's catalogs here, before the start.</summary>
-        partial void PlaceHostContent();
+        // Each part's test file puts its survivors into the host's catalogs before the start.
+        partial void PlaceCatalogContent();
+        partial void PlaceTextContent();
+        partial void PlaceAnalysisContent();
+        partial void PlaceRuntimeContent();
+        partial void PlaceObjectiveContent();
+        partial void PlaceCampaignContent();
 
         public string ConfigFolder { get; }
         public UniversalPlugin Plugin { get; }
