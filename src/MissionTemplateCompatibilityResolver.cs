@@ -62,10 +62,10 @@ namespace UniversalSurvivorUnlocks
                     // profile that matches this one by id or body name.
                     ResolveAlternativePerformers(profile, family, profiles, out var alternativePerformers, out var unlockedAlternativePerformers);
                     float feasibility = ResolvePerformerFeasibilityScore(family, alternativePerformers, unlockedAlternativePerformers);
-                    // Without a matching challenge assessment, tier defaults to Advanced and
-                    // complexity to Medium.
-                    var tier = challenge != null ? challenge.ResolvedTier : ChallengeTier.Advanced;
-                    var complexity = challenge != null ? challenge.GameplayComplexity : GameplayComplexityLevel.Medium;
+                    // Without a matching challenge assessment, tier defaults to Tier3 and
+                    // complexity to Level3.
+                    var tier = challenge != null ? challenge.ResolvedTier : ChallengeTier.Tier3;
+                    var complexity = challenge != null ? challenge.GameplayComplexity : GameplayComplexityLevel.Level3;
                     float tierFit = ResolveTierFitScore(family, tier);
                     // The score weights theme at 70%, feasibility at 20% and tier fit at 10%. For
                     // example, theme 80, feasibility 95 and tier fit 85 give 56 + 19 + 8.5 = 83.5,
@@ -251,13 +251,13 @@ namespace UniversalSurvivorUnlocks
         {
             switch (family)
             {
-                // CombatKills prefers Veteran, the same tier as HealingSupport and
+                // CombatKills prefers Tier2, the same tier as HealingSupport and
                 // ProjectileCombat.
                 case MissionTemplateFamily.CombatKills:
-                    return (int)ChallengeTier.Veteran;
+                    return (int)ChallengeTier.Tier2;
                 case MissionTemplateFamily.HealingSupport:
                 case MissionTemplateFamily.ProjectileCombat:
-                    return (int)ChallengeTier.Veteran;
+                    return (int)ChallengeTier.Tier2;
                 case MissionTemplateFamily.BossFinisher:
                 case MissionTemplateFamily.StatusEffect:
                 case MissionTemplateFamily.DefenseSurvival:
@@ -265,16 +265,16 @@ namespace UniversalSurvivorUnlocks
                 case MissionTemplateFamily.MeleeCombat:
                 case MissionTemplateFamily.AreaControl:
                 case MissionTemplateFamily.SelfBuffMastery:
-                    return (int)ChallengeTier.Advanced;
+                    return (int)ChallengeTier.Tier3;
                 case MissionTemplateFamily.Execution:
                 case MissionTemplateFamily.CriticalHit:
                 case MissionTemplateFamily.Backstab:
                 case MissionTemplateFamily.AirborneCombat:
                 case MissionTemplateFamily.SummonMinion:
                 case MissionTemplateFamily.ResourceMastery:
-                    return (int)ChallengeTier.Elite;
+                    return (int)ChallengeTier.Tier4;
                 default:
-                    return (int)ChallengeTier.Advanced;
+                    return (int)ChallengeTier.Tier3;
             }
         }
 
