@@ -223,10 +223,11 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
     }
 
-    /// <summary>The engine's frame loop: runs Awake when a component is added and Update on each live, enabled behaviour per tick.</summary>
+    /// <summary>The engine's frame loop: runs Awake when a component is added, Start before its first tick and Update on each live, enabled behaviour per tick.</summary>
     public static class HostLoop
     {
         private static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+        private static readonly HashSet<MonoBehaviour> unstarted = new HashSet<MonoBehaviour>();
 
         public static void Tick(float deltaTime)
         {
@@ -235,6 +236,14 @@ namespace UnityEngine
             Time.unscaledTime += deltaTime;
             Time.time += deltaTime;
             behaviours.RemoveAll(b => b.IsDestroyed);
+            foreach (MonoBehaviour behaviour in behaviours.ToArray())
+            {
+                if (!behaviour.IsDestroyed && behaviour.isActiveAndEnabled && unstarted.Remove(behaviour))
+                {
+                    Invoke(behaviour, "Start");
+                }
+            }
+
             foreach (MonoBehaviour behaviour in behaviours.ToArray())
             {
                 if (!behaviour.IsDestroyed && behaviour.isActiveAndEnabled)
@@ -249,6 +258,7 @@ namespace UnityEngine
             if (component is MonoBehaviour behaviour)
             {
                 behaviours.Add(behaviour);
+                unstarted.Add(behaviour);
             }
 
             Invoke(component, "Awake");

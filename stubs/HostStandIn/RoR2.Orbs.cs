@@ -1,0 +1,59 @@
+// Stand-in for the game's orbs (homing effects such as N'kuhana's skulls) and the orb manager's AddOrb hook.
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace RoR2.Orbs
+{
+    public partial class Orb
+    {
+        public Vector3 origin;
+    }
+
+    /// <summary>The skull N'kuhana's Opinion launches; <see cref="attacker"/> is the launching body's object.</summary>
+    public partial class DevilOrb : Orb
+    {
+        public GameObject attacker;
+        public float damageValue;
+    }
+
+    public partial class OrbManager : MonoBehaviour
+    {
+        private readonly List<Orb> orbs = new List<Orb>();
+
+        public static OrbManager instance { get; private set; }
+
+        public int orbCount => orbs.Count;
+
+        private void Awake()
+        {
+            instance = this;
+        }
+
+        public void AddOrb(Orb orb) => On.RoR2.Orbs.OrbManager.Run(this, orb, (self, o) => self.orbs.Add(o));
+    }
+}
+
+namespace On.RoR2.Orbs
+{
+    public static partial class OrbManager
+    {
+        public delegate void orig_AddOrb(global::RoR2.Orbs.OrbManager self, global::RoR2.Orbs.Orb orb);
+
+        public delegate void hook_AddOrb(orig_AddOrb orig, global::RoR2.Orbs.OrbManager self, global::RoR2.Orbs.Orb orb);
+
+        public static event hook_AddOrb AddOrb;
+
+        /// <summary>Runs the hooks, the last added outermost, with the real body innermost.</summary>
+        internal static void Run(global::RoR2.Orbs.OrbManager self, global::RoR2.Orbs.Orb orb, orig_AddOrb body)
+        {
+            orig_AddOrb chain = body;
+            foreach (hook_AddOrb hook in AddOrb?.GetInvocationList() ?? new System.Delegate[0])
+            {
+                orig_AddOrb inner = chain;
+                chain = (s, o) => hook(inner, s, o);
+            }
+
+            chain(self, orb);
+        }
+    }
+}

@@ -1,0 +1,49 @@
+// Stand-in for the game's projectiles: the controller with its owner, its Start hook, and the radial force of gravity projectiles.
+using UnityEngine;
+
+namespace RoR2.Projectile
+{
+    /// <summary>A fired projectile; the engine runs Start on the first tick after it is made.</summary>
+    public partial class ProjectileController : MonoBehaviour
+    {
+        public GameObject owner;
+
+        public bool started { get; private set; }
+
+        private void Start() => On.RoR2.Projectile.ProjectileController.Run(this, self => self.started = true);
+    }
+}
+
+namespace RoR2
+{
+    /// <summary>Pulls bodies inside <see cref="radius"/> toward the object's position.</summary>
+    public partial class RadialForce : MonoBehaviour
+    {
+        public float radius;
+    }
+}
+
+namespace On.RoR2.Projectile
+{
+    public static partial class ProjectileController
+    {
+        public delegate void orig_Start(global::RoR2.Projectile.ProjectileController self);
+
+        public delegate void hook_Start(orig_Start orig, global::RoR2.Projectile.ProjectileController self);
+
+        public static event hook_Start Start;
+
+        /// <summary>Runs the hooks, the last added outermost, with the real body innermost.</summary>
+        internal static void Run(global::RoR2.Projectile.ProjectileController self, orig_Start body)
+        {
+            orig_Start chain = body;
+            foreach (hook_Start hook in Start?.GetInvocationList() ?? new System.Delegate[0])
+            {
+                orig_Start inner = chain;
+                chain = s => hook(inner, s);
+            }
+
+            chain(self);
+        }
+    }
+}
