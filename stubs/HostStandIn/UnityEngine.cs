@@ -72,9 +72,9 @@ namespace UnityEngine
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
-            transform = new Transform();
+            transform = components.Contains(typeof(RectTransform)) ? new RectTransform() : new Transform();
             Attach(transform);
-            foreach (Type type in components)
+            foreach (Type type in components.Where(t => !typeof(Transform).IsAssignableFrom(t)))
             {
                 AddComponent(type);
             }
@@ -226,7 +226,7 @@ namespace UnityEngine
     /// <summary>The engine's frame loop: runs Awake when a component is added and Update on each live, enabled behaviour per tick.</summary>
     public static class HostLoop
     {
-        private static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+        internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 
         public static void Tick(float deltaTime)
         {
