@@ -12,10 +12,3 @@ namespace R2API.Networking.Interfaces
     {
     }
 }
-
-namespace UnityEngine.Networking
-{
-    public partial class NetworkServer
-    {
-    }
-}
