@@ -197,6 +197,7 @@ My knees and hands struck the floor. I felt cold stone, the weight of my body an
             if (value.Equals("Bandit2", StringComparison.OrdinalIgnoreCase)) value = "Bandit";
             if (value.Equals("Treebot", StringComparison.OrdinalIgnoreCase)) value = "REX";
             if (value.Equals("Croco", StringComparison.OrdinalIgnoreCase)) value = "Acrid";
+            if (value.Equals("Merc", StringComparison.OrdinalIgnoreCase)) value = "Mercenary";
             // Only names with a story in Es are returned. Anything else becomes null, and
             // RecordForProfile then stores it as "Unknown".
             return Es.ContainsKey(value) ? value : null;
