@@ -1,0 +1,186 @@
+// Stand-in for the game's bullet and blast attacks (with their On hooks), Unity's active scene and physics ray casts against ground the host placed.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+namespace RoR2
+{
+    /// <summary>A hitscan attack; the host fires it through <see cref="Fire"/>, which runs the hook chain.</summary>
+    public partial class BulletAttack
+    {
+        public GameObject owner;
+        public uint bulletCount = 1;
+
+        public void Fire() => On.RoR2.BulletAttack.Run(this, self => { });
+    }
+
+    /// <summary>An explosion: every live body other than the attacker's own within <see cref="radius"/> of <see cref="position"/> is hit.</summary>
+    public partial class BlastAttack
+    {
+        public GameObject attacker;
+        public Vector3 position;
+        public float radius;
+
+        public struct Result
+        {
+            public int hitCount;
+        }
+
+        public Result Fire() => On.RoR2.BlastAttack.Run(this, self => self.CountHits());
+
+        private Result CountHits()
+        {
+            int hits = HostLoop.behaviours.OfType<CharacterBody>()
+                .Count(body => body && body.gameObject.activeInHierarchy && body.gameObject != attacker && Vector3.Distance(body.corePosition, position) <= radius);
+            return new Result { hitCount = hits };
+        }
+    }
+
+    /// <summary>The game's named physics layers.</summary>
+    public partial struct LayerIndex
+    {
+        public LayerIndex(int intVal)
+        {
+            this.intVal = intVal;
+        }
+
+        public int intVal { get; }
+
+        public int mask => 1 << intVal;
+
+        public static readonly LayerIndex world = new LayerIndex(11);
+    }
+}
+
+namespace On.RoR2
+{
+    public static partial class BulletAttack
+    {
+        public delegate void orig_Fire(global::RoR2.BulletAttack self);
+
+        public delegate void hook_Fire(orig_Fire orig, global::RoR2.BulletAttack self);
+
+        public static event hook_Fire Fire;
+
+        /// <summary>Runs the hooks, the last added outermost, with the real body innermost.</summary>
+        internal static void Run(global::RoR2.BulletAttack self, orig_Fire body)
+        {
+            orig_Fire chain = body;
+            foreach (hook_Fire hook in Fire?.GetInvocationList() ?? new Delegate[0])
+            {
+                orig_Fire inner = chain;
+                chain = s => hook(inner, s);
+            }
+
+            chain(self);
+        }
+    }
+
+    public static partial class BlastAttack
+    {
+        public delegate global::RoR2.BlastAttack.Result orig_Fire(global::RoR2.BlastAttack self);
+
+        public delegate global::RoR2.BlastAttack.Result hook_Fire(orig_Fire orig, global::RoR2.BlastAttack self);
+
+        public static event hook_Fire Fire;
+
+        /// <summary>Runs the hooks, the last added outermost, with the real body innermost.</summary>
+        internal static global::RoR2.BlastAttack.Result Run(global::RoR2.BlastAttack self, orig_Fire body)
+        {
+            orig_Fire chain = body;
+            foreach (hook_Fire hook in Fire?.GetInvocationList() ?? new Delegate[0])
+            {
+                orig_Fire inner = chain;
+                chain = s => hook(inner, s);
+            }
+
+            return chain(self);
+        }
+    }
+}
+
+namespace UnityEngine
+{
+    public enum QueryTriggerInteraction
+    {
+        UseGlobal,
+        Ignore,
+        Collide
+    }
+
+    public partial struct RaycastHit
+    {
+        public Vector3 point { get; set; }
+        public float distance { get; set; }
+    }
+
+    /// <summary>
+    /// Ray casts against horizontal ground planes the host placed (<see cref="PlaceGround"/>); with
+    /// no ground placed, every ray hits nothing.
+    /// </summary>
+    public static partial class Physics
+    {
+        private static readonly List<(float height, int layer)> grounds = new List<(float, int)>();
+
+        public const int DefaultRaycastLayers = ~(1 << 2);
+
+        /// <summary>Host: places an endless horizontal ground at this height on this layer (the world layer by default).</summary>
+        public static void PlaceGround(float height, int layer = 11) => grounds.Add((height, layer));
+
+        /// <summary>Host: removes every ground placed so far (the stage is unloaded).</summary>
+        public static void ClearGround() => grounds.Clear();
+
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask, QueryTriggerInteraction queryTriggerInteraction)
+            => Raycast(origin, direction, out _, maxDistance, layerMask);
+
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
+        {
+            hitInfo = default;
+            float length = direction.magnitude;
+            if (length <= 0f || Math.Abs(direction.y) < 1e-6f)
+            {
+                return false;
+            }
+
+            bool found = false;
+            foreach ((float height, int layer) in grounds)
+            {
+                if ((layerMask & (1 << layer)) == 0)
+                {
+                    continue;
+                }
+
+                // Distance along the normalized ray to the plane y = height.
+                float distance = (height - origin.y) / direction.y * length;
+                if (distance < 0f || distance > maxDistance || (found && distance >= hitInfo.distance))
+                {
+                    continue;
+                }
+
+                found = true;
+                hitInfo = new RaycastHit { point = origin + direction * (distance / length), distance = distance };
+            }
+
+            return found;
+        }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public partial struct Scene
+    {
+        public string name { get; internal set; }
+    }
+
+    public static partial class SceneManager
+    {
+        private static Scene active = new Scene { name = string.Empty };
+
+        public static Scene GetActiveScene() => active;
+
+        /// <summary>Host: loads a scene by name, which becomes the active scene.</summary>
+        public static void LoadScene(string sceneName) => active = new Scene { name = sceneName ?? string.Empty };
+    }
+}
