@@ -1,4 +1,4 @@
-// Stand-in for host namespaces the plug-in's text files import without using a member: HG, Unity's events and event system, Unity UI, TextMeshPro and the game's UI.
+// Stand-in for host namespaces the plug-in's text files import without using a member: HG and Unity's events and event system.
 namespace HG
 {
     public static partial class ArrayUtils
@@ -16,27 +16,6 @@ namespace UnityEngine.Events
 namespace UnityEngine.EventSystems
 {
     public partial class EventSystem
-    {
-    }
-}
-
-namespace UnityEngine.UI
-{
-    public partial class Image
-    {
-    }
-}
-
-namespace TMPro
-{
-    public partial class TextMeshProUGUI
-    {
-    }
-}
-
-namespace RoR2.UI
-{
-    public partial class HGTextMeshProUGUI
     {
     }
 }

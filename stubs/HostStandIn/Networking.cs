@@ -145,7 +145,7 @@ namespace R2API.Networking.Interfaces
         void Deserialize(NetworkReader reader);
     }
 
-    public interface INetMessage : ISerializableObject
+    public partial interface INetMessage : ISerializableObject
     {
         void OnReceived();
     }
