@@ -27,9 +27,6 @@ namespace UniversalSurvivorUnlocks.Tests
         /// <summary>The game's own content pack; survivors in it count as vanilla, any other pack as modded.</summary>
         public const string VanillaPack = "RoR2.BaseContent";
 
-        /// <summary>English texts of every token made here (token → text).</summary>
-        public static readonly Dictionary<string, string> EnglishTexts = new Dictionary<string, string>();
-
         /// <summary>
         /// Adds a survivor: a body prefab named <paramref name="bodyName"/> with CharacterBody,
         /// SkillLocator and one GenericSkill per slot, a SurvivorDef (tokens BODY_NAME,
@@ -127,7 +124,8 @@ namespace UniversalSurvivorUnlocks.Tests
 
         private static string Token(string token, string english)
         {
-            EnglishTexts[token] = english ?? "";
+            // The game's English language file holds the survivor's texts.
+            Language.english.SetStringByToken(token, english ?? "");
             return token;
         }
     }
