@@ -7,6 +7,8 @@ namespace UniversalSurvivorUnlocks
     {
         public string PresetId { get; set; } = "";
 
+        public string Name { get; set; } = "";
+
         /// <summary>A MissionPresetCategories key.</summary>
         public string Category { get; set; } = "";
 
