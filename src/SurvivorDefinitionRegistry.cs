@@ -12,7 +12,6 @@ namespace UniversalSurvivorUnlocks
             new AH64Definition(),
             new BayonettaDefinition(),
             new BladedancerDefinition(),
-            new CelestialWarTankDefinition(),
             new DarthVaderDefinition(),
             new GwenDefinition(),
             new HelPDefinition(),

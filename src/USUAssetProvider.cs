@@ -28,6 +28,41 @@ namespace UniversalSurvivorUnlocks
             logger = log;
             USUVanillaNativeLogbookBridge.Initialize();
             Run.onServerGameOver += OnServerGameOver;
+            UserProfile.onUnlockableGranted += OnUnlockableGranted;
+        }
+
+        /// <summary>
+        /// When a local profile gains Acrid, Artificer, Bandit, Loader or REX, that survivor's
+        /// diary records the body the player was using.
+        /// </summary>
+        private static void OnUnlockableGranted(UserProfile profile, UnlockableDef unlockable)
+        {
+            if (profile == null || unlockable == null || string.IsNullOrWhiteSpace(profile.name)) return;
+            string unlocked = null;
+            foreach (var def in SurvivorCatalog.survivorDefs)
+                if (def != null && def.unlockableDef == unlockable && def.bodyPrefab != null) { unlocked = def.bodyPrefab.name; break; }
+            if (unlocked == null) return;
+            string player = null;
+            foreach (LocalUser user in LocalUserManager.readOnlyLocalUsersList)
+            {
+                if (user == null || user.userProfile != profile || user.currentNetworkUser == null) continue;
+                foreach (var controller in PlayerCharacterMasterController.instances)
+                {
+                    var master = controller?.master;
+                    if (master == null || master.bodyPrefab == null || MissionPlayerIdentity.GetNetworkUser(master) != user.currentNetworkUser) continue;
+                    player = master.bodyPrefab.name.Replace("(Clone)", "");
+                    break;
+                }
+            }
+            if (string.IsNullOrWhiteSpace(player)) return;
+            switch (NormalizeBody(unlocked))
+            {
+                case "CrocoBody": AcridUSUDiary.RecordForProfile(profile.name, player); break;
+                case "MageBody": ArtificerUSUDiary.RecordForProfile(profile.name, player); break;
+                case "Bandit2Body": BanditUSUDiary.RecordForProfile(profile.name, player); break;
+                case "LoaderBody": LoaderUSUDiary.RecordForProfile(profile.name, player); break;
+                case "TreebotBody": RexUSUDiary.RecordForProfile(profile.name, player); break;
+            }
         }
 
         internal static string NormalizeBody(string body)

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using BepInEx;
+using R2API.Networking;
 using RoR2;
 
 namespace UniversalSurvivorUnlocks
@@ -13,6 +15,9 @@ namespace UniversalSurvivorUnlocks
         private void Awake()
         {
             UsuLog.Initialize(Config);
+            NetworkingAPI.RegisterMessageType<USUVanillaDiaryVictoryMessage>();
+            // Until GameplayRuntimeBootstrap is in the build, the plug-in starts the victory tracker.
+            USUVanillaDiaryVictoryTracker.Initialize(Logger);
             RoR2Application.onLoad += OnContentLoaded;
             Logger.LogInfo("[USU] Plug-in iniciado.");
         }
@@ -20,6 +25,29 @@ namespace UniversalSurvivorUnlocks
         private void OnContentLoaded()
         {
             Logger.LogInfo("[USU] Contenido del juego cargado.");
+            TheEndAchievementLocalization.Register(Logger);
+            HunkLoreRouteStore.RegisterNativeLoreHook(Logger);
+        }
+
+        /// <summary>
+        /// Each survivor definition registers its texts for the installed survivors it matches.
+        /// </summary>
+        private void RegisterSurvivorTexts(IEnumerable<SurvivorInfo> survivors)
+        {
+            int registered = 0;
+            foreach (SurvivorInfo survivor in survivors)
+            {
+                foreach (SurvivorDefinition definition in SurvivorDefinitionRegistry.Registered)
+                {
+                    if (definition.Matches(survivor))
+                    {
+                        definition.RegisterInstalledLocalization(survivor, Logger);
+                        registered++;
+                    }
+                }
+            }
+
+            Logger.LogInfo("[LOCALIZATION] Textos de supervivientes registrados: " + registered + ".");
         }
     }
 }

@@ -1,4 +1,5 @@
 // Stand-in for the game's character models and skins: the model locator, the skin controller, skin definitions and the skin catalog.
+using System;
 using UnityEngine;
 
 namespace UnityEngine
@@ -24,5 +25,17 @@ namespace RoR2
     {
         public string nameToken;
         public UnlockableDef unlockableDef;
+    }
+
+    /// <summary>Each body's skins: the ones its model's skin controller offers.</summary>
+    public static partial class SkinCatalog
+    {
+        public static SkinDef[] GetBodySkins(BodyIndex bodyIndex)
+        {
+            GameObject prefab = BodyCatalog.GetBodyPrefab(bodyIndex);
+            ModelLocator locator = prefab != null ? prefab.GetComponent<ModelLocator>() : null;
+            ModelSkinController controller = locator != null && locator.modelTransform != null ? locator.modelTransform.GetComponent<ModelSkinController>() : null;
+            return controller != null && controller.skins != null ? controller.skins : Array.Empty<SkinDef>();
+        }
     }
 }
