@@ -2,13 +2,6 @@
 using System;
 using UnityEngine;
 
-namespace UnityEngine
-{
-    public partial class ScriptableObject : Object
-    {
-    }
-}
-
 namespace RoR2
 {
     public partial class ModelLocator : MonoBehaviour

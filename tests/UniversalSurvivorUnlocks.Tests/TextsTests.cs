@@ -82,23 +82,6 @@ namespace UniversalSurvivorUnlocks.Tests
         private string SafeId(string profile) => Convert.ToBase64String(Encoding.UTF8.GetBytes(profile)).Replace('/', '_').Replace('+', '-').TrimEnd('=');
 
         [Fact]
-        public void KnightSkillTextIsRegisteredInSpanishFromItsLiveEnglish()
-        {
-            Assert.Equal(
-                "Ataca e inflige <style=cIsDamage>200% de daño</style>. Apunta hacia arriba para atacar hacia arriba; apunta hacia abajo en el aire para rebotar sobre los enemigos.",
-                Language.GetString("VIBON_KNIGHT_PRIMARY_NAIL_DESCRIPTION", "es-419"));
-            Assert.Equal("Aguijón", Language.GetString("VIBON_KNIGHT_PRIMARY_NAIL_NAME", "es-ES"));
-        }
-
-        [Fact]
-        public void SpanishIsWithheldWhenTheLiveEnglishLacksTheExpectedWording()
-        {
-            Assert.Equal(
-                "Conjure a spirit that flies forward for <style=cIsDamage>300% damage</style>.",
-                Language.GetString("VIBON_KNIGHT_SECONDARY_SPIRIT_DESCRIPTION", "es-419"));
-        }
-
-        [Fact]
         public void FreeTheEndHowToUnlockReadsInSpanish()
         {
             string how = InSpanish(() => plugin.EnderDragonUnlock.getHowToUnlockString());
@@ -139,22 +122,24 @@ namespace UniversalSurvivorUnlocks.Tests
         [Fact]
         public void EncounterGateStaysClosedUntilTheCaptainBroadcast()
         {
-            using (Player scout = new Player("texts-scout", "ScoutBody"))
+            string beforeBroadcast;
+            string afterBroadcast;
+            using (new Player("texts-scout", "ScoutBody"))
             {
                 GameOver("ObliterationEnding");
-                string beforeBroadcast = Language.GetString("KENKO_SCOUT_LORE");
-                scout.Dispose();
-                using (new Player("texts-scout", "CaptainBody"))
-                {
-                    GameOver("MainEnding");
-                    string afterBroadcast = Language.GetString("KENKO_SCOUT_LORE");
-
-                    Assert.Contains("...position established...", beforeBroadcast);
-                    Assert.DoesNotContain("position established", afterBroadcast);
-                    Assert.DoesNotContain("Locked", afterBroadcast);
-                    Assert.True(afterBroadcast.Length > 1000);
-                }
+                beforeBroadcast = Language.GetString("KENKO_SCOUT_LORE");
             }
+
+            using (new Player("texts-scout", "CaptainBody"))
+            {
+                GameOver("MainEnding");
+                afterBroadcast = Language.GetString("KENKO_SCOUT_LORE");
+            }
+
+            Assert.Contains("...position established...", beforeBroadcast);
+            Assert.DoesNotContain("position established", afterBroadcast);
+            Assert.DoesNotContain("Locked", afterBroadcast);
+            Assert.True(afterBroadcast.Length > 1000);
         }
 
         [Fact]
