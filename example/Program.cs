@@ -4,7 +4,9 @@ using System.IO;
 using BepInEx;
 using BepInEx.Logging;
 using RoR2;
+using RoR2.ContentManagement;
 using UnityEngine;
+using UnityEngine.Networking;
 using UniversalSurvivorUnlocks;
 
 namespace Example
@@ -23,9 +25,93 @@ namespace Example
             BepInEx.Logging.Logger.Listeners.Add(new ConsoleListener());
             Console.WriteLine("Config folder: " + Paths.ConfigPath);
 
+            UserProfile profile = PlaceTextContent();
+
             new GameObject("BepInEx_Manager").AddComponent<UniversalPlugin>();
             RoR2Application.onLoad?.Invoke();
             HostLoop.Tick(0.02f);
+
+            PlayCaptainRun(profile);
+        }
+
+        /// <summary>The game's texts and a few survivors: vanilla Huntress and Captain, a modded Knight and a mod's "Free the End" skin.</summary>
+        private static UserProfile PlaceTextContent()
+        {
+            Language.english.SetStringByToken("UNLOCK_VIA_ACHIEVEMENT_FORMAT", "Complete the '{0}' challenge to unlock.\n{1}");
+            Language.FindOrCreateLanguage("es-419").SetStringByToken("UNLOCK_VIA_ACHIEVEMENT_FORMAT", "Completa el desafío «{0}» para desbloquear.\n{1}");
+            ContentPack game = new ContentPack { identifier = "RoR2.BaseContent" };
+            AddSurvivor(game, "HuntressBody", "HUNTRESS_BODY", "Huntress", "She was the finest archer of her guild.");
+            AddSurvivor(game, "CaptainBody", "CAPTAIN_BODY", "Captain", "The captain of the UES Safe Travels.");
+            ContentManager.AddContentPack(game);
+
+            ContentPack knight = new ContentPack { identifier = "com.fanto.TheKnight" };
+            AddSurvivor(knight, "KnightBody", "VIBON_KNIGHT", "The Knight", "A silent vessel.");
+            Language.english.SetStringByToken("VIBON_KNIGHT_PRIMARY_NAIL_DESCRIPTION", "Slash for <style=cIsDamage>220% damage</style>. Aim up to slash upward; aim down in the air to pogo off enemies.");
+            ContentManager.AddContentPack(knight);
+
+            ContentPack end = new ContentPack { identifier = "com.example.TheEnd" };
+            UnlockableDef dragon = new UnlockableDef { cachedName = "Skins.Dragon.Ender", nameToken = "ENDER_UNLOCKABLE_NAME" };
+            end.unlockableDefs.Add(dragon);
+            GameObject dragonBody = AddSurvivor(end, "DragonBody", "DRAGON_BODY", "Dragon", "");
+            GameObject model = new GameObject("mdlDragon");
+            model.transform.SetParent(dragonBody.transform);
+            dragonBody.AddComponent<ModelLocator>().modelTransform = model.transform;
+            model.AddComponent<ModelSkinController>().skins = new[] { new SkinDef { nameToken = "ENDER_SKIN_NAME", unlockableDef = dragon } };
+            Language.english.SetStringByToken("ENDER_SKIN_NAME", "Ender Dragon");
+            Language.english.SetStringByToken("FREE_THE_END_NAME", "Free the End");
+            Language.english.SetStringByToken("FREE_THE_END_DESCRIPTION", "Defeat the Ender Dragon and leave The End through its exit portal.");
+            ContentManager.AddContentPack(end);
+            AchievementManager.AddAchievementDef(new AchievementDef { identifier = "FreeTheEnd", nameToken = "FREE_THE_END_NAME", descriptionToken = "FREE_THE_END_DESCRIPTION", unlockableRewardIdentifier = dragon.cachedName });
+
+            return LocalUserManager.AddLocalUser(new UserProfile { name = "ExamplePlayer", fileName = "ExamplePlayer.xml" }).userProfile;
+        }
+
+        private static GameObject AddSurvivor(ContentPack pack, string bodyName, string prefix, string englishName, string englishLore)
+        {
+            GameObject prefab = new GameObject(bodyName);
+            prefab.AddComponent<CharacterBody>().baseNameToken = prefix + "_NAME";
+            Language.english.SetStringByToken(prefix + "_NAME", englishName);
+            Language.english.SetStringByToken(prefix + "_LORE", englishLore);
+            pack.bodyPrefabs.Add(prefab);
+            pack.survivorDefs.Add(new SurvivorDef { cachedName = bodyName, bodyPrefab = prefab, displayNameToken = prefix + "_NAME" });
+            return prefab;
+        }
+
+        /// <summary>One player wins a run as Captain by escaping the Moon; the texts are read before and after.</summary>
+        private static void PlayCaptainRun(UserProfile profile)
+        {
+            Print("Huntress lore before the run", Language.GetString("HUNTRESS_BODY_LORE"));
+            Print("Knight nail (es-419)", Language.GetString("VIBON_KNIGHT_PRIMARY_NAIL_DESCRIPTION", "es-419"));
+            LocalUser local = LocalUserManager.GetFirstLocalUser();
+            GameObject userObject = new GameObject("NetworkUser ExamplePlayer");
+            userObject.AddComponent<NetworkIdentity>();
+            local.currentNetworkUser = userObject.AddComponent<NetworkUser>();
+            GameObject master = new GameObject("ExamplePlayer Master");
+            master.AddComponent<CharacterMaster>().bodyPrefab = BodyCatalog.FindBodyPrefab("CaptainBody");
+            master.AddComponent<PlayerCharacterMasterController>().networkUser = local.currentNetworkUser;
+            Run run = new GameObject("Run").AddComponent<Run>();
+            run.BeginGameOver(new GameEndingDef { cachedName = "MainEnding" });
+            Print("Huntress lore after a Captain moon escape", Language.GetString("HUNTRESS_BODY_LORE"));
+            Print("Scout lore after the broadcast", Language.GetString("KENKO_SCOUT_LORE"));
+            Print("HUNK lore (no route stored)", Language.GetString("ROB_HUNK_BODY_LORE"));
+            Language.SetCurrentLanguage("es-419");
+            Print("Free the End how-to (es-419)", BodyCatalog.FindBodyPrefab("DragonBody").GetComponent<ModelLocator>().modelTransform.GetComponent<ModelSkinController>().skins[0].unlockableDef.getHowToUnlockString());
+            Print("Huntress lore (es-419)", Language.GetString("HUNTRESS_BODY_LORE"));
+            Language.SetCurrentLanguage("en");
+        }
+
+        /// <summary>Prints the text's first line and each appended page's heading with its first line.</summary>
+        private static void Print(string title, string text)
+        {
+            string[] lines = (text ?? "").Split('\n');
+            Console.WriteLine("== " + title + " ==");
+            for (int i = 0; i < lines.Length; i++)
+            {
+                if (i == 0 || lines[i].Contains("</b></size>") || (i > 0 && lines[i - 1].Contains("</b></size>")))
+                {
+                    Console.WriteLine("   " + (lines[i].Length > 110 ? lines[i].Substring(0, 110) + "…" : lines[i]));
+                }
+            }
         }
     }
 }
