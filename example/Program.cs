@@ -1,10 +1,13 @@
 // The host's part: what BepInEx and the game do to load and drive the plug-in, against the stand-in.
 using System;
 using System.IO;
+using System.Linq;
+using System.Collections.Generic;
 using BepInEx;
 using BepInEx.Logging;
 using RoR2;
 using RoR2.ContentManagement;
+using RoR2.Skills;
 using UnityEngine;
 using UnityEngine.Networking;
 using UniversalSurvivorUnlocks;
@@ -26,10 +29,12 @@ namespace Example
             Console.WriteLine("Config folder: " + Paths.ConfigPath);
 
             UserProfile profile = PlaceTextContent();
+            PlaceCatalogContent();
 
             new GameObject("BepInEx_Manager").AddComponent<UniversalPlugin>();
             RoR2Application.onLoad?.Invoke();
             HostLoop.Tick(0.02f);
+            PrintSurvivorsJson();
 
             PlayCaptainRun(profile);
         }
@@ -64,6 +69,70 @@ namespace Example
             AchievementManager.AddAchievementDef(new AchievementDef { identifier = "FreeTheEnd", nameToken = "FREE_THE_END_NAME", descriptionToken = "FREE_THE_END_DESCRIPTION", unlockableRewardIdentifier = dragon.cachedName });
 
             return LocalUserManager.AddLocalUser(new UserProfile { name = "ExamplePlayer", fileName = "ExamplePlayer.xml" }).userProfile;
+        }
+
+        /// <summary>
+        /// A modded survivor with skills and a locked variant, and the player's Survivors.json from
+        /// an older version (written once): schema 1, a hand-edited entry with a key this version
+        /// does not know, and an entry whose mod is no longer installed.
+        /// </summary>
+        private static void PlaceCatalogContent()
+        {
+            ContentPack pack = new ContentPack { identifier = "com.example.Gunslinger" };
+            GameObject prefab = AddSurvivor(pack, "GunslingerBody", "EXAMPLE_GUNSLINGER", "Gunslinger", "A drifter with two revolvers.");
+            pack.survivorDefs[pack.survivorDefs.Count - 1].unlockableDef = new UnlockableDef { cachedName = "Characters.Gunslinger" };
+            SkillLocator locator = prefab.AddComponent<SkillLocator>();
+            locator.primary = AddSkill(prefab, "primary", "EXAMPLE_GUNSLINGER_FAN", "Fan the Hammer", "Fire six shots for 6x80% damage.", "EXAMPLE_GUNSLINGER_AIM", "Steady Aim", "Fire one shot for 400% damage.");
+            locator.utility = AddSkill(prefab, "utility", "EXAMPLE_GUNSLINGER_ROLL", "Tumble", "Roll forward and reload.");
+            ContentManager.AddContentPack(pack);
+
+            string json = Path.Combine(Paths.ConfigPath, "UniversalSurvivorUnlocks", "Survivors.json");
+            if (!File.Exists(json))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(json));
+                File.WriteAllText(json, "{ \"schemaVersion\": 1, \"availableSurvivors\": {"
+                    + " \"GunslingerBody\": { \"bodyName\": \"GunslingerBody\", \"playerNote\": \"my favourite\", \"challenge\": { \"enabled\": true, \"name\": \"High Noon\", \"missionConfig\": { \"provider\": \"Custom\", \"selectionMode\": \"UserSelected\", \"source\": \"Custom\" },"
+                    + " \"Mission\": { \"routes\": [ { \"id\": \"main\", \"objectives\": [ { \"id\": \"kills_12\", \"type\": \"Kill\", \"amount\": 12 } ] } ] } } },"
+                    + " \"RetiredBody\": { \"bodyName\": \"RetiredBody\", \"source\": \"com.example.Retired\", \"challenge\": { \"enabled\": true, \"name\": \"Old Glory\" } } } }");
+            }
+        }
+
+        /// <summary>A GenericSkill whose family holds one variant per (token, name, description) triple; variants after the first are locked.</summary>
+        private static GenericSkill AddSkill(GameObject prefab, string slot, params string[] texts)
+        {
+            List<SkillFamily.Variant> variants = new List<SkillFamily.Variant>();
+            for (int i = 0; i + 2 < texts.Length; i += 3)
+            {
+                Language.english.SetStringByToken(texts[i] + "_NAME", texts[i + 1]);
+                Language.english.SetStringByToken(texts[i] + "_DESCRIPTION", texts[i + 2]);
+                SkillDef skill = new SkillDef { skillName = texts[i + 1].Replace(" ", ""), skillNameToken = texts[i] + "_NAME", skillDescriptionToken = texts[i] + "_DESCRIPTION" };
+                variants.Add(new SkillFamily.Variant { skillDef = skill, unlockableDef = i == 0 ? null : new UnlockableDef { cachedName = "Skills." + skill.skillName } });
+            }
+
+            GenericSkill generic = prefab.AddComponent<GenericSkill>();
+            generic.skillName = slot;
+            generic.skillFamily = new SkillFamily { variants = variants.ToArray() };
+            return generic;
+        }
+
+        /// <summary>What the start wrote to Survivors.json: each entry's state and who governs its unlock.</summary>
+        private static void PrintSurvivorsJson()
+        {
+            SurvivorJsonFile file = SurvivorJsonManager.CurrentConfig;
+            Console.WriteLine("== Survivors.json (schema " + file.SchemaVersion + ") ==");
+            foreach (KeyValuePair<string, SurvivorJsonEntry> pair in file.AvailableSurvivors.Concat(file.UnavailableSurvivors))
+            {
+                SurvivorJsonEntry entry = pair.Value;
+                MissionProviderSelectionState state = MissionProviderSelectionPolicy.ResolveFromStoredEntry(entry);
+                Console.WriteLine("   " + pair.Key + " | " + entry.Source + " | " + entry.Status + " | challenge: " + entry.Challenge.Name
+                    + " | provider: " + state.ActiveProvider + " | preset: " + (entry.Challenge.MissionConfig?.BasePresetId ?? "")
+                    + (entry.ExtraData.Count > 0 ? " | kept keys: " + string.Join(",", entry.ExtraData.Keys) : ""));
+            }
+
+            foreach (KeyValuePair<string, SurvivorMissionRecord> pair in file.DormantMissions)
+            {
+                Console.WriteLine("   dormant " + pair.Key + " | " + pair.Value.State + " | challenge: " + pair.Value.Challenge?.Name);
+            }
         }
 
         private static GameObject AddSurvivor(ContentPack pack, string bodyName, string prefix, string englishName, string englishLore)

@@ -12,6 +12,7 @@ namespace UniversalSurvivorUnlocks
             new AH64Definition(),
             new BayonettaDefinition(),
             new BladedancerDefinition(),
+            new CelestialWarTankDefinition(),
             new DarthVaderDefinition(),
             new GwenDefinition(),
             new HelPDefinition(),

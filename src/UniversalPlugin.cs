@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using BepInEx;
 using R2API.Networking;
 using RoR2;
@@ -25,8 +26,14 @@ namespace UniversalSurvivorUnlocks
         private void OnContentLoaded()
         {
             Logger.LogInfo("[USU] Contenido del juego cargado.");
+            IReadOnlyList<SurvivorContentProfile> profiles = ContentCatalogReflection.ReadSurvivorProfiles(Logger);
+            List<SurvivorInfo> survivors = profiles.Select(p => p.SurvivorInfo).ToList();
+            SurvivorJsonManager.Initialize(survivors, Logger);
+            RegisterSurvivorTexts(survivors);
             TheEndAchievementLocalization.Register(Logger);
             HunkLoreRouteStore.RegisterNativeLoreHook(Logger);
+            MissionAuthorityIntegrityValidator.Validate(Logger, BuiltInMissionPresetCatalog.GetOfficial(), BuiltInMissionPresetCatalog.GetLegacy());
+            PersistenceMigrationAuditService.Audit(Logger);
         }
 
         /// <summary>
