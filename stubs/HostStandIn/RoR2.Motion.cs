@@ -8,7 +8,7 @@ namespace RoR2
         public bool isGrounded { get; set; } = true;
     }
 
-    public partial class CharacterBody : MonoBehaviour
+    public partial class CharacterBody
     {
         public CharacterMotor characterMotor => GetComponent<CharacterMotor>();
 
