@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 
 namespace RoR2
 {
@@ -50,7 +51,10 @@ namespace RoR2
 
     public partial class CharacterBody
     {
-        private readonly Dictionary<BuffIndex, int> buffCounts = new Dictionary<BuffIndex, int>();
+        // Kept outside the body's fields, so a body copied from a prefab starts without the prefab's buffs.
+        private static readonly ConditionalWeakTable<CharacterBody, Dictionary<BuffIndex, int>> buffTable = new ConditionalWeakTable<CharacterBody, Dictionary<BuffIndex, int>>();
+
+        private Dictionary<BuffIndex, int> buffCounts => buffTable.GetValue(this, _ => new Dictionary<BuffIndex, int>());
 
         /// <summary>The buffs with at least one stack.</summary>
         public BuffIndex[] activeBuffsList => buffCounts.Where(p => p.Value > 0).Select(p => p.Key).ToArray();

@@ -1,4 +1,4 @@
-// Stand-in for the game's drone scrapper, which takes a drone by its network id and turns it into scrap.
+// Stand-in for the game's drone scrapper, which takes a drone by its network id to turn it into scrap.
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.Networking;
@@ -7,17 +7,20 @@ namespace RoR2
 {
     public partial class DroneScrapperController : MonoBehaviour
     {
+        /// <summary>The drone being scrapped, or null.</summary>
+        public GameObject scrappingDrone { get; private set; }
+
         public int scrappedCount { get; private set; }
 
-        /// <summary>Server: the drone with this id is taken and destroyed. Not inlined, so a patch of it takes effect.</summary>
+        /// <summary>Server: takes the drone with this id. Not inlined, so a patch of it takes effect.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void BeginScrapping(NetworkInstanceId droneId)
         {
             GameObject drone = NetworkServer.FindLocalObject(droneId);
             if (drone != null)
             {
+                scrappingDrone = drone;
                 scrappedCount++;
-                Object.Destroy(drone);
             }
         }
     }
