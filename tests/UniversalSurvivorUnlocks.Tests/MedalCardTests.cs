@@ -30,9 +30,10 @@ namespace UniversalSurvivorUnlocks.Tests
         }
 
         [Fact]
-        public void CardWaitsFadesInHoldsFadesOutAndHides()
+        public void HunkEscapeCardWaitsFadesInHoldsFadesOutAndHides()
         {
-            MissionMedalNotificationManager.Show(new MissionMedalNotification { Title = "Primera medalla", Accent = new Color(1f, 0.5f, 0f, 1f), DurationSeconds = 2f });
+            // HUNK's escape outcome shows its card for 5.5 s.
+            HunkMissionMedalReporter.ShowIfApplicable("RobHunkBody", HunkMissionMedalReporter.ResolveOutcome("RobHunkBody", "hunk_escape"), null);
             GameObject card = Card();
             CanvasGroup group = card.GetComponent<CanvasGroup>();
 
@@ -42,11 +43,11 @@ namespace UniversalSurvivorUnlocks.Tests
             Assert.True(card.activeSelf);
             Assert.InRange(group.alpha, 0.45f, 0.55f);
             Assert.InRange(card.GetComponent<RectTransform>().anchoredPosition.y, 190f, 193f);
-            Advance(1f);
+            Advance(4f);
             Assert.Equal(1f, group.alpha);
-            Assert.Equal("Primera medalla", Title(card));
+            Assert.Equal("Recruitment Authorized", Title(card));
             Assert.Equal("★", card.GetComponentsInChildren<HGTextMeshProUGUI>(true).Single(t => t.gameObject.name == "Medal Symbol").text);
-            Advance(0.5f);
+            Advance(1f);
             Assert.InRange(group.alpha, 0.01f, 0.7f);
             Advance(0.5f);
             Assert.False(card.activeSelf);
