@@ -120,9 +120,9 @@ namespace UniversalSurvivorUnlocks
                 }
 
                 if (!IsRuntimeMaterializableFamily(assessment.Family)) continue;
-                // Options below Good are dropped. Those at Strong or above are also gathered
+                // Options below Compatible are dropped. Those at Strong or above are also gathered
                 // separately.
-                if (assessment.CompatibilityLevel < MissionCompatibilityLevel.Good) continue;
+                if (assessment.CompatibilityLevel < MissionTemplateCompatibilityLevel.Compatible) continue;
 
                 float distinctiveness =
                     CalculateDistinctiveness(assessment.AlternativePerformerCount);
@@ -145,11 +145,11 @@ namespace UniversalSurvivorUnlocks
                     SelectionScore = selectionScore
                 };
                 playable.Add(option);
-                if (assessment.CompatibilityLevel >= MissionCompatibilityLevel.Strong)
+                if (assessment.CompatibilityLevel >= MissionTemplateCompatibilityLevel.Strong)
                     strong.Add(option);
             }
 
-            // If any Strong option exists, Good-only options are excluded entirely rather than
+            // If any Strong option exists, Compatible-only options are excluded entirely rather than
             // just weighted lower.
             return strong.Count > 0 ? strong : playable;
         }
