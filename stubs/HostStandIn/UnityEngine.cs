@@ -12,7 +12,7 @@ namespace UnityEngine
         private readonly int instanceId = nextInstanceId++;
         private bool destroyed;
 
-        public string name { get; set; }
+        public virtual string name { get; set; }
 
         public int GetInstanceID() => instanceId;
 
@@ -168,6 +168,23 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
+
+        /// <summary>A component's name is its game object's name.</summary>
+        public override string name
+        {
+            get => gameObject != null ? gameObject.name : base.name;
+            set
+            {
+                if (gameObject != null)
+                {
+                    gameObject.name = value;
+                }
+                else
+                {
+                    base.name = value;
+                }
+            }
+        }
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
