@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Linq;
 using BepInEx;
+using R2API.Networking;
 using RoR2;
 
 namespace UniversalSurvivorUnlocks
@@ -13,6 +16,9 @@ namespace UniversalSurvivorUnlocks
         private void Awake()
         {
             UsuLog.Initialize(Config);
+            NetworkingAPI.RegisterMessageType<USUVanillaDiaryVictoryMessage>();
+            // Until GameplayRuntimeBootstrap is in the build, the plug-in starts the victory tracker.
+            USUVanillaDiaryVictoryTracker.Initialize(Logger);
             RoR2Application.onLoad += OnContentLoaded;
             Logger.LogInfo("[USU] Plug-in iniciado.");
         }
@@ -20,6 +26,35 @@ namespace UniversalSurvivorUnlocks
         private void OnContentLoaded()
         {
             Logger.LogInfo("[USU] Contenido del juego cargado.");
+            IReadOnlyList<SurvivorContentProfile> profiles = ContentCatalogReflection.ReadSurvivorProfiles(Logger);
+            List<SurvivorInfo> survivors = profiles.Select(p => p.SurvivorInfo).ToList();
+            SurvivorJsonManager.Initialize(survivors, Logger);
+            RegisterSurvivorTexts(survivors);
+            TheEndAchievementLocalization.Register(Logger);
+            HunkLoreRouteStore.RegisterNativeLoreHook(Logger);
+            MissionAuthorityIntegrityValidator.Validate(Logger, BuiltInMissionPresetCatalog.GetOfficial(), BuiltInMissionPresetCatalog.GetLegacy());
+            PersistenceMigrationAuditService.Audit(Logger);
+        }
+
+        /// <summary>
+        /// Each survivor definition registers its texts for the installed survivors it matches.
+        /// </summary>
+        private void RegisterSurvivorTexts(IEnumerable<SurvivorInfo> survivors)
+        {
+            int registered = 0;
+            foreach (SurvivorInfo survivor in survivors)
+            {
+                foreach (SurvivorDefinition definition in SurvivorDefinitionRegistry.Registered)
+                {
+                    if (definition.Matches(survivor))
+                    {
+                        definition.RegisterInstalledLocalization(survivor, Logger);
+                        registered++;
+                    }
+                }
+            }
+
+            Logger.LogInfo("[LOCALIZATION] Textos de supervivientes registrados: " + registered + ".");
         }
     }
 }

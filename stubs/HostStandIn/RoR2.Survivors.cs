@@ -176,9 +176,9 @@ namespace RoR2
 
         public void GrantUnlockable(UnlockableDef unlockableDef)
         {
-            if (unlockableDef != null)
+            if (unlockableDef != null && unlocks.Add(unlockableDef.cachedName ?? ""))
             {
-                unlocks.Add(unlockableDef.cachedName ?? "");
+                RaiseUnlockableGranted(this, unlockableDef);
             }
         }
     }
