@@ -30,11 +30,13 @@ namespace Example
 
             UserProfile profile = PlaceTextContent();
             PlaceCatalogContent();
+            PlaceAnalysisContent();
 
             new GameObject("BepInEx_Manager").AddComponent<UniversalPlugin>();
             RoR2Application.onLoad?.Invoke();
             HostLoop.Tick(0.02f);
             PrintSurvivorsJson();
+            PrintAndRerollGeneratedMissions();
 
             PlayCaptainRun(profile);
         }
@@ -95,6 +97,58 @@ namespace Example
                     + " \"Mission\": { \"routes\": [ { \"id\": \"main\", \"objectives\": [ { \"id\": \"kills_12\", \"type\": \"Kill\", \"amount\": 12 } ] } ] } } },"
                     + " \"RetiredBody\": { \"bodyName\": \"RetiredBody\", \"source\": \"com.example.Retired\", \"challenge\": { \"enabled\": true, \"name\": \"Old Glory\" } } } }");
             }
+        }
+
+        /// <summary>Three modded survivors with no unlock of their own, whose skills carry English texts.</summary>
+        private static void PlaceAnalysisContent()
+        {
+            ContentPack archer = new ContentPack { identifier = "com.example.Archer" };
+            SkillLocator locator = AddSurvivor(archer, "ArcherBody", "EXAMPLE_ARCHER", "Archer", "").AddComponent<SkillLocator>();
+            locator.primary = AddSkill(locator.gameObject, "primary", "EXAMPLE_ARCHER_SHOT", "Quick Shot", "Fire an arrow for 250% damage.");
+            locator.secondary = AddSkill(locator.gameObject, "secondary", "EXAMPLE_ARCHER_BOLT", "Piercing Bolt", "Launch a piercing projectile for 600% damage.");
+            locator.utility = AddSkill(locator.gameObject, "utility", "EXAMPLE_ARCHER_ROLL", "Evasive Roll", "Dash forward and become invulnerable for 1 second.");
+            locator.special = AddSkill(locator.gameObject, "special", "EXAMPLE_ARCHER_RAIN", "Rain of Arrows", "Rain arrows in an area for 8x150% damage.");
+            ContentManager.AddContentPack(archer);
+
+            ContentPack medic = new ContentPack { identifier = "com.example.Medic" };
+            locator = AddSurvivor(medic, "MedicBody", "EXAMPLE_MEDIC", "Medic", "").AddComponent<SkillLocator>();
+            locator.primary = AddSkill(locator.gameObject, "primary", "EXAMPLE_MEDIC_SCALPEL", "Scalpel", "Slash nearby enemies in melee for 200% damage.");
+            locator.secondary = AddSkill(locator.gameObject, "secondary", "EXAMPLE_MEDIC_FIELD", "Mending Field", "Heal allies for 20% of their maximum health.");
+            locator.special = AddSkill(locator.gameObject, "special", "EXAMPLE_MEDIC_FINISHER", "Finisher", "Execute enemies below 20% health for 1000% damage.");
+            ContentManager.AddContentPack(medic);
+
+            ContentPack brawler = new ContentPack { identifier = "com.example.Brawler" };
+            locator = AddSurvivor(brawler, "BrawlerBody", "EXAMPLE_BRAWLER", "Brawler", "").AddComponent<SkillLocator>();
+            locator.primary = AddSkill(locator.gameObject, "primary", "EXAMPLE_BRAWLER_PUNCH", "Punch", "Punch enemies in melee for 300% damage.");
+            locator.secondary = AddSkill(locator.gameObject, "secondary", "EXAMPLE_BRAWLER_HEAL", "Heal Up", "Heal yourself for 15% health.");
+            locator.special = AddSkill(locator.gameObject, "special", "EXAMPLE_BRAWLER_SLAM", "Slam", "Slam the ground for 800% damage.");
+            ContentManager.AddContentPack(brawler);
+        }
+
+        /// <summary>
+        /// The generated missions the start wrote, in English and Spanish; then the player asks for
+        /// a new one for the Archer (the reroll button outside a run).
+        /// </summary>
+        private static void PrintAndRerollGeneratedMissions()
+        {
+            Console.WriteLine("== Generated missions ==");
+            foreach (SurvivorJsonEntry entry in SurvivorJsonManager.CurrentConfig.AvailableSurvivors.Values)
+            {
+                if (entry.Challenge?.MissionConfig?.Source != "Generated")
+                {
+                    continue;
+                }
+
+                GeneratedMissionPresentationFormatter.TryResolve(entry, out string name, out string description);
+                Language.SetCurrentLanguage("es-419");
+                GeneratedMissionPresentationFormatter.TryResolve(entry, out string nameEs, out string descriptionEs);
+                Language.SetCurrentLanguage("en");
+                Console.WriteLine("   " + entry.BodyName + " | " + name + " | " + description.Replace("\n", " ") + " | " + nameEs + " | " + descriptionEs.Replace("\n", " ")
+                    + " | hash: " + entry.Challenge.Parameters.Value<string>("generatedSnapshotHash"));
+            }
+
+            GeneratedMissionRerollService.RerollResult reroll = GeneratedMissionRerollService.Reroll("ArcherBody");
+            Console.WriteLine("   reroll ArcherBody: " + reroll.Code + " | " + reroll.OldDescription.Replace("\n", " ") + " -> " + reroll.NewDescription.Replace("\n", " "));
         }
 
         /// <summary>A GenericSkill whose family holds one variant per (token, name, description) triple; variants after the first are locked.</summary>

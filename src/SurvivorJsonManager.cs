@@ -54,6 +54,12 @@ namespace UniversalSurvivorUnlocks
 
             changed |= SurvivorPersistenceCompatibility.NormalizeAfterLoad(file, logger);
             readOnly = SurvivorPersistenceCompatibility.IsReadOnly;
+            // A Generated mission whose text no longer matches its stamp was edited by hand and is
+            // kept as the player's Custom mission.
+            foreach (SurvivorJsonEntry entry in file.AvailableSurvivors.Values.Concat(file.UnavailableSurvivors.Values))
+            {
+                changed |= GeneratedMissionPersistenceFingerprint.TryPromoteEditedGeneratedToCustom(entry?.Challenge, entry?.BodyName, logger);
+            }
 
             SyncCounts counts = Sync(file, survivors ?? Array.Empty<SurvivorInfo>(), logger);
             changed |= counts.Changed;

@@ -32,8 +32,25 @@ namespace UniversalSurvivorUnlocks
             RegisterSurvivorTexts(survivors);
             TheEndAchievementLocalization.Register(Logger);
             HunkLoreRouteStore.RegisterNativeLoreHook(Logger);
+            RunAnalysisPipeline(profiles, survivors);
             MissionAuthorityIntegrityValidator.Validate(Logger, BuiltInMissionPresetCatalog.GetOfficial(), BuiltInMissionPresetCatalog.GetLegacy());
             PersistenceMigrationAuditService.Audit(Logger);
+        }
+
+        /// <summary>
+        /// Profiles, local power, challenge tiers and template compatibility of every installed
+        /// survivor; then the generated missions of those no other authority governs, written to
+        /// Survivors.json.
+        /// </summary>
+        private void RunAnalysisPipeline(IReadOnlyList<SurvivorContentProfile> profiles, IReadOnlyList<SurvivorInfo> survivors)
+        {
+            MissionProfileService.Initialize(profiles, Logger);
+            LocalPowerAssessmentService.Initialize(MissionProfileService.GetAll(), Logger);
+            ChallengeTierService.Initialize(LocalPowerAssessmentService.GetAll(), Logger);
+            MissionTemplateCompatibilityService.Initialize(MissionProfileService.GetAll(), ChallengeTierService.GetAll(), Logger);
+            DeterministicMissionGeneratorService.Initialize(MissionProfileService.GetAll(), Logger);
+            GeneratedMissionRuntimeMaterializer.Initialize(survivors, MissionProfileService.GetAll(), Logger);
+            GeneratedMissionRuntimeMaterializer.PersistGeneratedMissions();
         }
 
         /// <summary>

@@ -53,7 +53,7 @@ namespace RoR2
     {
         private static readonly List<SurvivorDef> defs = new List<SurvivorDef>();
 
-        public static IEnumerable<SurvivorDef> survivorDefs => defs;
+        public static SurvivorDef[] survivorDefs => defs.ToArray();
         public static IEnumerable<SurvivorDef> allSurvivorDefs => defs;
         public static int survivorCount => defs.Count;
 
