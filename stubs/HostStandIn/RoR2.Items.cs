@@ -1,0 +1,238 @@
+// Stand-in for the game's items, equipment, pickups and buffs: catalogs filled by the host, and inventories that tell their master after each change.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace RoR2
+{
+    public enum ItemIndex
+    {
+        None = -1
+    }
+
+    public enum ItemTier
+    {
+        Tier1 = 0,
+        Tier2 = 1,
+        Tier3 = 2,
+        Lunar = 3,
+        Boss = 4,
+        NoTier = 5
+    }
+
+    public partial class ItemDef
+    {
+        public string name { get; set; } = "";
+        public string nameToken { get; set; } = "";
+        public ItemTier tier { get; set; } = ItemTier.Tier1;
+        public ItemIndex itemIndex { get; internal set; } = ItemIndex.None;
+    }
+
+    public static partial class ItemCatalog
+    {
+        private static readonly List<ItemDef> defs = new List<ItemDef>();
+
+        public static int itemCount => defs.Count;
+
+        /// <summary>The host adds an item to the catalog (or returns the one of that name).</summary>
+        public static ItemDef Register(string name, string nameToken = "", ItemTier tier = ItemTier.Tier1)
+        {
+            ItemIndex existing = FindItemIndex(name);
+            if (existing != ItemIndex.None)
+            {
+                return defs[(int)existing];
+            }
+
+            ItemDef def = new ItemDef { name = name, nameToken = nameToken ?? "", tier = tier, itemIndex = (ItemIndex)defs.Count };
+            defs.Add(def);
+            PickupCatalog.RegisterItem(def.itemIndex);
+            return def;
+        }
+
+        public static ItemDef GetItemDef(ItemIndex itemIndex) => (int)itemIndex >= 0 && (int)itemIndex < defs.Count ? defs[(int)itemIndex] : null;
+
+        public static ItemIndex FindItemIndex(string name)
+        {
+            int index = defs.FindIndex(d => string.Equals(d.name, name, StringComparison.Ordinal));
+            return index < 0 ? ItemIndex.None : (ItemIndex)index;
+        }
+    }
+
+    public enum EquipmentIndex
+    {
+        None = -1
+    }
+
+    public partial class EquipmentDef
+    {
+        public string name { get; set; } = "";
+        public string nameToken { get; set; } = "";
+        public EquipmentIndex equipmentIndex { get; internal set; } = EquipmentIndex.None;
+    }
+
+    public static partial class EquipmentCatalog
+    {
+        private static readonly List<EquipmentDef> defs = new List<EquipmentDef>();
+
+        public static int equipmentCount => defs.Count;
+
+        public static EquipmentDef Register(string name, string nameToken = "")
+        {
+            EquipmentIndex existing = FindEquipmentIndex(name);
+            if (existing != EquipmentIndex.None)
+            {
+                return defs[(int)existing];
+            }
+
+            EquipmentDef def = new EquipmentDef { name = name, nameToken = nameToken ?? "", equipmentIndex = (EquipmentIndex)defs.Count };
+            defs.Add(def);
+            return def;
+        }
+
+        public static EquipmentDef GetEquipmentDef(EquipmentIndex index) => (int)index >= 0 && (int)index < defs.Count ? defs[(int)index] : null;
+
+        public static EquipmentIndex FindEquipmentIndex(string name)
+        {
+            int index = defs.FindIndex(d => string.Equals(d.name, name, StringComparison.Ordinal));
+            return index < 0 ? EquipmentIndex.None : (EquipmentIndex)index;
+        }
+    }
+
+    public partial struct PickupIndex
+    {
+        public static readonly PickupIndex none = new PickupIndex(-1);
+
+        public PickupIndex(int value)
+        {
+            this.value = value;
+        }
+
+        public int value;
+        public bool isValid => value >= 0;
+    }
+
+    public partial struct UniquePickup
+    {
+        public UniquePickup(PickupIndex pickupIndex)
+        {
+            this.pickupIndex = pickupIndex;
+        }
+
+        public PickupIndex pickupIndex;
+    }
+
+    public partial class PickupDef
+    {
+        public PickupIndex pickupIndex { get; internal set; }
+        public ItemIndex itemIndex { get; internal set; } = ItemIndex.None;
+        public EquipmentIndex equipmentIndex { get; internal set; } = EquipmentIndex.None;
+    }
+
+    public static partial class PickupCatalog
+    {
+        private static readonly List<PickupDef> defs = new List<PickupDef>();
+
+        internal static void RegisterItem(ItemIndex itemIndex)
+        {
+            defs.Add(new PickupDef { pickupIndex = new PickupIndex(defs.Count), itemIndex = itemIndex });
+        }
+
+        public static PickupDef GetPickupDef(PickupIndex pickupIndex) => pickupIndex.value >= 0 && pickupIndex.value < defs.Count ? defs[pickupIndex.value] : null;
+
+        public static PickupIndex FindPickupIndex(ItemIndex itemIndex)
+        {
+            PickupDef def = defs.Find(d => d.itemIndex == itemIndex && itemIndex != ItemIndex.None);
+            return def != null ? def.pickupIndex : PickupIndex.none;
+        }
+    }
+
+    public partial class Inventory : MonoBehaviour
+    {
+        private readonly Dictionary<ItemIndex, int> permanent = new Dictionary<ItemIndex, int>();
+
+        public EquipmentIndex currentEquipmentIndex { get; private set; } = EquipmentIndex.None;
+
+        public int GetItemCountPermanent(ItemIndex itemIndex) => permanent.TryGetValue(itemIndex, out int count) ? count : 0;
+
+        public int GetItemCount(ItemIndex itemIndex) => GetItemCountPermanent(itemIndex);
+
+        public void GiveItemPermanent(ItemIndex itemIndex, int count = 1)
+        {
+            if (itemIndex == ItemIndex.None || count <= 0)
+            {
+                return;
+            }
+
+            permanent[itemIndex] = GetItemCountPermanent(itemIndex) + count;
+            Changed();
+        }
+
+        /// <summary>Removes up to count copies and returns how many were removed.</summary>
+        public int RemoveItemPermanent(ItemIndex itemIndex, int count = 1)
+        {
+            int removed = Math.Min(GetItemCountPermanent(itemIndex), Math.Max(0, count));
+            if (removed <= 0)
+            {
+                return 0;
+            }
+
+            permanent[itemIndex] = GetItemCountPermanent(itemIndex) - removed;
+            Changed();
+            return removed;
+        }
+
+        public void SetEquipmentIndex(EquipmentIndex equipmentIndex)
+        {
+            currentEquipmentIndex = equipmentIndex;
+            Changed();
+        }
+
+        private void Changed()
+        {
+            CharacterMaster master = GetComponent<CharacterMaster>();
+            if (master != null)
+            {
+                master.OnInventoryChanged();
+            }
+        }
+    }
+
+    public enum BuffIndex
+    {
+        None = -1
+    }
+
+    public partial class BuffDef
+    {
+        public string name { get; set; } = "";
+        public BuffIndex buffIndex { get; internal set; } = BuffIndex.None;
+    }
+
+    public static partial class BuffCatalog
+    {
+        private static readonly List<BuffDef> defs = new List<BuffDef>();
+
+        public static int buffCount => defs.Count;
+
+        public static BuffDef Register(string name)
+        {
+            BuffIndex existing = FindBuffIndex(name);
+            if (existing != BuffIndex.None)
+            {
+                return defs[(int)existing];
+            }
+
+            BuffDef def = new BuffDef { name = name, buffIndex = (BuffIndex)defs.Count };
+            defs.Add(def);
+            return def;
+        }
+
+        public static BuffDef GetBuffDef(BuffIndex buffIndex) => (int)buffIndex >= 0 && (int)buffIndex < defs.Count ? defs[(int)buffIndex] : null;
+
+        public static BuffIndex FindBuffIndex(string name)
+        {
+            int index = defs.FindIndex(d => string.Equals(d.name, name, StringComparison.Ordinal));
+            return index < 0 ? BuffIndex.None : (BuffIndex)index;
+        }
+    }
+}
