@@ -1,4 +1,4 @@
-// Stand-in for the game's characters: masters, player controllers, network users' masters and unlock delivery, bodies' runtime parts, motors, teams and minions.
+// Stand-in for the game's characters: masters, player controllers, network users' masters and unlock delivery, bodies' runtime parts, teams and minions.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -19,11 +19,6 @@ namespace RoR2
     public partial class TeamComponent : MonoBehaviour
     {
         public TeamIndex teamIndex { get; set; } = TeamIndex.None;
-    }
-
-    public partial class CharacterMotor : MonoBehaviour
-    {
-        public bool isGrounded { get; set; } = true;
     }
 
     public partial class MinionOwnership : MonoBehaviour
@@ -226,43 +221,19 @@ namespace RoR2
 
     public partial class CharacterBody : MonoBehaviour
     {
-        private readonly List<BuffIndex> buffs = new List<BuffIndex>();
-
         public CharacterMaster master { get; internal set; }
         public Inventory inventory => master != null ? master.inventory : null;
         public TeamComponent teamComponent => GetComponent<TeamComponent>();
         public HealthComponent healthComponent => GetComponent<HealthComponent>();
-        public CharacterMotor characterMotor => GetComponent<CharacterMotor>();
-        public Vector3 corePosition => transform.position;
         public Vector3 footPosition => transform.position;
         public bool isBoss => master != null && master.isBoss;
         public bool isPlayerControlled => master != null && master.playerCharacterMasterController != null;
-        public BuffIndex[] activeBuffsList => buffs.ToArray();
 
         /// <summary>Runs the OnSkillActivated hook chain; a skill's execution calls it.</summary>
         public void OnSkillActivated(GenericSkill skill)
         {
             On.RoR2.CharacterBody.Invoke_OnSkillActivated(this, skill, (self, s) => { });
         }
-
-        public void AddBuff(BuffIndex buffIndex)
-        {
-            if (buffIndex != BuffIndex.None)
-            {
-                buffs.Add(buffIndex);
-            }
-        }
-
-        public void RemoveBuff(BuffIndex buffIndex)
-        {
-            buffs.Remove(buffIndex);
-        }
-
-        public int GetBuffCount(BuffIndex buffIndex) => buffs.FindAll(b => b == buffIndex).Count;
-
-        public int GetBuffCount(BuffDef buffDef) => buffDef == null ? 0 : GetBuffCount(buffDef.buffIndex);
-
-        public bool HasBuff(BuffDef buffDef) => GetBuffCount(buffDef) > 0;
     }
 
     public partial class GenericSkill : MonoBehaviour

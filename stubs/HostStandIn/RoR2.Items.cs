@@ -1,4 +1,4 @@
-// Stand-in for the game's items, equipment, pickups and buffs: catalogs filled by the host, and inventories that tell their master after each change.
+// Stand-in for the game's items and pickups: catalogs filled by the host, and inventories that tell their master after each change.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -58,46 +58,6 @@ namespace RoR2
         }
     }
 
-    public enum EquipmentIndex
-    {
-        None = -1
-    }
-
-    public partial class EquipmentDef
-    {
-        public string name { get; set; } = "";
-        public string nameToken { get; set; } = "";
-        public EquipmentIndex equipmentIndex { get; internal set; } = EquipmentIndex.None;
-    }
-
-    public static partial class EquipmentCatalog
-    {
-        private static readonly List<EquipmentDef> defs = new List<EquipmentDef>();
-
-        public static int equipmentCount => defs.Count;
-
-        public static EquipmentDef Register(string name, string nameToken = "")
-        {
-            EquipmentIndex existing = FindEquipmentIndex(name);
-            if (existing != EquipmentIndex.None)
-            {
-                return defs[(int)existing];
-            }
-
-            EquipmentDef def = new EquipmentDef { name = name, nameToken = nameToken ?? "", equipmentIndex = (EquipmentIndex)defs.Count };
-            defs.Add(def);
-            return def;
-        }
-
-        public static EquipmentDef GetEquipmentDef(EquipmentIndex index) => (int)index >= 0 && (int)index < defs.Count ? defs[(int)index] : null;
-
-        public static EquipmentIndex FindEquipmentIndex(string name)
-        {
-            int index = defs.FindIndex(d => string.Equals(d.name, name, StringComparison.Ordinal));
-            return index < 0 ? EquipmentIndex.None : (EquipmentIndex)index;
-        }
-    }
-
     public partial struct PickupIndex
     {
         public static readonly PickupIndex none = new PickupIndex(-1);
@@ -150,8 +110,6 @@ namespace RoR2
     {
         private readonly Dictionary<ItemIndex, int> permanent = new Dictionary<ItemIndex, int>();
 
-        public EquipmentIndex currentEquipmentIndex { get; private set; } = EquipmentIndex.None;
-
         public int GetItemCountPermanent(ItemIndex itemIndex) => permanent.TryGetValue(itemIndex, out int count) ? count : 0;
 
         public int GetItemCount(ItemIndex itemIndex) => GetItemCountPermanent(itemIndex);
@@ -181,12 +139,6 @@ namespace RoR2
             return removed;
         }
 
-        public void SetEquipmentIndex(EquipmentIndex equipmentIndex)
-        {
-            currentEquipmentIndex = equipmentIndex;
-            Changed();
-        }
-
         private void Changed()
         {
             CharacterMaster master = GetComponent<CharacterMaster>();
@@ -194,45 +146,6 @@ namespace RoR2
             {
                 master.OnInventoryChanged();
             }
-        }
-    }
-
-    public enum BuffIndex
-    {
-        None = -1
-    }
-
-    public partial class BuffDef
-    {
-        public string name { get; set; } = "";
-        public BuffIndex buffIndex { get; internal set; } = BuffIndex.None;
-    }
-
-    public static partial class BuffCatalog
-    {
-        private static readonly List<BuffDef> defs = new List<BuffDef>();
-
-        public static int buffCount => defs.Count;
-
-        public static BuffDef Register(string name)
-        {
-            BuffIndex existing = FindBuffIndex(name);
-            if (existing != BuffIndex.None)
-            {
-                return defs[(int)existing];
-            }
-
-            BuffDef def = new BuffDef { name = name, buffIndex = (BuffIndex)defs.Count };
-            defs.Add(def);
-            return def;
-        }
-
-        public static BuffDef GetBuffDef(BuffIndex buffIndex) => (int)buffIndex >= 0 && (int)buffIndex < defs.Count ? defs[(int)buffIndex] : null;
-
-        public static BuffIndex FindBuffIndex(string name)
-        {
-            int index = defs.FindIndex(d => string.Equals(d.name, name, StringComparison.Ordinal));
-            return index < 0 ? BuffIndex.None : (BuffIndex)index;
         }
     }
 }

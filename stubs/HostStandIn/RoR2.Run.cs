@@ -166,11 +166,11 @@ namespace RoR2
         /// <summary>Raised once per fixed step of the game loop.</summary>
         public static event Action onFixedUpdate;
 
-        /// <summary>The host's fixed step: advances fixed time and the run stopwatch, then raises onFixedUpdate.</summary>
+        /// <summary>The host's fixed step: advances the clock and the run stopwatch, then raises onFixedUpdate.</summary>
         public static void FixedStep(float deltaTime)
         {
             Time.fixedDeltaTime = deltaTime;
-            Time.fixedTime += deltaTime;
+            Time.time += deltaTime;
             Time.unscaledTime += deltaTime;
             if (Run.instance != null)
             {
@@ -186,7 +186,6 @@ namespace UnityEngine
 {
     public static partial class Time
     {
-        public static float fixedTime { get; internal set; }
         public static float fixedDeltaTime { get; internal set; } = 0.02f;
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for Unity's networking server flag: this machine is the host.
 namespace UnityEngine.Networking
 {
-    public static partial class NetworkServer
+    public partial class NetworkServer
     {
         public static bool active { get; set; } = true;
     }

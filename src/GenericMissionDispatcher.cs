@@ -1,0 +1,106 @@
+using System.Collections.Generic;
+using BepInEx.Logging;
+using RoR2;
+
+namespace UniversalSurvivorUnlocks
+{
+    /// <summary>
+    /// Starts the objective handlers and the trackers they rely on, and turns each evaluator
+    /// result into its effects: accepted progress feeds the credit trackers; a completed mission
+    /// unlocks its survivor for the players its reward scope names.
+    /// </summary>
+    public static class GenericMissionDispatcher
+    {
+        private static ManualLogSource logger;
+        private static bool initialized;
+
+        public static void Initialize(ManualLogSource log)
+        {
+            if (initialized)
+            {
+                return;
+            }
+
+            initialized = true;
+            logger = log;
+            MissionStageDeathTracker.Initialize(log);
+            MixedMissionParticipationTracker.Initialize(log);
+            MissionContributionLedger.Initialize(log);
+            MissionSkillHistoryTracker.Initialize(log);
+            MissionPreDamageStatusTracker.Initialize(log);
+            UseSkillObjectiveHandler.Initialize(log);
+            HealingObjectiveHandler.Initialize(log);
+            InteractWithTargetObjectiveHandler.Initialize(log);
+            ConsumeItemOnInteractionObjectiveHandler.Initialize(log);
+            UsuLog.Verbose(logger, "[MISSION V2] GenericMissionDispatcher inicializado.");
+        }
+
+        public static void HandleProgressResult(MissionObjectiveRuntimeBinding binding, MissionCompositionProgressResult result, string detail, NetworkUser user = null, CharacterBody killedBody = null)
+        {
+            if (binding == null || result == null)
+            {
+                return;
+            }
+
+            if (!result.Accepted)
+            {
+                UsuLog.Diagnostic(logger, "[MISSION V2] Progreso rechazado | Body: " + binding.BodyName + " | Objetivo: " + result.ObjectiveId + " | Motivo: " + result.Reason);
+                return;
+            }
+
+            UsuLog.Verbose(logger, "[MISSION V2] Progreso | Body: " + binding.BodyName + " | Objetivo: " + result.ObjectiveId + " | " + detail);
+            MixedMissionParticipationTracker.Record(binding, result, killedBody);
+            MissionContributionLedger.Record(binding, result);
+            if (!result.MissionCompleted)
+            {
+                return;
+            }
+
+            NetworkUser completer = result.CompletingNetworkUser ?? user;
+            MissionUnlockMode mode = MissionModeConfiguration.GetMode(binding.Mission);
+            List<NetworkUser> recipients = SelectRecipients(binding, result, completer, mode);
+            logger?.LogInfo("[MISSION V2] Misión completada | Body: " + binding.BodyName + " | Ruta: " + result.RouteId + " | Modo: " + mode + " | Jugador: " + (completer?.userName ?? "?") + " | Destinatarios: " + recipients.Count);
+            foreach (NetworkUser recipient in recipients)
+            {
+                SessionUnlockManager.CompleteMissionForPlayer(binding.BodyName, recipient);
+            }
+        }
+
+        private static List<NetworkUser> SelectRecipients(MissionObjectiveRuntimeBinding binding, MissionCompositionProgressResult result, NetworkUser completer, MissionUnlockMode mode)
+        {
+            if (mode == MissionUnlockMode.Individual)
+            {
+                return MissionContributionLedger.EligibleRecipients(binding, result.RouteId, completer);
+            }
+
+            if (mode == MissionUnlockMode.Mixed)
+            {
+                // The player who completed the mission always takes part.
+                List<NetworkUser> mixed = MixedMissionParticipationTracker.EligibleRecipients(binding);
+                if (completer != null && !mixed.Contains(completer))
+                {
+                    mixed.Add(completer);
+                }
+
+                return mixed;
+            }
+
+            List<NetworkUser> session = new List<NetworkUser>();
+            foreach (CharacterMaster master in MissionConnectedPlayerEnumerator.GetMasters())
+            {
+                NetworkUser connected = MissionPlayerIdentity.GetNetworkUser(master);
+                if (connected != null && !session.Contains(connected))
+                {
+                    session.Add(connected);
+                }
+            }
+
+            if (completer != null && !session.Contains(completer))
+            {
+                session.Add(completer);
+            }
+
+            return session;
+        }
+    }
+}
