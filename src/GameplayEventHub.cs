@@ -227,7 +227,8 @@ namespace UniversalSurvivorUnlocks
             // type is active, and with a target present.
             bool observeInteraction = NetworkServer.active && Run.instance != null
                 && (MissionRuntimeActivityPlan.IsTypeActive("InteractWithTarget")
-                    || MissionRuntimeActivityPlan.IsTypeActive("HelPRepairEmergency"))
+                    || MissionRuntimeActivityPlan.IsTypeActive("HelPRepairEmergency")
+                    || MissionRuntimeActivityPlan.IsTypeActive("ConsumeItemOnInteraction"))
                 && interactableObject != null;
 
             GameplayInteractionEvent observedInteraction = null;

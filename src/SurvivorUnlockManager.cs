@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using BepInEx.Logging;
 using RoR2;
@@ -54,6 +55,46 @@ namespace UniversalSurvivorUnlocks
             }
 
             return survivor.unlockableDef;
+        }
+
+        /// <summary>
+        /// Registers one achievement per enabled challenge that governs an installed survivor, with
+        /// ChallengeManager's types, rewarding the survivor's unlockable. Returns how many were added.
+        /// </summary>
+        public static int RegisterChallengeAchievements(ManualLogSource logger)
+        {
+            SurvivorJsonFile config = SurvivorJsonManager.CurrentConfig;
+            if (config?.AvailableSurvivors == null)
+                return 0;
+
+            int registered = 0;
+            foreach (KeyValuePair<string, SurvivorJsonEntry> pair in config.AvailableSurvivors)
+            {
+                SurvivorJsonEntry entry = pair.Value;
+                string body = string.IsNullOrWhiteSpace(entry?.BodyName) ? pair.Key : entry.BodyName.Trim();
+                if (!RequiresCustomUnlock(entry))
+                    continue;
+
+                UnlockableDef unlockable = EnsureUnlockable(body, logger);
+                string identifier = "USU_" + body + "_UNLOCK";
+                if (unlockable == null || AchievementManager.allAchievementDefs.Any(d => d != null && d.identifier == identifier))
+                    continue;
+
+                string tokenPrefix = "USU_ACHIEVEMENT_" + body.ToUpperInvariant();
+                AchievementManager.AddAchievementDef(new AchievementDef
+                {
+                    identifier = identifier,
+                    unlockableRewardIdentifier = unlockable.cachedName,
+                    nameToken = tokenPrefix + "_NAME",
+                    descriptionToken = tokenPrefix + "_DESCRIPTION",
+                    type = ChallengeManager.GetAchievementType(entry.Challenge),
+                    serverTrackerType = ChallengeManager.GetServerTrackerType(entry.Challenge)
+                });
+                registered++;
+            }
+
+            logger?.LogInfo("[ACHIEVEMENTS] Logros de desafíos registrados: " + registered);
+            return registered;
         }
 
         /// <summary>True while the player's profile lacks the survivor's unlockable (or cannot be read).</summary>

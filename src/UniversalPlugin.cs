@@ -13,6 +13,7 @@ namespace UniversalSurvivorUnlocks
         private void Awake()
         {
             UsuLog.Initialize(Config);
+            GameplayRuntimeBootstrap.Initialize(Logger);
             RoR2Application.onLoad += OnContentLoaded;
             Logger.LogInfo("[USU] Plug-in iniciado.");
         }
@@ -20,6 +21,7 @@ namespace UniversalSurvivorUnlocks
         private void OnContentLoaded()
         {
             Logger.LogInfo("[USU] Contenido del juego cargado.");
+            SurvivorUnlockManager.RegisterChallengeAchievements(Logger);
         }
     }
 }

@@ -153,7 +153,6 @@ namespace RoR2
         public static ReadOnlyCollection<NetworkUser> readOnlyInstancesList { get; } = instancesList.AsReadOnly();
 
         public NetworkUserId id { get; set; }
-        public string userName { get; set; } = "";
         public LocalUser localUser { get; set; }
         public BodyIndex bodyIndexPreference { get; set; } = BodyIndex.None;
         public GameObject masterObject { get; set; }
@@ -259,5 +258,14 @@ namespace RoR2
         {
             stock = maxStock;
         }
+    }
+}
+
+namespace RoR2
+{
+    public partial class AchievementDef
+    {
+        public System.Type type;
+        public System.Type serverTrackerType;
     }
 }

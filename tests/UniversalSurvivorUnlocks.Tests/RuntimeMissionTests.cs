@@ -1,0 +1,112 @@
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using RoR2;
+using UnityEngine;
+using Xunit;
+using static UniversalSurvivorUnlocks.Tests.RuntimeKit;
+
+namespace UniversalSurvivorUnlocks.Tests
+{
+    /// <summary>J15–J21 and J33: missions bound at run start, advanced by the host's events, completed and unlocked.</summary>
+    [Collection("Plugin")]
+    public sealed class RuntimeMissionTests
+    {
+        private readonly PluginFixture plugin;
+
+        public RuntimeMissionTests(PluginFixture plugin)
+        {
+            this.plugin = plugin;
+        }
+
+        [Fact]
+        public void KillMissionCompletedByKillsUnlocksTheSurvivorForTheKillerWithItsAchievement()
+        {
+            const string target = "RtKillTargetBody";
+            MissionDefinition mission = GiveMission(target, "PerPlayer", "Individual", Objective("Kill", 3));
+            SurvivorUnlockManager.RegisterChallengeAchievements(null);
+            NetworkUser alice = Player("KillAlice", "RtCommandoBody");
+            NetworkUser bob = Player("KillBob", "RtHuntressBody");
+            Run.Begin();
+
+            Kill(Body(alice), Monster());
+            Kill(Body(alice), Monster());
+            double afterTwo = Progress(alice, target, mission);
+            Kill(Body(alice), Monster());
+            Finish(alice, bob);
+
+            Assert.Equal(2, afterTwo);
+            Assert.True(HasSurvivor(alice, target));
+            Assert.False(HasSurvivor(bob, target));
+            Assert.Equal(2u, alice.localUser.userProfile.coins);
+            AchievementDef achievement = AchievementManager.allAchievementDefs.Single(d => d.identifier == "USU_" + target + "_UNLOCK");
+            Assert.Equal(typeof(UniversalSurvivorAchievement), achievement.type);
+            Assert.Equal(SurvivorUnlockManager.FindSurvivorDef(target).unlockableDef.cachedName, achievement.unlockableRewardIdentifier);
+            Assert.Contains(plugin.Lines, l => l.StartsWith("[UNLOCK] Superviviente desbloqueado | Body: " + target + " | Jugador: KillAlice"));
+        }
+
+        [Fact]
+        public void EachGenericObjectiveAdvancesOnTheEventsMadeForIt()
+        {
+            MissionDefinition skill = GiveMission("RtSkillTargetBody", "PerPlayer", "Individual", Objective("UseSkill", 10));
+            MissionDefinition heal = GiveMission("RtHealTargetBody", "PerPlayer", "Individual", Objective("Heal", 500));
+            MissionDefinition shrine = GiveMission("RtShrineTargetBody", "PerPlayer", "Individual",
+                Objective("InteractWithTarget", 3, new JObject { ["bloodShrine"] = true, ["sameTargetInstance"] = true }));
+            MissionDefinition consume = GiveMission("RtConsumeTargetBody", "PerPlayer", "Individual",
+                Objective("ConsumeItemOnInteraction", 5, new JObject { ["objectName"] = "RtLockbox", ["item"] = "RtKey" }));
+            MissionDefinition scrap = GiveMission("RtScrapTargetBody", "PerPlayer", "Individual", Objective("ScrapItems", 10));
+            NetworkUser alice = Player("EventsAlice", "RtCommandoBody");
+            Run.Begin();
+            CharacterBody body = Body(alice);
+            Inventory inventory = alice.master.inventory;
+
+            // UseSkill (J17): two activations.
+            body.skillLocator.primary.ExecuteIfReady();
+            body.skillLocator.primary.RestoreStock();
+            body.skillLocator.primary.ExecuteIfReady();
+            // Heal (J18): after the skill uses, 30 lands, then 30 of 50 (capped at full health);
+            // regeneration does not count.
+            body.healthComponent.health = 40f;
+            body.healthComponent.Heal(30f, default(ProcChainMask));
+            body.healthComponent.Heal(50f, default(ProcChainMask));
+            body.healthComponent.health = 90f;
+            body.healthComponent.Heal(5f, default(ProcChainMask), false);
+            // InteractWithTarget (J19): two purchases at shrine A and one at shrine B.
+            GameObject shrineA = BloodShrine();
+            GameObject shrineB = BloodShrine();
+            body.GetComponent<Interactor>().AttemptInteraction(shrineA);
+            body.GetComponent<Interactor>().AttemptInteraction(shrineA);
+            body.GetComponent<Interactor>().AttemptInteraction(shrineB);
+            // ConsumeItemOnInteraction (J20): a lockbox taking two keys.
+            inventory.GiveItemPermanent(ItemCatalog.FindItemIndex("RtKey"), 3);
+            GameObject lockbox = new GameObject("RtLockbox");
+            PurchaseInteraction purchase = lockbox.AddComponent<PurchaseInteraction>();
+            purchase.costItem = ItemCatalog.FindItemIndex("RtKey");
+            purchase.cost = 2;
+            body.GetComponent<Interactor>().AttemptInteraction(lockbox);
+            // ScrapItems (J21): four trinkets scrapped.
+            ItemIndex trinket = ItemCatalog.FindItemIndex("RtTrinket");
+            inventory.GiveItemPermanent(trinket, 4);
+            ScrapperController scrapper = new GameObject("Scrapper").AddComponent<ScrapperController>();
+            body.GetComponent<Interactor>().AttemptInteraction(scrapper.gameObject);
+            scrapper.BeginScrapping(new UniquePickup(PickupCatalog.FindPickupIndex(trinket)));
+
+            double[] progress =
+            {
+                Progress(alice, "RtSkillTargetBody", skill), Progress(alice, "RtHealTargetBody", heal),
+                Progress(alice, "RtShrineTargetBody", shrine), Progress(alice, "RtConsumeTargetBody", consume),
+                Progress(alice, "RtScrapTargetBody", scrap)
+            };
+            Finish(alice);
+
+            Assert.Equal(new double[] { 2, 60, 2, 2, 4 }, progress);
+        }
+
+        private static GameObject BloodShrine()
+        {
+            GameObject shrine = new GameObject("ShrineBlood");
+            shrine.AddComponent<PurchaseInteraction>();
+            shrine.AddComponent<ShrineBloodBehavior>();
+            return shrine;
+        }
+    }
+}
