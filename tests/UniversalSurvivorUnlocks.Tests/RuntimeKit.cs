@@ -8,6 +8,8 @@ namespace UniversalSurvivorUnlocks.Tests
     /// <summary>What the runtime tests do as the host and as the player editing Survivors.json.</summary>
     internal static class RuntimeKit
     {
+        private static readonly List<SurvivorJsonEntry> Given = new List<SurvivorJsonEntry>();
+
         public static readonly string[] TargetBodies =
         {
             "RtKillTargetBody", "RtSkillTargetBody", "RtHealTargetBody", "RtShrineTargetBody", "RtConsumeTargetBody",
@@ -50,6 +52,7 @@ namespace UniversalSurvivorUnlocks.Tests
                 }
             };
             entry.Challenge.Enabled = true;
+            Given.Add(entry);
             entry.Challenge.LunarCoinReward = 2;
             entry.Challenge.Mission = mission;
             return mission;
@@ -77,10 +80,16 @@ namespace UniversalSurvivorUnlocks.Tests
 
         public static CharacterBody Monster() => CharacterMaster.SpawnMonster("RtBeetleBody").GetBody();
 
-        /// <summary>Ends the run and disconnects the players, so the next test starts clean.</summary>
+        /// <summary>Ends the run, disconnects the players and switches the test's missions off again, so the next test starts clean.</summary>
         public static void Finish(params NetworkUser[] users)
         {
             Run.instance?.End();
+            foreach (SurvivorJsonEntry entry in Given)
+            {
+                entry.Challenge.Enabled = false;
+            }
+
+            Given.Clear();
             foreach (NetworkUser user in users)
             {
                 user.Disconnect();
