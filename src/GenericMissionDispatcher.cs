@@ -64,6 +64,22 @@ namespace UniversalSurvivorUnlocks
             {
                 SessionUnlockManager.CompleteMissionForPlayer(binding.BodyName, recipient);
             }
+
+            // HUNK's route decides the lore annex each recipient's local profile keeps, and the medal.
+            string outcome = HunkMissionMedalReporter.ResolveOutcome(binding.BodyName, result.RouteId);
+            if (!string.IsNullOrEmpty(outcome))
+            {
+                foreach (NetworkUser recipient in recipients)
+                {
+                    UserProfile profile = recipient?.localUser?.userProfile;
+                    if (profile != null)
+                    {
+                        HunkLoreRouteStore.RecordFirstUnlock(profile, outcome);
+                    }
+                }
+
+                HunkMissionMedalReporter.ShowIfApplicable(binding.BodyName, outcome, logger);
+            }
         }
 
         private static List<NetworkUser> SelectRecipients(MissionObjectiveRuntimeBinding binding, MissionCompositionProgressResult result, NetworkUser completer, MissionUnlockMode mode)
