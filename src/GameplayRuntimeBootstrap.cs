@@ -50,7 +50,7 @@ namespace UniversalSurvivorUnlocks
             ChallengeCompletionRouter.Initialize(logger);
             MissionRuntimeRefreshService.Initialize(logger);
             // AH64CampaignTracker.Initialize(logger); // joined when AH64CampaignTracker.cs comes into the build
-            // USUVanillaDiaryVictoryTracker.Initialize(logger); // joined when USUAssetProvider.cs comes into the build
+            USUVanillaDiaryVictoryTracker.Initialize(logger);
             // CWTCampaignTracker.Initialize(logger); // joined when CWTCampaignTracker.cs comes into the build
             UsuLog.Verbose(logger, "[RUNTIME] Bootstrap gameplay completado.");
         }

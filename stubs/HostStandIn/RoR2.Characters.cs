@@ -168,6 +168,10 @@ namespace RoR2
             NetworkUser user = new GameObject("NetworkUser " + userName).AddComponent<NetworkUser>();
             user.userName = userName ?? "";
             user.localUser = localUser;
+            if (localUser != null)
+            {
+                localUser.currentNetworkUser = user;
+            }
             user.bodyIndexPreference = BodyCatalog.FindBodyIndex(bodyName);
             ulong hash = 14695981039346656037UL;
             foreach (char c in user.userName)
