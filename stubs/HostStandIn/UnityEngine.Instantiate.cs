@@ -40,7 +40,8 @@ namespace UnityEngine
             {
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (field.IsInitOnly && type == typeof(Transform))
+                    // Read-only fields keep what the new component's constructor made (its own lists and sets).
+                    if (field.IsInitOnly)
                     {
                         continue;
                     }
