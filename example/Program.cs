@@ -37,6 +37,7 @@ namespace Example
             PrintSurvivorsJson();
 
             PlayCaptainRun(profile);
+            PlayMissionRun(profile);
         }
 
         /// <summary>The game's texts and a few survivors: vanilla Huntress and Captain, a modded Knight and a mod's "Free the End" skin.</summary>
@@ -167,6 +168,28 @@ namespace Example
             Print("Free the End how-to (es-419)", BodyCatalog.FindBodyPrefab("DragonBody").GetComponent<ModelLocator>().modelTransform.GetComponent<ModelSkinController>().skins[0].unlockableDef.getHowToUnlockString());
             Print("Huntress lore (es-419)", Language.GetString("HUNTRESS_BODY_LORE"));
             Language.SetCurrentLanguage("en");
+        }
+
+        /// <summary>
+        /// One short run as Huntress: Gunslinger's mission from Survivors.json (12 kills) is bound at
+        /// run start, the player kills twelve monsters, and the profile then holds Gunslinger.
+        /// </summary>
+        private static void PlayMissionRun(UserProfile profile)
+        {
+            NetworkUser player = NetworkUser.Connect("ExamplePlayer", "HuntressBody", LocalUserManager.GetFirstLocalUser());
+            Run run = Run.Begin(DifficultyIndex.Normal);
+            CharacterBody huntress = player.master.GetBody();
+            for (int i = 0; i < 12; i++)
+            {
+                CharacterBody monster = CharacterMaster.SpawnMonster("LemurianBody").GetBody();
+                monster.healthComponent.TakeDamage(new DamageInfo { damage = 500f, attacker = huntress.gameObject });
+                RoR2Application.FixedStep(0.5f);
+            }
+
+            UnlockableDef gunslinger = SurvivorCatalog.survivorDefs.First(d => d.bodyPrefab.name == "GunslingerBody").unlockableDef;
+            Console.WriteLine("== After the run: ExamplePlayer's profile holds " + gunslinger.cachedName + ": " + profile.HasUnlockable(gunslinger) + " | lunar coins: " + profile.coins + " ==");
+            run.End();
+            player.Disconnect();
         }
 
         /// <summary>Prints the text's first line and each appended page's heading with its first line.</summary>

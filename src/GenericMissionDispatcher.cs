@@ -101,11 +101,13 @@ namespace UniversalSurvivorUnlocks
                 return mixed;
             }
 
+            // Every connected player with an identity, once per identity.
             List<NetworkUser> session = new List<NetworkUser>();
+            HashSet<string> identities = new HashSet<string>();
             foreach (CharacterMaster master in MissionConnectedPlayerEnumerator.GetMasters())
             {
                 NetworkUser connected = MissionPlayerIdentity.GetNetworkUser(master);
-                if (connected != null && !session.Contains(connected))
+                if (connected != null && MissionPlayerIdentity.TryCreate(connected, out MissionPlayerIdentity identity) && identities.Add(identity.Key))
                 {
                     session.Add(connected);
                 }

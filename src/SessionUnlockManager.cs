@@ -37,8 +37,13 @@ namespace UniversalSurvivorUnlocks
             }
 
             bodyName = bodyName.Trim();
-            MissionPlayerIdentity.TryCreate(user, out MissionPlayerIdentity identity);
-            string grantKey = (identity?.Key ?? user.userName) + "|" + bodyName;
+            if (!MissionPlayerIdentity.TryCreate(user, out MissionPlayerIdentity identity))
+            {
+                logger?.LogWarning("[UNLOCK] Jugador sin identidad; no se concede | Body: " + bodyName + " | Jugador: " + user.userName);
+                return false;
+            }
+
+            string grantKey = identity.Key + "|" + bodyName;
             if (!GrantedThisRun.Add(grantKey))
             {
                 return false;
