@@ -1,33 +1,40 @@
 using BepInEx.Logging;
+using RoR2;
 
 namespace UniversalSurvivorUnlocks
 {
     /// <summary>
-    /// Re-applies a body's saved mission configuration after it changed outside a run (reroll,
-    /// provider switch). Runs bind their missions from Survivors.json when they start, so between
-    /// runs applying means checking what the next run will bind and reporting it.
+    /// Applies a changed survivor configuration to the runtime: during a run the missions are bound
+    /// again; outside a run the next run start reads the change.
     /// </summary>
     public static class MissionRuntimeRefreshService
     {
-        public static bool ApplyBodyConfiguration(string bodyName, ManualLogSource logger, string reason)
+        private static ManualLogSource logger;
+        private static bool initialized;
+
+        public static void Initialize(ManualLogSource log)
         {
-            string body = bodyName?.Trim() ?? "";
-            SurvivorJsonEntry entry = string.IsNullOrWhiteSpace(body) ? null : SurvivorJsonManager.GetEntryAnywhere(body);
-            SurvivorChallengeJson challenge = entry?.Challenge;
-            if (challenge == null)
+            if (initialized)
             {
-                logger?.LogWarning("[MISSION REFRESH] Sin entrada en Survivors.json | Body: " + body + " | Motivo: " + reason);
+                return;
+            }
+
+            initialized = true;
+            logger = log;
+            UsuLog.Verbose(logger, "[MISSION V2] MissionRuntimeRefreshService inicializado.");
+        }
+
+        /// <summary>Returns true when the run's missions were bound again.</summary>
+        public static bool ApplyBodyConfiguration(string bodyName, ManualLogSource log, string reason)
+        {
+            ManualLogSource target = log ?? logger;
+            if (Run.instance == null || !MissionProgressRegistry.IsRunActive)
+            {
+                UsuLog.Verbose(target, "[MISSION V2] Configuración aplicada para la próxima run | Body: " + bodyName + " | Motivo: " + reason);
                 return false;
             }
 
-            MissionConfiguration config = challenge.MissionConfig;
-            logger?.LogInfo(
-                "[MISSION REFRESH] Configuración aplicada | Body: " + body +
-                " | Motivo: " + reason +
-                " | Activa: " + (challenge.Enabled ? "sí" : "no") +
-                " | Fuente: " + (config?.Source ?? "Preset") +
-                " | Misión: " + (challenge.Name ?? "") +
-                " | Rutas: " + (challenge.Mission?.Routes?.Count ?? 0));
+            MissionRuntimeCatalog.Rebuild(reason + " (" + bodyName + ")");
             return true;
         }
     }

@@ -17,8 +17,7 @@ namespace UniversalSurvivorUnlocks
         {
             UsuLog.Initialize(Config);
             NetworkingAPI.RegisterMessageType<USUVanillaDiaryVictoryMessage>();
-            // Until GameplayRuntimeBootstrap is in the build, the plug-in starts the victory tracker.
-            USUVanillaDiaryVictoryTracker.Initialize(Logger);
+            GameplayRuntimeBootstrap.Initialize(Logger);
             RoR2Application.onLoad += OnContentLoaded;
             Logger.LogInfo("[USU] Plug-in iniciado.");
         }
@@ -32,6 +31,7 @@ namespace UniversalSurvivorUnlocks
             RegisterSurvivorTexts(survivors);
             TheEndAchievementLocalization.Register(Logger);
             HunkLoreRouteStore.RegisterNativeLoreHook(Logger);
+            SurvivorUnlockManager.RegisterChallengeAchievements(Logger);
             RunAnalysisPipeline(profiles, survivors);
             MissionAuthorityIntegrityValidator.Validate(Logger, BuiltInMissionPresetCatalog.GetOfficial(), BuiltInMissionPresetCatalog.GetLegacy());
             PersistenceMigrationAuditService.Audit(Logger);
