@@ -36,15 +36,28 @@ namespace UniversalSurvivorUnlocks.Tests
         }
 
         [Fact]
-        public void SurvivorWithItsOwnUnlockGetsNoGeneratedMission()
+        public void SurvivorWithItsOwnUnlockGetsNoGeneratedMissionAndRerollsAreRefusedWithTheirCodes()
         {
             JObject challenge = SavedChallenge("AnalysisLockedBody");
+            string nonce = (string)SavedChallenge("AnalysisArcherBody")["parameters"]["generationNonce"];
+            Run.Begin();
+            string duringRun;
+            try
+            {
+                duringRun = GeneratedMissionRerollService.Reroll("AnalysisArcherBody").Code;
+            }
+            finally
+            {
+                Run.instance.End();
+            }
 
             Assert.NotEqual("GeneratedMission", (string)challenge["type"]);
             Assert.Null(challenge["missionConfig"]?["generatedMission"]);
             Assert.Equal(GeneratedMissionAuthorityKind.OriginalUnlock, GeneratedMissionAuthorityProbe.Detect(null, "", "AnalysisLockedBody", out _));
             Assert.Equal("not_generated", GeneratedMissionRerollService.Reroll("AnalysisLockedBody").Code);
             Assert.Equal("invalid_body", GeneratedMissionRerollService.Reroll("  ").Code);
+            Assert.Equal("run_active", duringRun);
+            Assert.Equal(nonce, (string)SavedChallenge("AnalysisArcherBody")["parameters"]["generationNonce"]);
         }
 
         [Fact]
