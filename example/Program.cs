@@ -9,7 +9,6 @@ using RoR2;
 using RoR2.ContentManagement;
 using RoR2.Skills;
 using UnityEngine;
-using UnityEngine.Networking;
 using UniversalSurvivorUnlocks;
 
 namespace Example
@@ -152,15 +151,11 @@ namespace Example
         {
             Print("Huntress lore before the run", Language.GetString("HUNTRESS_BODY_LORE"));
             Print("Knight nail (es-419)", Language.GetString("VIBON_KNIGHT_PRIMARY_NAIL_DESCRIPTION", "es-419"));
-            LocalUser local = LocalUserManager.GetFirstLocalUser();
-            GameObject userObject = new GameObject("NetworkUser ExamplePlayer");
-            userObject.AddComponent<NetworkIdentity>();
-            local.currentNetworkUser = userObject.AddComponent<NetworkUser>();
-            GameObject master = new GameObject("ExamplePlayer Master");
-            master.AddComponent<CharacterMaster>().bodyPrefab = BodyCatalog.FindBodyPrefab("CaptainBody");
-            master.AddComponent<PlayerCharacterMasterController>().networkUser = local.currentNetworkUser;
-            Run run = new GameObject("Run").AddComponent<Run>();
+            NetworkUser player = NetworkUser.Connect("ExamplePlayer", "CaptainBody", LocalUserManager.GetFirstLocalUser());
+            Run run = Run.Begin(DifficultyIndex.Normal);
             run.BeginGameOver(new GameEndingDef { cachedName = "MainEnding" });
+            run.End();
+            player.Disconnect();
             Print("Huntress lore after a Captain moon escape", Language.GetString("HUNTRESS_BODY_LORE"));
             Print("Scout lore after the broadcast", Language.GetString("KENKO_SCOUT_LORE"));
             Print("HUNK lore (no route stored)", Language.GetString("ROB_HUNK_BODY_LORE"));

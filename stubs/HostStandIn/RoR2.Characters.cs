@@ -165,7 +165,7 @@ namespace RoR2
         /// </summary>
         public static NetworkUser Connect(string userName, string bodyName, LocalUser localUser = null)
         {
-            NetworkUser user = new GameObject("NetworkUser " + userName).AddComponent<NetworkUser>();
+            NetworkUser user = new GameObject("NetworkUser " + userName, typeof(UnityEngine.Networking.NetworkIdentity)).AddComponent<NetworkUser>();
             user.userName = userName ?? "";
             user.localUser = localUser;
             if (localUser != null)

@@ -82,6 +82,23 @@ namespace UniversalSurvivorUnlocks.Tests
         private string SafeId(string profile) => Convert.ToBase64String(Encoding.UTF8.GetBytes(profile)).Replace('/', '_').Replace('+', '-').TrimEnd('=');
 
         [Fact]
+        public void KnightSkillTextIsRegisteredInSpanishFromItsLiveEnglish()
+        {
+            Assert.Equal(
+                "Ataca e inflige <style=cIsDamage>200% de daño</style>. Apunta hacia arriba para atacar hacia arriba; apunta hacia abajo en el aire para rebotar sobre los enemigos.",
+                Language.GetString("VIBON_KNIGHT_PRIMARY_NAIL_DESCRIPTION", "es-419"));
+            Assert.Equal("Aguijón", Language.GetString("VIBON_KNIGHT_PRIMARY_NAIL_NAME", "es-ES"));
+        }
+
+        [Fact]
+        public void SpanishIsWithheldWhenTheLiveEnglishLacksTheExpectedWording()
+        {
+            Assert.Equal(
+                "Conjure a spirit that flies forward for <style=cIsDamage>300% damage</style>.",
+                Language.GetString("VIBON_KNIGHT_SECONDARY_SPIRIT_DESCRIPTION", "es-419"));
+        }
+
+        [Fact]
         public void FreeTheEndHowToUnlockReadsInSpanish()
         {
             string how = InSpanish(() => plugin.EnderDragonUnlock.getHowToUnlockString());
