@@ -9,6 +9,7 @@ using RoR2;
 using RoR2.ContentManagement;
 using RoR2.Skills;
 using UnityEngine;
+using UnityEngine.Networking;
 using UniversalSurvivorUnlocks;
 
 namespace Example
@@ -30,6 +31,7 @@ namespace Example
             UserProfile profile = PlaceTextContent();
             PlaceCatalogContent();
             PlaceAnalysisContent();
+            PlaceObjectiveContent();
 
             new GameObject("BepInEx_Manager").AddComponent<UniversalPlugin>();
             RoR2Application.onLoad?.Invoke();
@@ -39,6 +41,7 @@ namespace Example
 
             PlayCaptainRun(profile);
             PlayMissionRun(profile);
+            PlayObjectiveRun();
         }
 
         /// <summary>The game's texts and a few survivors: vanilla Huntress and Captain, a modded Knight and a mod's "Free the End" skin.</summary>
@@ -239,6 +242,158 @@ namespace Example
             Console.WriteLine("== After the run: ExamplePlayer's profile holds " + gunslinger.cachedName + ": " + profile.HasUnlockable(gunslinger) + " | lunar coins: " + profile.coins + " ==");
             run.End();
             player.Disconnect();
+        }
+
+        /// <summary>
+        /// The objective handlers' content: vanilla performers with the skill each handler watches,
+        /// the modded survivors they unlock (official packs, so each gets its official mission),
+        /// drones, a flyer, the Expose buff, the items and the Primordial Cube.
+        /// </summary>
+        private static void PlaceObjectiveContent()
+        {
+            ContentPack game = new ContentPack { identifier = "RoR2.BaseContent" };
+            foreach ((string body, string name, string slot, string token) in new[]
+            {
+                ("CommandoBody", "Commando", "utility", "COMMANDO_UTILITY"), ("MercBody", "Mercenary", "utility", "MERC_UTILITY"),
+                ("ToolbotBody", "MUL-T", "primary", "TOOLBOT_PRIMARY"), ("LoaderBody", "Loader", "secondary", "LOADER_SECONDARY"),
+                ("TreebotBody", "REX", "primary", "TREEBOT_PRIMARY")
+            })
+            {
+                GameObject prefab = AddSurvivor(game, body, body.Replace("Body", "").ToUpperInvariant(), name, "");
+                SkillLocator locator = prefab.AddComponent<SkillLocator>();
+                GenericSkill skill = AddSkill(prefab, slot, token, name + " " + slot, "A " + slot + " skill.");
+                locator.primary = slot == "primary" ? skill : null;
+                locator.secondary = slot == "secondary" ? skill : null;
+                locator.utility = slot == "utility" ? skill : null;
+            }
+
+            ContentManager.AddContentPack(game);
+            foreach ((string body, string name, string pack) in new[]
+            {
+                ("BayoBody", "Bayonetta", "com.psyche.BayoMod"), ("GwenBody", "Gwen", "com.Dragonyck.Gwen"), ("RobUltronBody", "HEL-P", "com.rob.Ultron"),
+                ("HornetBody", "Hornet", "com.fanto.HornetSilksong"), ("ShadowBody", "Shadow", "com.ds_gaming.Shadow"),
+                ("SonicBody", "Sonic", "com.ds_gaming.Sonic"), ("DarthVaderBody", "Darth Vader", "com.PopcornFactory.DarthVaderMod")
+            })
+            {
+                ContentPack mod = new ContentPack { identifier = pack };
+                AddSurvivor(mod, body, body.Replace("Body", "").ToUpperInvariant(), name, "");
+                ContentManager.AddContentPack(mod);
+            }
+
+            ContentPack bodies = new ContentPack { identifier = "RoR2.BaseContent" };
+            foreach (string name in new[] { "Drone1Body", "Drone2Body", "EmergencyDroneBody", "WispBody" })
+            {
+                GameObject prefab = new GameObject(name);
+                prefab.AddComponent<CharacterBody>();
+                prefab.AddComponent<SkillLocator>().primary = prefab.AddComponent<GenericSkill>();
+                prefab.AddComponent<NetworkIdentity>();
+                bodies.bodyPrefabs.Add(prefab);
+            }
+
+            ContentManager.AddContentPack(bodies);
+            BuffCatalog.SetBuffDefs(new BuffDef { name = "MercExpose" });
+            foreach (string item in new[] { "Dagger", "Infusion", "NovaOnHeal", "NearbyDamageBonus" })
+            {
+                ItemCatalog.Register(item);
+            }
+
+            EquipmentCatalog.SetEquipmentDefs(new EquipmentDef { name = "Blackhole" });
+        }
+
+        /// <summary>
+        /// Five players on Siren's Call, each doing what one survivor's official mission asks:
+        /// Commando kills after dodging, Mercenary dashes through exposed enemies with daggers and
+        /// kills inside a Primordial Cube, MUL-T hits with the nailgun in Power Mode and rams in
+        /// Transport Mode, Loader grapples and kills flyers in the air, REX launches N'kuhana's
+        /// skulls, and Commando scraps and repairs drones.
+        /// </summary>
+        private static void PlayObjectiveRun()
+        {
+            string[] bodies = { "CommandoBody", "MercBody", "ToolbotBody", "LoaderBody", "TreebotBody" };
+            NetworkUser[] users = bodies.Select(b => NetworkUser.Connect(b.Replace("Body", "Player"), b, new LocalUser { userProfile = new UserProfile { name = b.Replace("Body", "Player") } })).ToArray();
+            Run run = Run.Begin(DifficultyIndex.Normal, "shipgraveyard");
+            CharacterBody commando = users[0].master.GetBody(), merc = users[1].master.GetBody(), mult = users[2].master.GetBody(), loader = users[3].master.GetBody(), rex = users[4].master.GetBody();
+
+            commando.skillLocator.utility.ExecuteIfReady();
+            Kill(commando, Monster("LemurianBody", Vector3.zero));
+
+            GiveItem(merc, "Dagger", 2);
+            GiveItem(merc, "NearbyDamageBonus", 10);
+            merc.inventory.SetEquipmentIndex(EquipmentCatalog.FindEquipmentIndex("Blackhole"));
+            merc.gameObject.AddComponent<EntityStateMachine>().SetState(new EntityStates.Merc.Assaulter());
+            CharacterBody exposed = Monster("LemurianBody", Vector3.zero);
+            exposed.AddBuff(BuffCatalog.GetBuffDef(BuffCatalog.FindBuffIndex("MercExpose")));
+            exposed.healthComponent.TakeDamage(new DamageInfo { damage = 1f, attacker = merc.gameObject });
+            GameObject cube = new GameObject("GravSphere(Clone)");
+            cube.AddComponent<RoR2.Projectile.ProjectileController>().owner = merc.gameObject;
+            GameObject force = new GameObject("RadialForce");
+            force.transform.SetParent(cube.transform);
+            force.AddComponent<RadialForce>().radius = 30f;
+            HostLoop.Tick(0.02f);
+            for (int i = 0; i < 66; i++)
+            {
+                Kill(merc, Monster("LemurianBody", new Vector3(i % 20, 0f, 0f)));
+            }
+
+            EntityStateMachine toolbot = mult.gameObject.AddComponent<EntityStateMachine>();
+            toolbot.SetState(new EntityStates.Toolbot.ToolbotDualWield());
+            Monster("LemurianBody", Vector3.zero).healthComponent.TakeDamage(new DamageInfo { damage = 1f, attacker = mult.gameObject, inflictor = new GameObject("NailgunBullet") });
+            toolbot.SetState(new EntityStates.Toolbot.ToolbotDash());
+            Monster("LemurianBody", Vector3.zero).healthComponent.TakeDamage(new DamageInfo { damage = 1f, attacker = mult.gameObject });
+
+            loader.characterMotor.isGrounded = false;
+            loader.skillLocator.secondary.ExecuteIfReady();
+            loader.gameObject.AddComponent<EntityStateMachine>().SetState(new EntityStates.Loader.GrappleSwing());
+            RoR2Application.FixedStep(0.1f);
+            for (int i = 0; i < 9; i++)
+            {
+                CharacterBody wisp = Monster("WispBody", new Vector3(0f, 500f, 0f));
+                wisp.characterMotor.isGrounded = false;
+                Kill(loader, wisp);
+            }
+
+            GiveItem(rex, "Infusion", 4);
+            GiveItem(rex, "NovaOnHeal", 1);
+            RoR2.Orbs.OrbManager orbs = new GameObject("OrbManager").AddComponent<RoR2.Orbs.OrbManager>();
+            for (int i = 0; i < 40; i++)
+            {
+                orbs.AddOrb(new RoR2.Orbs.DevilOrb { attacker = rex.gameObject });
+            }
+
+            DroneScrapperController scrapper = new GameObject("DroneScrapper").AddComponent<DroneScrapperController>();
+            scrapper.BeginScrapping(users[0].master.SpawnMinion("Drone2Body").GetBody().GetComponent<NetworkIdentity>().netId);
+            scrapper.BeginScrapping(users[0].master.SpawnMinion("Drone1Body").GetBody().GetComponent<NetworkIdentity>().netId);
+            GameObject broken = new GameObject("EmergencyDroneBroken");
+            broken.AddComponent<PurchaseInteraction>();
+            commando.GetComponent<Interactor>().AttemptInteraction(broken);
+            users[0].master.SpawnMinion("EmergencyDroneBody").GetBody().skillLocator.primary.ExecuteIfReady();
+            run.End();
+
+            Console.WriteLine("== Survivors unlocked by the objective run ==");
+            foreach (NetworkUser user in users)
+            {
+                string[] unlocked = new[] { "BayoBody", "GwenBody", "RobUltronBody", "HornetBody", "KnightBody", "ShadowBody", "SonicBody", "DarthVaderBody" }
+                    .Where(b => user.localUser.userProfile.HasUnlockable(SurvivorUnlockManager.FindSurvivorDef(b)?.unlockableDef)).ToArray();
+                Console.WriteLine("   " + user.userName + ": " + string.Join(", ", unlocked));
+                user.Disconnect();
+            }
+        }
+
+        private static CharacterBody Monster(string bodyName, Vector3 position)
+        {
+            CharacterBody body = CharacterMaster.SpawnMonster(bodyName).GetBody();
+            body.transform.position = position;
+            return body;
+        }
+
+        private static void Kill(CharacterBody attacker, CharacterBody victim)
+        {
+            victim.healthComponent.TakeDamage(new DamageInfo { damage = victim.healthComponent.health + 1f, attacker = attacker.gameObject });
+        }
+
+        private static void GiveItem(CharacterBody body, string item, int count)
+        {
+            body.inventory.GiveItemPermanent(ItemCatalog.FindItemIndex(item), count);
         }
 
         /// <summary>Prints the text's first line and each appended page's heading with its first line.</summary>

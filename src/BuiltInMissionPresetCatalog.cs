@@ -21,7 +21,7 @@ namespace UniversalSurvivorUnlocks
                 Objective("knight_skulls_40", "KnightSkullLaunches", 40))),
             MissionModeConfiguration.Individual(Recipe("creator.official.shadow.omega_protocol", "ShadowBody", "Protocolo Omega",
                 "Como MUL-T, acierta con el arma de poder.",
-                Objective("shadow_power_weapon", "ShadowPowerWeaponHits", 1))),
+                Objective("shadow_power_weapon", "ShadowPowerWeaponHits", 1, new JObject { ["weapon"] = "nail" }))),
             MissionModeConfiguration.Individual(Recipe("creator.official.sonic.rolling_at_speed_of_sound", "SonicBody", "A la velocidad del sonido",
                 "Como MUL-T, golpea enemigos en plena carrera.",
                 Objective("sonic_transport", "SonicTransportHits", 1))),

@@ -32,6 +32,14 @@ namespace UniversalSurvivorUnlocks
             HealingObjectiveHandler.Initialize(log);
             InteractWithTargetObjectiveHandler.Initialize(log);
             ConsumeItemOnInteractionObjectiveHandler.Initialize(log);
+            BayonettaDodgeKillsObjectiveHandler.Initialize(log);
+            ExposeDashHitsObjectiveHandler.Initialize(log);
+            HelPDroneMissionHandler.Initialize(log);
+            HornetGrappleFlyingKillsObjectiveHandler.Initialize(log);
+            ThreeSurvivorObjectiveHandlers.Initialize(log);
+            ShadowPowerWeaponHitsObjectiveHandler.Initialize(log);
+            SonicTransportHitsObjectiveHandler.Initialize(log);
+            VaderCubeKillsObjectiveHandler.Initialize(log);
             UsuLog.Verbose(logger, "[MISSION V2] GenericMissionDispatcher inicializado.");
         }
 
