@@ -6,8 +6,9 @@ using Newtonsoft.Json.Linq;
 namespace UniversalSurvivorUnlocks
 {
     /// <summary>
-    /// The session's effective Survivors.json entries: a copy of each available entry, taken when
-    /// the runtime refreshes, so the run reads a stable view and never edits the file's objects.
+    /// The session's effective Survivors.json entries: a copy of each available entry with its
+    /// generated mission overlaid, taken when the runtime refreshes, so the run reads a stable view
+    /// and never edits the file's objects.
     /// </summary>
     public static class SessionMissionRegistry
     {
@@ -80,6 +81,8 @@ namespace UniversalSurvivorUnlocks
             {
                 JObject json = JObject.FromObject(stored);
                 string body = string.IsNullOrWhiteSpace(stored.BodyName) ? key : stored.BodyName.Trim();
+                // A survivor no other authority governs runs its generated mission.
+                GeneratedMissionRuntimeMaterializer.TryOverlay(body, json);
                 SurvivorJsonEntry effective = json.ToObject<SurvivorJsonEntry>();
                 effective.BodyName = body;
                 return effective;

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.IO;
+using Newtonsoft.Json.Linq;
 using RoR2;
 
 namespace UniversalSurvivorUnlocks.Tests
@@ -23,6 +26,34 @@ namespace UniversalSurvivorUnlocks.Tests
                 HostContent.AddSurvivor(body, body.Replace("Body", ""), "com.example.RuntimeTargets", null,
                     new HostSkill("primary", body.Replace("Body", "") + "Shot", "Shot", "Shoot for 100% damage."));
             }
+
+            // The player's own Survivors.json already holds a custom mission for one survivor.
+            HostContent.AddSurvivor("RtCustomTargetBody", "Rt Custom Target", "com.example.RuntimeTargets", null,
+                new HostSkill("primary", "RtCustomShot", "Shot", "Shoot for 100% damage."));
+            string path = Path.Combine(ConfigFolder, "UniversalSurvivorUnlocks", "Survivors.json");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            JObject file = File.Exists(path) ? JObject.Parse(File.ReadAllText(path))
+                : new JObject { ["schemaVersion"] = SurvivorJsonFile.CurrentSchemaVersion, ["availableSurvivors"] = new JObject() };
+            file["availableSurvivors"]["RtCustomTargetBody"] = JObject.FromObject(new SurvivorJsonEntry
+            {
+                BodyName = "RtCustomTargetBody",
+                Source = "com.example.RuntimeTargets",
+                Challenge = new SurvivorChallengeJson
+                {
+                    Enabled = true,
+                    Name = "Two down",
+                    Type = "MissionV2",
+                    LunarCoinReward = 3,
+                    MissionConfig = new MissionConfiguration { Provider = UnlockProviderKind.Custom, SelectionMode = UnlockSelectionMode.UserSelected, Source = "Custom" },
+                    Mission = new MissionDefinition
+                    {
+                        ProgressScope = "PerPlayer",
+                        RewardScope = "Individual",
+                        Routes = new List<MissionRoute> { new MissionRoute { Id = "main", Objectives = new List<MissionObjective> { RuntimeKit.Objective("Kill", 2) } } }
+                    }
+                }
+            });
+            File.WriteAllText(path, file.ToString());
 
             ItemCatalog.Register("RtKey", "RT_KEY_NAME");
             ItemCatalog.Register("RtTrinket", "RT_TRINKET_NAME");

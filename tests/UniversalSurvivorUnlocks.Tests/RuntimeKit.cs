@@ -51,6 +51,15 @@ namespace UniversalSurvivorUnlocks.Tests
                     new MissionRoute { Id = body + ".route", Objectives = new List<MissionObjective>(objectives) }
                 }
             };
+            // A mission the player writes is a Custom one, so no generated mission replaces it.
+            entry.Challenge.MissionConfig = new MissionConfiguration
+            {
+                Provider = UnlockProviderKind.Custom,
+                SelectionMode = UnlockSelectionMode.UserSelected,
+                Source = "Custom",
+                CustomMission = mission
+            };
+            entry.Challenge.Type = "MissionV2";
             entry.Challenge.Enabled = true;
             Given.Add(entry);
             entry.Challenge.LunarCoinReward = 2;

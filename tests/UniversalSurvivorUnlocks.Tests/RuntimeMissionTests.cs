@@ -19,29 +19,53 @@ namespace UniversalSurvivorUnlocks.Tests
         }
 
         [Fact]
-        public void KillMissionCompletedByKillsUnlocksTheSurvivorForTheKillerWithItsAchievement()
+        public void GeneratedKillMissionCompletedByKillsUnlocksTheSurvivorForTheSession()
         {
+            // The start generated and saved a CombatKills mission (session reward) for this survivor.
             const string target = "RtKillTargetBody";
-            MissionDefinition mission = GiveMission(target, "PerPlayer", "Individual", Objective("Kill", 3));
-            SurvivorUnlockManager.RegisterChallengeAchievements(null);
+            MissionDefinition mission = SurvivorJsonManager.GetEntryAnywhere(target).Challenge.Mission;
+            MissionObjective kills = mission.Routes[0].Objectives[0];
             NetworkUser alice = Player("KillAlice", "RtCommandoBody");
             NetworkUser bob = Player("KillBob", "RtHuntressBody");
             Run.Begin();
 
-            Kill(Body(alice), Monster());
-            Kill(Body(alice), Monster());
-            double afterTwo = Progress(alice, target, mission);
+            for (int i = 1; i < kills.Amount; i++)
+            {
+                Kill(Body(alice), Monster());
+            }
+
+            double beforeLast = Progress(alice, target, mission);
+            bool lockedBeforeLast = !HasSurvivor(alice, target);
             Kill(Body(alice), Monster());
             Finish(alice, bob);
 
-            Assert.Equal(2, afterTwo);
+            Assert.Equal("Kill", kills.Type);
+            Assert.Equal(kills.Amount - 1, beforeLast);
+            Assert.True(lockedBeforeLast);
+            Assert.True(HasSurvivor(alice, target));
+            Assert.True(HasSurvivor(bob, target));
+            Assert.Contains(plugin.Lines, l => l.StartsWith("[UNLOCK] Superviviente desbloqueado | Body: " + target + " | Jugador: KillAlice"));
+        }
+
+        [Fact]
+        public void ACustomMissionFromSurvivorsJsonPaysItsCoinsToItsIndividualCompleterWithItsAchievement()
+        {
+            const string target = "RtCustomTargetBody";
+            NetworkUser alice = Player("CoinAlice", "RtCommandoBody");
+            NetworkUser bob = Player("CoinBob", "RtHuntressBody");
+            Run.Begin();
+
+            Kill(Body(alice), Monster());
+            Kill(Body(alice), Monster());
+            Finish(alice, bob);
+
             Assert.True(HasSurvivor(alice, target));
             Assert.False(HasSurvivor(bob, target));
-            Assert.Equal(2u, alice.localUser.userProfile.coins);
+            Assert.Equal(3u, alice.localUser.userProfile.coins);
+            Assert.Equal(0u, bob.localUser.userProfile.coins);
             AchievementDef achievement = AchievementManager.allAchievementDefs.Single(d => d.identifier == "USU_" + target + "_UNLOCK");
             Assert.Equal(typeof(UniversalSurvivorAchievement), achievement.type);
             Assert.Equal(SurvivorUnlockManager.FindSurvivorDef(target).unlockableDef.cachedName, achievement.unlockableRewardIdentifier);
-            Assert.Contains(plugin.Lines, l => l.StartsWith("[UNLOCK] Superviviente desbloqueado | Body: " + target + " | Jugador: KillAlice"));
         }
 
         [Fact]
