@@ -49,9 +49,9 @@ namespace UniversalSurvivorUnlocks
             SessionMissionLobbySyncManager.Initialize(logger);
             ChallengeCompletionRouter.Initialize(logger);
             MissionRuntimeRefreshService.Initialize(logger);
-            // AH64CampaignTracker.Initialize(logger); // joined when AH64CampaignTracker.cs comes into the build
+            AH64CampaignTracker.Initialize(logger);
             USUVanillaDiaryVictoryTracker.Initialize(logger);
-            // CWTCampaignTracker.Initialize(logger); // joined when CWTCampaignTracker.cs comes into the build
+            CWTCampaignTracker.Initialize(logger);
             UsuLog.Verbose(logger, "[RUNTIME] Bootstrap gameplay completado.");
         }
     }

@@ -15,7 +15,7 @@ namespace RoR2
         public void Fire() => On.RoR2.BulletAttack.Run(this, self => { });
     }
 
-    /// <summary>An explosion: every live body other than the attacker's own within <see cref="radius"/> of <see cref="position"/> is hit.</summary>
+    /// <summary>An explosion: every live body within <see cref="radius"/> of <see cref="position"/> that is not on the attacker's team is hit.</summary>
     public partial class BlastAttack
     {
         public GameObject attacker;
@@ -31,8 +31,11 @@ namespace RoR2
 
         private Result CountHits()
         {
+            TeamComponent own = attacker != null ? attacker.GetComponent<TeamComponent>() : null;
             int hits = HostLoop.behaviours.OfType<CharacterBody>()
-                .Count(body => body && body.gameObject.activeInHierarchy && body.gameObject != attacker && Vector3.Distance(body.corePosition, position) <= radius);
+                .Count(body => body && body.gameObject.activeInHierarchy && body.gameObject != attacker
+                    && (own == null || body.teamComponent == null || body.teamComponent.teamIndex != own.teamIndex)
+                    && Vector3.Distance(body.corePosition, position) <= radius);
             return new Result { hitCount = hits };
         }
     }

@@ -60,7 +60,7 @@ namespace RoR2
             return run;
         }
 
-        /// <summary>A new stage: player bodies are (re)spawned, then Stage.onStageStartGlobal.</summary>
+        /// <summary>A new stage: its scene becomes the active scene, player bodies are (re)spawned, then Stage.onStageStartGlobal.</summary>
         public Stage BeginStage(string sceneName)
         {
             if (Stage.instance != null)
@@ -71,6 +71,7 @@ namespace RoR2
 
             Stage stage = new GameObject("Stage " + sceneName).AddComponent<Stage>();
             stage.sceneDef = new SceneDef { baseSceneName = sceneName ?? "" };
+            UnityEngine.SceneManagement.SceneManager.LoadScene(sceneName);
             Stage.instance = stage;
             foreach (PlayerCharacterMasterController pcm in PlayerCharacterMasterController.instances.ToArray())
             {
