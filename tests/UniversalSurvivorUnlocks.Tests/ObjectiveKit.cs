@@ -11,7 +11,7 @@ namespace UniversalSurvivorUnlocks.Tests
     {
         public static readonly BuffDef MercExpose = new BuffDef { name = "MercExpose" };
 
-        private static readonly List<(SurvivorJsonEntry Entry, MissionDefinition Mission, bool Enabled)> Saved = new List<(SurvivorJsonEntry, MissionDefinition, bool)>();
+        private static readonly List<(SurvivorJsonEntry Entry, SurvivorChallengeJson Challenge)> Saved = new List<(SurvivorJsonEntry, SurvivorChallengeJson)>();
 
         /// <summary>Gives the survivor a one-objective custom mission, as a player editing Survivors.json would; Done puts the old mission back.</summary>
         public static MissionDefinition Custom(string body, string type, double amount, JObject parameters = null)
@@ -22,14 +22,24 @@ namespace UniversalSurvivorUnlocks.Tests
         public static MissionDefinition Custom(string body, params MissionObjective[] objectives)
         {
             SurvivorJsonEntry entry = SurvivorJsonManager.GetEntryAnywhere(body);
-            Saved.Add((entry, entry.Challenge.Mission, entry.Challenge.Enabled));
+            Saved.Add((entry, entry.Challenge));
+            entry.Challenge = JObject.FromObject(entry.Challenge).ToObject<SurvivorChallengeJson>();
             entry.Challenge.Enabled = true;
+            entry.Challenge.Type = "MissionV2";
             entry.Challenge.Mission = new MissionDefinition
             {
                 SchemaVersion = 2,
                 ProgressScope = "PerPlayer",
                 RewardScope = "Individual",
                 Routes = new List<MissionRoute> { new MissionRoute { Id = body + ".custom", Objectives = new List<MissionObjective>(objectives) } }
+            };
+            // A mission the player writes is a Custom one, so no generated mission replaces it.
+            entry.Challenge.MissionConfig = new MissionConfiguration
+            {
+                Provider = UnlockProviderKind.Custom,
+                SelectionMode = UnlockSelectionMode.UserSelected,
+                Source = "Custom",
+                CustomMission = entry.Challenge.Mission
             };
             return entry.Challenge.Mission;
         }
@@ -38,10 +48,9 @@ namespace UniversalSurvivorUnlocks.Tests
         public static void Done(params NetworkUser[] users)
         {
             Run.instance?.End();
-            foreach ((SurvivorJsonEntry entry, MissionDefinition mission, bool enabled) in Saved)
+            foreach ((SurvivorJsonEntry entry, SurvivorChallengeJson challenge) in Saved)
             {
-                entry.Challenge.Mission = mission;
-                entry.Challenge.Enabled = enabled;
+                entry.Challenge = challenge;
             }
 
             Saved.Clear();
