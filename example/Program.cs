@@ -32,6 +32,7 @@ namespace Example
             PlaceCatalogContent();
             PlaceAnalysisContent();
             PlaceObjectiveContent();
+            PlaceCampaignContent();
 
             new GameObject("BepInEx_Manager").AddComponent<UniversalPlugin>();
             RoR2Application.onLoad?.Invoke();
@@ -42,6 +43,8 @@ namespace Example
             PlayCaptainRun(profile);
             PlayMissionRun(profile);
             PlayObjectiveRun();
+            PlayCampaignRuns();
+            ScrollSurvivorBrowser();
         }
 
         /// <summary>The game's texts and a few survivors: vanilla Huntress and Captain, a modded Knight and a mod's "Free the End" skin.</summary>
@@ -377,6 +380,147 @@ namespace Example
                 Console.WriteLine("   " + user.userName + ": " + string.Join(", ", unlocked));
                 user.Disconnect();
             }
+        }
+
+        /// <summary>
+        /// The AH-64, the Celestial War Tank and HUNK (modded, locked), the two campaigns' files from
+        /// earlier sessions close to their goals (written once), and a HUNK mission the player put
+        /// in Survivors.json: the escape route, reaching the extraction pod.
+        /// </summary>
+        private static void PlaceCampaignContent()
+        {
+            foreach ((string body, string name, string pack) in new[]
+            {
+                ("AH64Body", "AH-64 Apache", "com.JohnstonStu.AH64"), ("CelestialWarTankBody", "Celestial War Tank", "com.example.CelestialWarTank"), ("RobHunkBody", "HUNK", "com.rob.Hunk")
+            })
+            {
+                ContentPack mod = new ContentPack { identifier = pack };
+                AddSurvivor(mod, body, body.Replace("Body", "").ToUpperInvariant(), name, "");
+                ContentManager.AddContentPack(mod);
+            }
+
+            string folder = Path.Combine(Paths.ConfigPath, "UniversalSurvivorUnlocks");
+            if (!File.Exists(Path.Combine(folder, "AH64Campaign.json")))
+            {
+                File.WriteAllText(Path.Combine(folder, "AH64Campaign.json"), "{ \"SchemaVersion\": 1, \"FlightSeconds\": 3838, \"BulletShots\": 6380, \"MissilesLaunched\": 638, \"TeleporterBosses\": 63 }");
+                File.WriteAllText(Path.Combine(folder, "CWTCampaign.json"), "{ \"SchemaVersion\": 1, \"GroundMeters\": 99980, \"AqueductMeters\": 9995, \"DeltaMeters\": 9990, \"AbyssMeters\": 9995, \"ExplosiveHits\": 9990, \"CloseKills\": 999, \"TeleporterBosses\": 99 }");
+            }
+
+            string json = Path.Combine(folder, "Survivors.json");
+            Newtonsoft.Json.Linq.JObject file = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(json));
+            if (file["availableSurvivors"]["RobHunkBody"] == null)
+            {
+                file["availableSurvivors"]["RobHunkBody"] = Newtonsoft.Json.Linq.JObject.Parse("{ \"bodyName\": \"RobHunkBody\", \"source\": \"com.rob.Hunk\", \"challenge\": { \"enabled\": true, \"name\": \"Extraction\","
+                    + " \"missionConfig\": { \"provider\": \"Custom\", \"selectionMode\": \"UserSelected\", \"source\": \"Custom\" }, \"Mission\": { \"progressScope\": \"PerPlayer\", \"rewardScope\": \"Individual\","
+                    + " \"routes\": [ { \"id\": \"hunk_escape\", \"objectives\": [ { \"id\": \"extraction_pod\", \"type\": \"InteractWithTarget\", \"amount\": 1, \"parameters\": { \"objectName\": \"UmbrellaExtractionPod\" } } ] } ] } } }");
+                File.WriteAllText(json, file.ToString());
+            }
+        }
+
+        /// <summary>
+        /// One Monsoon run to the Moon's escape: the pilot flies, fires, launches missiles and downs
+        /// the teleporter boss in the air; the tanker drives on the three fronts, blasts a pack,
+        /// makes a close kill and kills a Scavenger; the pilot reaches HUNK's extraction pod and the
+        /// medal card plays as the host ticks.
+        /// </summary>
+        private static void PlayCampaignRuns()
+        {
+            Console.WriteLine("== Campaigns before the run ==");
+            Console.WriteLine("   AH-64: " + AH64CampaignTracker.BuildProgressText().Replace("\n", " "));
+            Console.WriteLine("   Tank: " + CWTCampaignTracker.BuildProgressText().Replace("\n", " "));
+            NetworkUser pilotUser = NetworkUser.Connect("PilotPlayer", "HuntressBody", new LocalUser { userProfile = new UserProfile { name = "PilotPlayer", fileName = "PilotPlayer.xml" } });
+            NetworkUser tankerUser = NetworkUser.Connect("TankerPlayer", "CaptainBody", new LocalUser { userProfile = new UserProfile { name = "TankerPlayer", fileName = "TankerPlayer.xml" } });
+            Run run = Run.Begin(DifficultyIndex.Hard, "goolake");
+            new GameObject("Teleporter").AddComponent<TeleporterInteraction>();
+            CharacterBody pilot = pilotUser.master.GetBody(), tank = tankerUser.master.GetBody();
+            pilot.characterMotor.isGrounded = false;
+            foreach (string scene in new[] { "goolake", "frozenwall", "dampcavesimple" })
+            {
+                if (scene != "goolake")
+                {
+                    run.BeginStage(scene);
+                    pilot = pilotUser.master.GetBody();
+                    tank = tankerUser.master.GetBody();
+                    pilot.characterMotor.isGrounded = false;
+                }
+
+                for (int i = 0; i < 15; i++)
+                {
+                    tank.transform.position = tank.transform.position + new Vector3(4f, 0f, 0f);
+                    RoR2Application.FixedStep(0.2f);
+                }
+            }
+
+            new BulletAttack { owner = pilot.gameObject, bulletCount = 30 }.Fire();
+            for (int i = 0; i < 2; i++)
+            {
+                new GameObject("HellfireMissile(Clone)").AddComponent<RoR2.Projectile.ProjectileController>().owner = pilot.gameObject;
+            }
+
+            HostLoop.Tick(0.02f);
+            CharacterMaster boss = CharacterMaster.SpawnMonster("BeetleQueenBody");
+            boss.isBoss = true;
+            Kill(pilot, boss.GetBody());
+            for (int i = 0; i < 12; i++)
+            {
+                Monster("LemurianBody", tank.transform.position + new Vector3(0f, 0f, 3f));
+            }
+
+            new BlastAttack { attacker = tank.gameObject, position = tank.transform.position, radius = 6f }.Fire();
+            Kill(tank, Monster("LemurianBody", tank.transform.position + new Vector3(5f, 0f, 0f)));
+            Kill(tank, Monster("ScavBody", tank.transform.position + new Vector3(40f, 0f, 0f)));
+            GameObject pod = new GameObject("UmbrellaExtractionPod");
+            pod.AddComponent<PurchaseInteraction>();
+            pilot.GetComponent<Interactor>().AttemptInteraction(pod);
+            for (int i = 0; i < 8; i++)
+            {
+                HostLoop.Tick(0.25f);
+                MissionMedalNotificationView view = UnityEngine.Object.FindObjectOfType<MissionMedalNotificationView>();
+                GameObject card = view?.transform.GetChild(0).gameObject;
+                Console.WriteLine("   medal card at " + ((i + 1) * 0.25f).ToString("0.00") + " s: " + (card == null ? "none" : (card.activeSelf ? "shown" : "hidden") + ", alpha "
+                    + card.GetComponent<CanvasGroup>().alpha.ToString("0.00") + ", " + string.Join(" / ", card.GetComponentsInChildren<RoR2.UI.HGTextMeshProUGUI>(true).Select(t => t.text))));
+            }
+
+            run.BeginGameOver(new GameEndingDef { cachedName = "MainEnding", isWin = true });
+            run.End();
+            Console.WriteLine("== Campaigns after the run (saved to AH64Campaign.json / CWTCampaign.json) ==");
+            Console.WriteLine("   AH-64: " + AH64CampaignTracker.BuildProgressText().Replace("\n", " "));
+            Console.WriteLine("   Tank: " + CWTCampaignTracker.BuildProgressText().Replace("\n", " "));
+            foreach (NetworkUser user in new[] { pilotUser, tankerUser })
+            {
+                string[] unlocked = new[] { "AH64Body", "CelestialWarTankBody", "RobHunkBody" }
+                    .Where(b => user.localUser.userProfile.HasUnlockable(SurvivorUnlockManager.FindSurvivorDef(b)?.unlockableDef)).ToArray();
+                Console.WriteLine("   " + user.userName + " unlocked: " + string.Join(", ", unlocked));
+                user.Disconnect();
+            }
+        }
+
+        /// <summary>The survivor browser: a 200-high viewport over 20 rows of 40; the player selects row 12 with the gamepad.</summary>
+        private static void ScrollSurvivorBrowser()
+        {
+            GameObject browser = new GameObject("SurvivorBrowser", typeof(RectTransform));
+            RectTransform viewport = (RectTransform)browser.transform;
+            viewport.sizeDelta = new Vector2(400f, 200f);
+            UnityEngine.UI.ScrollRect scroll = browser.AddComponent<UnityEngine.UI.ScrollRect>();
+            RectTransform content = (RectTransform)new GameObject("Rows", typeof(RectTransform)).transform;
+            content.SetParent(viewport, false);
+            content.anchorMin = content.anchorMax = new Vector2(0.5f, 1f);
+            content.pivot = new Vector2(0.5f, 1f);
+            content.sizeDelta = new Vector2(400f, 800f);
+            for (int i = 0; i < 20; i++)
+            {
+                RectTransform row = (RectTransform)new GameObject("Row " + i, typeof(RectTransform)).transform;
+                row.SetParent(content, false);
+                row.anchorMin = row.anchorMax = new Vector2(0.5f, 1f);
+                row.pivot = new Vector2(0.5f, 1f);
+                row.sizeDelta = new Vector2(400f, 40f);
+                row.anchoredPosition = new Vector2(0f, -40f * i);
+            }
+
+            scroll.viewport = viewport;
+            scroll.content = content;
+            SurvivorBrowserScrollHelper.EnsureVisible((RectTransform)content.GetChild(12), content);
+            Console.WriteLine("== Survivor browser: row 12 selected, rows scrolled by " + content.anchoredPosition.y + " ==");
         }
 
         private static CharacterBody Monster(string bodyName, Vector3 position)
