@@ -26,6 +26,7 @@ namespace UniversalSurvivorUnlocks.Tests
             AcridUnlock = HostContent.AddSurvivor("CrocoBody", "Acrid", HostContent.VanillaPack, "Characters.Croco").unlockableDef;
             Language.english.SetStringByToken("ENGIBODY_LORE", "");
 
+            HostContent.AddSurvivor("RobHunkBody", "HUNK", "com.rob.Hunk");
             HostContent.AddSurvivor("KnightBody", "The Knight", "com.fanto.TheKnight");
             Language.english.SetStringByToken("VIBON_KNIGHT_PRIMARY_NAIL_DESCRIPTION", "Slash for <style=cIsDamage>200% damage</style>. Aim up to slash upward; aim down in the air to pogo off enemies.");
             Language.english.SetStringByToken("VIBON_KNIGHT_SECONDARY_SPIRIT_DESCRIPTION", "Conjure a spirit that flies forward for <style=cIsDamage>300% damage</style>.");

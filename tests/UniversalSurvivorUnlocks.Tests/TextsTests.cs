@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using RoR2;
 using UnityEngine;
@@ -207,19 +206,23 @@ namespace UniversalSurvivorUnlocks.Tests
         }
 
         [Fact]
-        public void HunkLoreShowsTheAnnexOfTheStoredRoute()
+        public void HunkEscapeCompletionStoresTheRouteTheLoreShowsItsAnnexAndTheMedalIsShown()
         {
             using (Player player = new Player("texts-hunk", "CommandoBody"))
             {
                 string before = Language.GetString("ROB_HUNK_BODY_LORE");
-                Type store = typeof(UniversalPlugin).Assembly.GetType("UniversalSurvivorUnlocks.HunkLoreRouteStore");
-                object recorded = store.GetMethod("RecordFirstUnlock", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { player.Profile, "escape" });
+                NetworkUser user = NetworkUser.Connect("texts-hunk", "RtCommandoBody", LocalUserManager.GetFirstLocalUser());
+                MissionDefinition mission = RuntimeKit.GiveMission("RobHunkBody", "PerPlayer", "Individual", RuntimeKit.Objective("Kill", 1));
+                mission.Routes[0].Id = "hunk_escape";
+                Run.Begin();
+                RuntimeKit.Kill(RuntimeKit.Body(user), RuntimeKit.Monster());
+                RuntimeKit.Finish(user);
                 string after = Language.GetString("ROB_HUNK_BODY_LORE");
 
-                Assert.True((bool)recorded);
                 Assert.StartsWith("[U.S.S. FIELD RECORDER — PARTIAL RECOVERY]", before);
                 Assert.DoesNotContain("ANNEX A", before);
                 Assert.StartsWith(before + "\n\nANNEX A — RECRUITMENT AUTHORIZED", after);
+                Assert.Contains(plugin.Lines, l => l.StartsWith("[USU MEDAL] HUNK | Desenlace: escape"));
             }
         }
     }
