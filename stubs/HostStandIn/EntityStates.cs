@@ -58,7 +58,6 @@ namespace RoR2
     /// <summary>Runs one state at a time on a game object; the host sets the state.</summary>
     public partial class EntityStateMachine : MonoBehaviour
     {
-        public string customName = "Body";
 
         public EntityStates.EntityState state { get; private set; }
 

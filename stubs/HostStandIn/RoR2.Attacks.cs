@@ -131,9 +131,6 @@ namespace UnityEngine
         /// <summary>Host: places an endless horizontal ground at this height on this layer (the world layer by default).</summary>
         public static void PlaceGround(float height, int layer = 11) => grounds.Add((height, layer));
 
-        /// <summary>Host: removes every ground placed so far (the stage is unloaded).</summary>
-        public static void ClearGround() => grounds.Clear();
-
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask, QueryTriggerInteraction queryTriggerInteraction)
             => Raycast(origin, direction, out _, maxDistance, layerMask);
 

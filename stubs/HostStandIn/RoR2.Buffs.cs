@@ -21,8 +21,6 @@ namespace RoR2
     {
         private static readonly List<BuffDef> buffDefs = new List<BuffDef>();
 
-        public static int buffCount => buffDefs.Count;
-
         /// <summary>The host's content load: each new buff gets the next index.</summary>
         public static void SetBuffDefs(params BuffDef[] defs)
         {
@@ -63,8 +61,6 @@ namespace RoR2
 
         public int GetBuffCount(BuffIndex buffIndex) => buffCounts.TryGetValue(buffIndex, out int count) ? count : 0;
 
-        public bool HasBuff(BuffDef buffDef) => GetBuffCount(buffDef) > 0;
-
         public void AddBuff(BuffDef buffDef)
         {
             if (buffDef != null && buffDef.buffIndex != BuffIndex.None)
@@ -73,12 +69,5 @@ namespace RoR2
             }
         }
 
-        public void RemoveBuff(BuffDef buffDef)
-        {
-            if (GetBuffCount(buffDef) > 0)
-            {
-                buffCounts[buffDef.buffIndex]--;
-            }
-        }
     }
 }

@@ -39,8 +39,6 @@ namespace RoR2
 
         public CharacterBody GetBody() => body != null ? body : null;
 
-        public GameObject GetBodyObject() => body != null ? body.gameObject : null;
-
         /// <summary>Runs the OnInventoryChanged hook chain; the inventory calls it after each change.</summary>
         public void OnInventoryChanged()
         {
@@ -157,7 +155,6 @@ namespace RoR2
         public BodyIndex bodyIndexPreference { get; set; } = BodyIndex.None;
         public GameObject masterObject { get; set; }
         public CharacterMaster master => masterObject != null ? masterObject.GetComponent<CharacterMaster>() : null;
-        public uint lunarCoins => localUser?.userProfile != null ? localUser.userProfile.coins : 0u;
 
         /// <summary>
         /// The host connects a player: its id comes from its name (a platform id is stable across
@@ -228,9 +225,7 @@ namespace RoR2
         public Inventory inventory => master != null ? master.inventory : null;
         public TeamComponent teamComponent => GetComponent<TeamComponent>();
         public HealthComponent healthComponent => GetComponent<HealthComponent>();
-        public Vector3 footPosition => transform.position;
         public bool isBoss => master != null && master.isBoss;
-        public bool isPlayerControlled => master != null && master.playerCharacterMasterController != null;
 
         /// <summary>Runs the OnSkillActivated hook chain; a skill's execution calls it.</summary>
         public void OnSkillActivated(GenericSkill skill)

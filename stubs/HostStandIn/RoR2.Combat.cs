@@ -48,7 +48,6 @@ namespace RoR2
         public CharacterBody victimBody { get; }
         public CharacterMaster victimMaster { get; }
         public TeamIndex victimTeamIndex { get; }
-        public bool victimIsBoss { get; set; }
     }
 
     public partial class HealthComponent : MonoBehaviour

@@ -20,8 +20,6 @@ namespace RoR2
     {
         private static readonly List<EquipmentDef> equipmentDefs = new List<EquipmentDef>();
 
-        public static int equipmentCount => equipmentDefs.Count;
-
         /// <summary>The host's content load: each new equipment gets the next index.</summary>
         public static void SetEquipmentDefs(params EquipmentDef[] defs)
         {
@@ -33,12 +31,6 @@ namespace RoR2
                     equipmentDefs.Add(def);
                 }
             }
-        }
-
-        public static EquipmentDef GetEquipmentDef(EquipmentIndex equipmentIndex)
-        {
-            int index = (int)equipmentIndex;
-            return index >= 0 && index < equipmentDefs.Count ? equipmentDefs[index] : null;
         }
 
         public static EquipmentIndex FindEquipmentIndex(string name)

@@ -68,7 +68,6 @@ namespace RoR2
         }
 
         public int value;
-        public bool isValid => value >= 0;
     }
 
     public partial struct UniquePickup
@@ -111,8 +110,6 @@ namespace RoR2
         private readonly Dictionary<ItemIndex, int> permanent = new Dictionary<ItemIndex, int>();
 
         public int GetItemCountPermanent(ItemIndex itemIndex) => permanent.TryGetValue(itemIndex, out int count) ? count : 0;
-
-        public int GetItemCount(ItemIndex itemIndex) => GetItemCountPermanent(itemIndex);
 
         public void GiveItemPermanent(ItemIndex itemIndex, int count = 1)
         {

@@ -53,8 +53,6 @@ namespace RoR2
             stringsByToken[token] = value;
         }
 
-        public bool TokenIsRegistered(string token) => token != null && stringsByToken.ContainsKey(token);
-
         /// <summary>Runs the On.RoR2.Language.GetLocalizedStringByToken chain around the table lookup.</summary>
         public string GetLocalizedStringByToken(string token)
             => On.RoR2.Language.InvokeGetLocalizedStringByToken(LookUpToken, this, token);

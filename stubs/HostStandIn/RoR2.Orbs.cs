@@ -13,7 +13,6 @@ namespace RoR2.Orbs
     public partial class DevilOrb : Orb
     {
         public GameObject attacker;
-        public float damageValue;
     }
 
     public partial class OrbManager : MonoBehaviour
@@ -21,8 +20,6 @@ namespace RoR2.Orbs
         private readonly List<Orb> orbs = new List<Orb>();
 
         public static OrbManager instance { get; private set; }
-
-        public int orbCount => orbs.Count;
 
         private void Awake()
         {

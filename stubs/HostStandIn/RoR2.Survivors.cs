@@ -31,12 +31,9 @@ namespace RoR2
     {
         public string cachedName;
         public GameObject bodyPrefab;
-        public GameObject displayPrefab;
         public UnlockableDef unlockableDef;
         public string displayNameToken;
         public string descriptionToken;
-        public string outroFlavorToken;
-        public float desiredSortPosition;
         public bool hidden;
         public SurvivorIndex survivorIndex = SurvivorIndex.None;
     }
@@ -54,12 +51,6 @@ namespace RoR2
         private static readonly List<SurvivorDef> defs = new List<SurvivorDef>();
 
         public static SurvivorDef[] survivorDefs => defs.ToArray();
-        public static IEnumerable<SurvivorDef> allSurvivorDefs => defs;
-        public static int survivorCount => defs.Count;
-
-        public static SurvivorDef GetSurvivorDef(SurvivorIndex index) => index >= 0 && (int)index < defs.Count ? defs[(int)index] : null;
-
-        public static SurvivorDef FindSurvivorDefFromBody(GameObject body) => body == null ? null : defs.FirstOrDefault(d => d.bodyPrefab == body);
 
         internal static void Register(SurvivorDef def)
         {
@@ -74,7 +65,6 @@ namespace RoR2
         private static readonly List<GameObject> prefabs = new List<GameObject>();
 
         public static IEnumerable<GameObject> allBodyPrefabs => prefabs;
-        public static int bodyCount => prefabs.Count;
 
         public static BodyIndex FindBodyIndex(string bodyName)
         {
@@ -89,8 +79,6 @@ namespace RoR2
         public static GameObject GetBodyPrefab(BodyIndex index) => index >= 0 && (int)index < prefabs.Count ? prefabs[(int)index] : null;
 
         public static GameObject FindBodyPrefab(string bodyName) => GetBodyPrefab(FindBodyIndex(bodyName));
-
-        public static CharacterBody GetBodyPrefabBodyComponent(BodyIndex index) => GetBodyPrefab(index)?.GetComponent<CharacterBody>();
 
         internal static void Register(GameObject prefab)
         {
@@ -135,8 +123,6 @@ namespace RoR2
         public GenericSkill special;
         public PassiveSkill passiveSkill;
 
-        public GenericSkill[] allSkills => GetComponents<GenericSkill>();
-
         [Serializable]
         public partial struct PassiveSkill
         {
@@ -160,7 +146,6 @@ namespace RoR2
             set => overrideSkill = value;
         }
 
-        public SkillDef baseSkill => skillFamily?.defaultSkillDef;
         public string skillNameToken => skillDef?.skillNameToken;
         public string skillDescriptionToken => skillDef?.skillDescriptionToken;
     }
@@ -217,7 +202,6 @@ namespace RoR2.Skills
         public string activationStateMachineName;
         public float baseRechargeInterval;
         public int baseMaxStock = 1;
-        public int rechargeStock = 1;
         public int requiredStock = 1;
         public int stockToConsume = 1;
         public bool beginSkillCooldownOnSkillEnd;
@@ -237,7 +221,6 @@ namespace RoR2.Skills
         {
             public SkillDef skillDef;
             public UnlockableDef unlockableDef;
-            public string viewableNode;
         }
     }
 }
