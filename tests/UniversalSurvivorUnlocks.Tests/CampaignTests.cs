@@ -28,12 +28,11 @@ namespace UniversalSurvivorUnlocks.Tests
             }
         }
 
-        private static CharacterBody Spawn(string body, Vector3 at, bool boss = false)
+        private static CharacterBody Boss(Vector3 at)
         {
-            CharacterMaster master = CharacterMaster.SpawnMonster(body);
-            master.isBoss = boss;
-            master.GetBody().transform.position = at;
-            return master.GetBody();
+            CharacterBody boss = Monster("CampaignBossBody", position: at);
+            boss.master.isBoss = true;
+            return boss;
         }
 
         private static void Launch(CharacterBody owner, string projectile)
@@ -73,8 +72,8 @@ namespace UniversalSurvivorUnlocks.Tests
             new BulletAttack { owner = pilot.gameObject, bulletCount = 500 }.Fire();
             Launch(pilot, "HellfireMissile(Clone)");
             Launch(pilot, "CommandoBullet(Clone)");
-            Kill(pilot, Spawn("CampaignBossBody", Vector3.zero, true));
-            Kill(Body(bob), Spawn("CampaignBossBody", Vector3.zero, true));
+            Kill(pilot, Boss(Vector3.zero));
+            Kill(Body(bob), Boss(Vector3.zero));
             Step(12);
             run.BeginGameOver(MoonEscape);
             bool unlockedOnNormal = HasSurvivor(alice, "AH64Body");
@@ -139,13 +138,13 @@ namespace UniversalSurvivorUnlocks.Tests
             Vector3 at = tank.transform.position;
             for (int i = 0; i < 3; i++)
             {
-                Spawn("CampaignLemurianBody", at + new Vector3(0f, 0f, 4f + i));
+                Monster("CampaignLemurianBody", position: at + new Vector3(0f, 0f, 4f + i));
             }
 
             new BlastAttack { attacker = tank.gameObject, position = at + new Vector3(0f, 0f, 5f), radius = 8f }.Fire();
-            Kill(tank, Spawn("CampaignLemurianBody", at + new Vector3(10f, 0f, 0f)));
-            Kill(tank, Spawn("CampaignBossBody", at + new Vector3(60f, 0f, 0f), true));
-            Kill(tank, Spawn("ScavBody", at + new Vector3(30f, 0f, 0f)));
+            Kill(tank, Monster("CampaignLemurianBody", position: at + new Vector3(10f, 0f, 0f)));
+            Kill(tank, Boss(at + new Vector3(60f, 0f, 0f)));
+            Kill(tank, Monster("ScavBody", position: at + new Vector3(30f, 0f, 0f)));
             bool unlockedOnNormal = HasSurvivor(carol, "CampaignTankBody");
             run.End();
             JObject saved = Saved("CWTCampaign.json");
@@ -153,9 +152,9 @@ namespace UniversalSurvivorUnlocks.Tests
             // Hard: carol contributes in this run and is near the Scavenger; dave is not.
             Run.Begin(DifficultyIndex.Hard, "wispgraveyard");
             tank = Body(carol);
-            Spawn("CampaignLemurianBody", tank.transform.position);
+            Monster("CampaignLemurianBody", position: tank.transform.position);
             new BlastAttack { attacker = tank.gameObject, position = tank.transform.position, radius = 8f }.Fire();
-            Kill(tank, Spawn("ScavBody", tank.transform.position + new Vector3(40f, 0f, 0f)));
+            Kill(tank, Monster("ScavBody", position: tank.transform.position + new Vector3(40f, 0f, 0f)));
             Object.Destroy(teleporter);
             Finish(carol, dave);
 

@@ -1,64 +1,13 @@
-using System.Collections.Generic;
 using EntityStates;
-using Newtonsoft.Json.Linq;
 using RoR2;
 using UnityEngine;
 
 namespace UniversalSurvivorUnlocks.Tests
 {
-    /// <summary>What the objective tests do as the host and as the player editing Survivors.json.</summary>
+    /// <summary>What the objective tests do as the host, beside <see cref="RuntimeKit"/>.</summary>
     internal static class ObjectiveKit
     {
         public static readonly BuffDef MercExpose = new BuffDef { name = "MercExpose" };
-
-        private static readonly List<(SurvivorJsonEntry Entry, SurvivorChallengeJson Challenge)> Saved = new List<(SurvivorJsonEntry, SurvivorChallengeJson)>();
-
-        /// <summary>Gives the survivor a one-objective custom mission, as a player editing Survivors.json would; Done puts the old mission back.</summary>
-        public static MissionDefinition Custom(string body, string type, double amount, JObject parameters = null)
-        {
-            return Custom(body, RuntimeKit.Objective(type, amount, parameters));
-        }
-
-        public static MissionDefinition Custom(string body, params MissionObjective[] objectives)
-        {
-            SurvivorJsonEntry entry = SurvivorJsonManager.GetEntryAnywhere(body);
-            Saved.Add((entry, entry.Challenge));
-            entry.Challenge = JObject.FromObject(entry.Challenge).ToObject<SurvivorChallengeJson>();
-            entry.Challenge.Enabled = true;
-            entry.Challenge.Type = "MissionV2";
-            entry.Challenge.Mission = new MissionDefinition
-            {
-                SchemaVersion = 2,
-                ProgressScope = "PerPlayer",
-                RewardScope = "Individual",
-                Routes = new List<MissionRoute> { new MissionRoute { Id = body + ".custom", Objectives = new List<MissionObjective>(objectives) } }
-            };
-            // A mission the player writes is a Custom one, so no generated mission replaces it.
-            entry.Challenge.MissionConfig = new MissionConfiguration
-            {
-                Provider = UnlockProviderKind.Custom,
-                SelectionMode = UnlockSelectionMode.UserSelected,
-                Source = "Custom",
-                CustomMission = entry.Challenge.Mission
-            };
-            return entry.Challenge.Mission;
-        }
-
-        /// <summary>Ends the run, disconnects the players and puts the survivors' missions back.</summary>
-        public static void Done(params NetworkUser[] users)
-        {
-            Run.instance?.End();
-            foreach ((SurvivorJsonEntry entry, SurvivorChallengeJson challenge) in Saved)
-            {
-                entry.Challenge = challenge;
-            }
-
-            Saved.Clear();
-            foreach (NetworkUser user in users)
-            {
-                user.Disconnect();
-            }
-        }
 
         public static void Hit(CharacterBody attacker, CharacterBody victim, float damage = 1f, GameObject inflictor = null)
         {
@@ -68,15 +17,6 @@ namespace UniversalSurvivorUnlocks.Tests
         public static void State(CharacterBody body, EntityState state)
         {
             (body.GetComponent<EntityStateMachine>() ?? body.gameObject.AddComponent<EntityStateMachine>()).SetState(state);
-        }
-
-        /// <summary>A monster; an airborne one flies high above any ground the host placed.</summary>
-        public static CharacterBody Enemy(string bodyName = "ObjLemurianBody", bool airborne = false, Vector3 position = default)
-        {
-            CharacterBody body = CharacterMaster.SpawnMonster(bodyName).GetBody();
-            body.characterMotor.isGrounded = !airborne;
-            body.transform.position = airborne ? new Vector3(position.x, 500f, position.z) : position;
-            return body;
         }
 
         /// <summary>A Primordial Cube's gravity sphere fired by the body, its radial force at the position; the engine starts it on the next tick.</summary>

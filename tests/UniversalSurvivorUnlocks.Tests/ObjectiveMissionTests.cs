@@ -10,7 +10,10 @@ using static UniversalSurvivorUnlocks.Tests.RuntimeKit;
 
 namespace UniversalSurvivorUnlocks.Tests
 {
-    /// <summary>J22–J28: each survivor-specific objective advances on the events its handler describes, and completing it unlocks the survivor.</summary>
+    /// <summary>
+    /// J22–J28: each survivor-specific objective counts the events its handler describes, refuses
+    /// the others, and completing it unlocks the survivor.
+    /// </summary>
     [Collection("Plugin")]
     public sealed class ObjectiveMissionTests
     {
@@ -19,39 +22,70 @@ namespace UniversalSurvivorUnlocks.Tests
         }
 
         [Fact]
-        public void BayonettaDodgeKillsAfterCommandosDodgeUnlockBayonetta()
+        public void BayonettaCountsKillsInsideTheDodgeWindowAndDamageTakenCostsThePenalty()
         {
-            Custom("BayoBody", "BayonettaDodgeKills", 2, new JObject { ["secondsAfterDodge"] = 4, ["damagePenalty"] = 2 });
+            MissionDefinition mission = GiveMission("BayoBody", "BayonettaDodgeKills", 4, new JObject { ["secondsAfterDodge"] = 4, ["damagePenalty"] = 2 });
             NetworkUser alice = Player("BayoAlice", "CommandoBody");
             Run.Begin();
             CharacterBody commando = Body(alice);
+            GenericSkill dodge = commando.skillLocator.utility;
 
-            commando.skillLocator.utility.ExecuteIfReady();
-            Kill(commando, Enemy());
-            Kill(commando, Enemy());
-            Done(alice);
+            Kill(commando, Monster());
+            dodge.ExecuteIfReady();
+            Step(3f);
+            Kill(commando, Monster());
+            Step(2f);
+            Kill(commando, Monster());
+            double late = Progress(alice, "BayoBody", mission);
+            dodge.RestoreStock();
+            dodge.ExecuteIfReady();
+            Kill(commando, Monster());
+            Kill(commando, Monster());
+            double three = Progress(alice, "BayoBody", mission);
+            Hit(Monster(), commando);
+            double penalized = Progress(alice, "BayoBody", mission);
+            Hit(Monster(), commando);
+            double floored = Progress(alice, "BayoBody", mission);
+            for (int i = 0; i < 4; i++)
+            {
+                Kill(commando, Monster());
+            }
 
+            Finish(alice);
+
+            Assert.Equal(new[] { 1d, 3d, 1d, 0d }, new[] { late, three, penalized, floored });
             Assert.True(HasSurvivor(alice, "BayoBody"));
         }
 
         [Fact]
-        public void ExposeDashHitsOnExposedEnemiesWithDaggersUnlockTheSurvivor()
+        public void ExposeDashCountsEachExposedVictimOnceDuringTheDashWithTheDaggers()
         {
-            Custom("ObjExposeTargetBody", "ExposeDashHits", 2, new JObject { ["requiredItem"] = "Dagger", ["requiredItemCount"] = 2 });
+            MissionDefinition mission = GiveMission("ObjExposeTargetBody", "ExposeDashHits", 2, new JObject { ["requiredItem"] = "Dagger", ["requiredItemCount"] = 2 });
             NetworkUser alice = Player("ExposeAlice", "MercBody");
             Run.Begin();
             CharacterBody merc = Body(alice);
-            Give(merc, "Dagger", 2);
+            CharacterBody exposed = Monster();
+            CharacterBody other = Monster();
+            exposed.AddBuff(MercExpose);
+            other.AddBuff(MercExpose);
+            Give(merc, "Dagger", 1);
+            State(merc, new EntityStates.Merc.Assaulter2());
+
+            Hit(merc, exposed);
+            double oneDagger = Progress(alice, "ObjExposeTargetBody", mission);
+            Give(merc, "Dagger", 1);
+            Hit(merc, exposed);
+            Hit(merc, exposed);
+            Hit(merc, Monster());
+            State(merc, new GenericCharacterMain());
+            Hit(merc, other);
+            double counted = Progress(alice, "ObjExposeTargetBody", mission);
             State(merc, new EntityStates.Merc.Assaulter());
+            Hit(merc, other);
+            Finish(alice);
 
-            foreach (CharacterBody victim in new[] { Enemy(), Enemy() })
-            {
-                victim.AddBuff(MercExpose);
-                Hit(merc, victim);
-            }
-
-            Done(alice);
-
+            Assert.Equal(0d, oneDagger);
+            Assert.Equal(1d, counted);
             Assert.True(HasSurvivor(alice, "ObjExposeTargetBody"));
         }
 
@@ -66,35 +100,75 @@ namespace UniversalSurvivorUnlocks.Tests
             Scrap(Drone(alice, "Drone1Body"));
             Interact(Body(alice), "EmergencyDroneBroken");
             Drone(alice, "EmergencyDroneBody").skillLocator.primary.ExecuteIfReady();
-            Done(alice);
+            Finish(alice);
 
             Assert.Equal(new[] { "HelPScrapHealing", "HelPScrapGunner", "HelPRepairEmergency", "HelPEmergencyBeam" }, preset.Routes[0].Objectives.Select(o => o.Type));
             Assert.True(HasSurvivor(alice, "RobUltronBody"));
         }
 
         [Fact]
-        public void HornetGrappleFlyingKillsAfterAnAirborneGrappleUnlockHornet()
+        public void HelPCountsEachDroneOnceEachRepairOncePerPlayerAndTheBeamOnlyAfterTheRepair()
         {
-            Custom("HornetBody", "HornetGrappleFlyingKills", 2);
-            NetworkUser alice = Player("GrappleAlice", "LoaderBody");
-            Run.Begin(firstSceneName: "shipgraveyard");
-            CharacterBody loader = Body(alice);
+            MissionDefinition mission = GiveMission("RobUltronBody", Objective("HelPScrapHealing", 5), Objective("HelPRepairEmergency", 5), Objective("HelPEmergencyBeam", 5));
+            NetworkUser alice = Player("HelpRulesAlice", "CommandoBody");
+            NetworkUser bob = Player("HelpRulesBob", "CommandoBody");
+            Run.Begin();
+            CharacterBody healing = Drone(alice, "Drone2Body");
+            GenericSkill beam = Drone(alice, "EmergencyDroneBody").skillLocator.primary;
 
-            loader.characterMotor.isGrounded = false;
+            beam.ExecuteIfReady();
+            double beamBeforeRepair = Progress(alice, "RobUltronBody", mission, 2);
+            Scrap(healing);
+            Scrap(healing);
+            Scrap(Drone(alice, "Drone1Body"));
+            Interact(Body(alice), "EmergencyDroneBroken");
+            Interact(Body(alice), "EmergencyDroneRepair");
+            Interact(Body(bob), "EmergencyDroneBroken");
+            beam.RestoreStock();
+            beam.ExecuteIfReady();
+            beam.RestoreStock();
+            beam.ExecuteIfReady();
+            double[] alices = { Progress(alice, "RobUltronBody", mission, 0), Progress(alice, "RobUltronBody", mission, 1), Progress(alice, "RobUltronBody", mission, 2) };
+            double bobsRepair = Progress(bob, "RobUltronBody", mission, 1);
+            Finish(alice, bob);
+
+            Assert.Equal(0d, beamBeforeRepair);
+            Assert.Equal(new[] { 1d, 1d, 1d }, alices);
+            Assert.Equal(1d, bobsRepair);
+        }
+
+        [Fact]
+        public void HornetGrappleCountsFlyersKilledOnSirensCallWhileBothAreAirborne()
+        {
+            MissionDefinition mission = GiveMission("HornetBody", "HornetGrappleFlyingKills", 2);
+            NetworkUser alice = Player("GrappleAlice", "LoaderBody");
+            Run run = Run.Begin();
+            Grapple(Body(alice));
+            Kill(Body(alice), Monster("WispBody", airborne: true));
+            double elsewhere = Progress(alice, "HornetBody", mission);
+            run.BeginStage("shipgraveyard");
+            CharacterBody loader = Body(alice);
             loader.skillLocator.secondary.ExecuteIfReady();
             State(loader, new EntityStates.Loader.GrappleSwing());
             Step(0.1f);
-            Kill(loader, Enemy("WispBody", airborne: true));
-            Kill(loader, Enemy("WispBody", airborne: true));
-            Done(alice);
+            Kill(loader, Monster("WispBody", airborne: true));
+            Grapple(loader);
+            Kill(loader, Monster("WispBody"));
+            Kill(loader, Monster("ObjLemurianBody", airborne: true));
+            Kill(loader, Monster("WispBody", airborne: true));
+            double counted = Progress(alice, "HornetBody", mission);
+            Kill(loader, Monster("WispBody", airborne: true));
+            Finish(alice);
 
+            Assert.Equal(0d, elsewhere);
+            Assert.Equal(1d, counted);
             Assert.True(HasSurvivor(alice, "HornetBody"));
         }
 
         [Fact]
         public void HornetFlyingHookKillsAfterAConnectedHookAndFlightUnlockHornet()
         {
-            Custom("HornetBody", "HornetFlyingHookKills", 2);
+            GiveMission("HornetBody", "HornetFlyingHookKills", 2);
             NetworkUser alice = Player("HookAlice", "LoaderBody");
             Run.Begin(firstSceneName: "shipgraveyard");
             CharacterBody loader = Body(alice);
@@ -106,77 +180,111 @@ namespace UniversalSurvivorUnlocks.Tests
             Step(0.1f);
             loader.characterMotor.isGrounded = false;
             Step(0.1f);
-            Kill(loader, Enemy("WispBody", airborne: true));
-            Kill(loader, Enemy("WispBody", airborne: true));
-            Done(alice);
+            Kill(loader, Monster("WispBody", airborne: true));
+            Kill(loader, Monster("WispBody", airborne: true));
+            Finish(alice);
 
             Assert.True(HasSurvivor(alice, "HornetBody"));
         }
 
         [Fact]
-        public void KnightSkullLaunchesByAnEquippedRexUnlockTheKnight()
+        public void KnightCountsOnlySkullsOfARexWithFourInfusionsAndNkuhanasOpinion()
         {
-            Custom("KnightBody", "KnightSkullLaunches", 2);
+            MissionDefinition mission = GiveMission("KnightBody", "KnightSkullLaunches", 2);
             NetworkUser alice = Player("KnightAlice", "TreebotBody");
             Run.Begin();
             CharacterBody rex = Body(alice);
-            Give(rex, "Infusion", 4);
+
+            Give(rex, "Infusion", 3);
             Give(rex, "NovaOnHeal", 1);
-
             Orbs.AddOrb(new DevilOrb { attacker = rex.gameObject });
+            Give(rex, "Infusion", 1);
+            Orbs.AddOrb(new Orb());
             Orbs.AddOrb(new DevilOrb { attacker = rex.gameObject });
-            Done(alice);
+            double counted = Progress(alice, "KnightBody", mission);
+            Orbs.AddOrb(new DevilOrb { attacker = rex.gameObject });
+            Finish(alice);
 
+            Assert.Equal(1d, counted);
             Assert.True(HasSurvivor(alice, "KnightBody"));
         }
 
         [Fact]
-        public void ShadowPowerWeaponHitsInPowerModeUnlockShadow()
+        public void ShadowCountsOnlyTheConfiguredWeaponInPowerMode()
         {
-            Custom("ShadowBody", "ShadowPowerWeaponHits", 2, new JObject { ["weapon"] = "nail" });
+            MissionDefinition mission = GiveMission("ShadowBody", "ShadowPowerWeaponHits", 2, new JObject { ["weapon"] = "nail" });
             NetworkUser alice = Player("ShadowAlice", "ToolbotBody");
             Run.Begin();
             CharacterBody mult = Body(alice);
+
+            Hit(mult, Monster(), inflictor: new GameObject("NailgunBullet"));
             State(mult, new EntityStates.Toolbot.ToolbotDualWield());
+            Hit(mult, Monster(), inflictor: new GameObject("ToolbotRebar"));
+            Hit(mult, Monster(), inflictor: new GameObject("NailgunBullet"));
+            double counted = Progress(alice, "ShadowBody", mission);
+            Hit(mult, Monster(), inflictor: new GameObject("NailgunBullet"));
+            Finish(alice);
 
-            Hit(mult, Enemy(), inflictor: new GameObject("NailgunBullet"));
-            Hit(mult, Enemy(), inflictor: new GameObject("NailgunBullet"));
-            Done(alice);
-
+            Assert.Equal(1d, counted);
             Assert.True(HasSurvivor(alice, "ShadowBody"));
         }
 
         [Fact]
-        public void SonicTransportHitsInTransportModeUnlockSonic()
+        public void SonicCountsDistinctVictimsOnlyInTransportMode()
         {
-            Custom("SonicBody", "SonicTransportHits", 2);
+            MissionDefinition mission = GiveMission("SonicBody", "SonicTransportHits", 2);
             NetworkUser alice = Player("SonicAlice", "ToolbotBody");
             Run.Begin();
             CharacterBody mult = Body(alice);
+            CharacterBody first = Monster();
+
+            Hit(mult, Monster());
             State(mult, new EntityStates.Toolbot.ToolbotDash());
+            Hit(mult, first);
+            Hit(mult, first);
+            double counted = Progress(alice, "SonicBody", mission);
+            Hit(mult, Monster());
+            Finish(alice);
 
-            Hit(mult, Enemy());
-            Hit(mult, Enemy());
-            Done(alice);
-
+            Assert.Equal(1d, counted);
             Assert.True(HasSurvivor(alice, "SonicBody"));
         }
 
         [Fact]
-        public void VaderCubeKillsInsideTheCubeUnlockDarthVader()
+        public void VaderCountsKillsInsideTheClampedRadiusWhenKillerAndOwnerHoldTheCrystals()
         {
-            Custom("DarthVaderBody", "VaderCubeKills", 2, new JObject { ["requiredItemCount"] = 10 });
+            MissionDefinition mission = GiveMission("DarthVaderBody", "VaderCubeKills", 2, new JObject { ["requiredItemCount"] = 10 });
             NetworkUser alice = Player("VaderAlice", "MercBody");
+            NetworkUser bob = Player("VaderBob", "MercBody");
             Run.Begin();
-            CharacterBody merc = Body(alice);
-            HoldCube(merc, 10);
-            Cube(merc, Vector3.zero, 30f);
+            CharacterBody owner = Body(alice);
+            CharacterBody killer = Body(bob);
+            HoldCube(owner, 10);
+            HoldCube(killer, 9);
+            Cube(owner, Vector3.zero, 75f);
 
-            Kill(merc, Enemy(position: new Vector3(10f, 0f, 0f)));
-            Kill(merc, Enemy(position: new Vector3(0f, 0f, 20f)));
-            Done(alice);
+            Kill(owner, Monster(position: new Vector3(50f, 0f, 0f)));
+            Kill(owner, Monster(position: new Vector3(70f, 0f, 0f)));
+            Kill(killer, Monster(position: new Vector3(5f, 0f, 0f)));
+            double bobsBefore = Progress(bob, "DarthVaderBody", mission);
+            Give(killer, "NearbyDamageBonus", 1);
+            Kill(killer, Monster(position: new Vector3(5f, 0f, 0f)));
+            double[] counted = { Progress(alice, "DarthVaderBody", mission), bobsBefore, Progress(bob, "DarthVaderBody", mission) };
+            Kill(owner, Monster(position: new Vector3(0f, 0f, 20f)));
+            Finish(alice, bob);
 
+            Assert.Equal(new[] { 1d, 0d, 1d }, counted);
             Assert.True(HasSurvivor(alice, "DarthVaderBody"));
+        }
+
+        /// <summary>Loader fires the grapple in the air and swings on it, for one fixed step.</summary>
+        private static void Grapple(CharacterBody loader)
+        {
+            loader.characterMotor.isGrounded = false;
+            loader.skillLocator.secondary.RestoreStock();
+            loader.skillLocator.secondary.ExecuteIfReady();
+            State(loader, new EntityStates.Loader.GrappleSwing());
+            Step(0.1f);
         }
     }
 }

@@ -8,13 +8,13 @@ namespace UniversalSurvivorUnlocks.Tests
     /// <summary>What the runtime tests do as the host and as the player editing Survivors.json.</summary>
     internal static class RuntimeKit
     {
-        private static readonly List<SurvivorJsonEntry> Given = new List<SurvivorJsonEntry>();
+        private static readonly List<(SurvivorJsonEntry Entry, SurvivorChallengeJson Challenge)> Saved = new List<(SurvivorJsonEntry, SurvivorChallengeJson)>();
 
         public static readonly string[] TargetBodies =
         {
             "RtKillTargetBody", "RtSkillTargetBody", "RtHealTargetBody", "RtShrineTargetBody", "RtConsumeTargetBody",
             "RtScrapTargetBody", "RtExcludedTargetBody", "RtAllowedTargetBody", "RtPrereqTargetBody", "RtStageTargetBody",
-            "RtIndividualTargetBody", "RtCoopTargetBody", "TinkatonBody", "RtGateTargetBody"
+            "RtCoopTargetBody", "TinkatonBody", "RtGateTargetBody"
         };
 
         /// <summary>A player with a profile of its own, connected before the run.</summary>
@@ -37,19 +37,23 @@ namespace UniversalSurvivorUnlocks.Tests
             };
         }
 
-        /// <summary>Enables the survivor's challenge with a one-route mission, as a player editing Survivors.json would.</summary>
-        public static MissionDefinition GiveMission(string body, string progressScope, string rewardScope, params MissionObjective[] objectives)
+        /// <summary>
+        /// Gives the survivor a per-player, individual custom mission of one route, as a player
+        /// editing Survivors.json would; Finish puts the survivor's own mission back.
+        /// </summary>
+        public static MissionDefinition GiveMission(string body, params MissionObjective[] objectives)
         {
             SurvivorJsonEntry entry = SurvivorJsonManager.GetEntryAnywhere(body);
-            MissionDefinition mission = new MissionDefinition
+            Saved.Add((entry, entry.Challenge));
+            entry.Challenge = JObject.FromObject(entry.Challenge).ToObject<SurvivorChallengeJson>();
+            entry.Challenge.Enabled = true;
+            entry.Challenge.Type = "MissionV2";
+            entry.Challenge.Mission = new MissionDefinition
             {
                 SchemaVersion = 2,
-                ProgressScope = progressScope,
-                RewardScope = rewardScope,
-                Routes = new List<MissionRoute>
-                {
-                    new MissionRoute { Id = body + ".route", Objectives = new List<MissionObjective>(objectives) }
-                }
+                ProgressScope = "PerPlayer",
+                RewardScope = "Individual",
+                Routes = new List<MissionRoute> { new MissionRoute { Id = body + ".route", Objectives = new List<MissionObjective>(objectives) } }
             };
             // A mission the player writes is a Custom one, so no generated mission replaces it.
             entry.Challenge.MissionConfig = new MissionConfiguration
@@ -57,15 +61,13 @@ namespace UniversalSurvivorUnlocks.Tests
                 Provider = UnlockProviderKind.Custom,
                 SelectionMode = UnlockSelectionMode.UserSelected,
                 Source = "Custom",
-                CustomMission = mission
+                CustomMission = entry.Challenge.Mission
             };
-            entry.Challenge.Type = "MissionV2";
-            entry.Challenge.Enabled = true;
-            Given.Add(entry);
-            entry.Challenge.LunarCoinReward = 2;
-            entry.Challenge.Mission = mission;
-            return mission;
+            return entry.Challenge.Mission;
         }
+
+        public static MissionDefinition GiveMission(string body, string type, double amount, JObject parameters = null) =>
+            GiveMission(body, Objective(type, amount, parameters));
 
         public static double Progress(NetworkUser user, string body, MissionDefinition mission, int objectiveIndex = 0)
         {
@@ -87,18 +89,25 @@ namespace UniversalSurvivorUnlocks.Tests
             victim.healthComponent.TakeDamage(new DamageInfo { damage = victim.healthComponent.health + 1f, attacker = attacker.gameObject });
         }
 
-        public static CharacterBody Monster() => CharacterMaster.SpawnMonster("RtBeetleBody").GetBody();
+        /// <summary>A monster; an airborne one flies high above any ground the host placed.</summary>
+        public static CharacterBody Monster(string bodyName = "ObjLemurianBody", bool airborne = false, Vector3 position = default)
+        {
+            CharacterBody body = CharacterMaster.SpawnMonster(bodyName).GetBody();
+            body.characterMotor.isGrounded = !airborne;
+            body.transform.position = airborne ? new Vector3(position.x, 500f, position.z) : position;
+            return body;
+        }
 
-        /// <summary>Ends the run, disconnects the players and switches the test's missions off again, so the next test starts clean.</summary>
+        /// <summary>Ends the run, disconnects the players and puts the survivors' own missions back, so the next test starts clean.</summary>
         public static void Finish(params NetworkUser[] users)
         {
             Run.instance?.End();
-            foreach (SurvivorJsonEntry entry in Given)
+            foreach ((SurvivorJsonEntry entry, SurvivorChallengeJson challenge) in Saved)
             {
-                entry.Challenge.Enabled = false;
+                entry.Challenge = challenge;
             }
 
-            Given.Clear();
+            Saved.Clear();
             foreach (NetworkUser user in users)
             {
                 user.Disconnect();

@@ -71,13 +71,11 @@ namespace UniversalSurvivorUnlocks.Tests
         [Fact]
         public void EachGenericObjectiveAdvancesOnTheEventsMadeForIt()
         {
-            MissionDefinition skill = GiveMission("RtSkillTargetBody", "PerPlayer", "Individual", Objective("UseSkill", 10));
-            MissionDefinition heal = GiveMission("RtHealTargetBody", "PerPlayer", "Individual", Objective("Heal", 500));
-            MissionDefinition shrine = GiveMission("RtShrineTargetBody", "PerPlayer", "Individual",
-                Objective("InteractWithTarget", 3, new JObject { ["bloodShrine"] = true, ["sameTargetInstance"] = true }));
-            MissionDefinition consume = GiveMission("RtConsumeTargetBody", "PerPlayer", "Individual",
-                Objective("ConsumeItemOnInteraction", 5, new JObject { ["objectName"] = "RtLockbox", ["item"] = "RtKey" }));
-            MissionDefinition scrap = GiveMission("RtScrapTargetBody", "PerPlayer", "Individual", Objective("ScrapItems", 10));
+            MissionDefinition skill = GiveMission("RtSkillTargetBody", Objective("UseSkill", 10));
+            MissionDefinition heal = GiveMission("RtHealTargetBody", Objective("Heal", 500));
+            MissionDefinition shrine = GiveMission("RtShrineTargetBody", Objective("InteractWithTarget", 3, new JObject { ["bloodShrine"] = true, ["sameTargetInstance"] = true }));
+            MissionDefinition consume = GiveMission("RtConsumeTargetBody", Objective("ConsumeItemOnInteraction", 5, new JObject { ["objectName"] = "RtLockbox", ["item"] = "RtKey" }));
+            MissionDefinition scrap = GiveMission("RtScrapTargetBody", Objective("ScrapItems", 10));
             NetworkUser alice = Player("EventsAlice", "RtCommandoBody");
             Run.Begin();
             CharacterBody body = Body(alice);

@@ -19,10 +19,8 @@ namespace UniversalSurvivorUnlocks.Tests
         [Fact]
         public void ExcludedSurvivorAndAllowedPerformerSkillRefuseTheWrongPerformer()
         {
-            MissionDefinition excluded = GiveMission("RtExcludedTargetBody", "PerPlayer", "Individual",
-                Objective("Kill", 5, null, null, "Run", Condition("ExcludedSurvivor", new JObject { ["bodies"] = new JArray("RtCommandoBody") })));
-            MissionDefinition allowed = GiveMission("RtAllowedTargetBody", "PerPlayer", "Individual",
-                Objective("UseSkill", 5, null, null, "Run", Condition("AllowedPerformerSkill", new JObject
+            MissionDefinition excluded = GiveMission("RtExcludedTargetBody", Objective("Kill", 5, null, null, "Run", Condition("ExcludedSurvivor", new JObject { ["bodies"] = new JArray("RtCommandoBody") })));
+            MissionDefinition allowed = GiveMission("RtAllowedTargetBody", Objective("UseSkill", 5, null, null, "Run", Condition("AllowedPerformerSkill", new JObject
                 {
                     ["options"] = new JArray(new JObject { ["body"] = "RtCommandoBody", ["slot"] = "Primary", ["skillToken"] = "RTCOMMANDOBODY_RTDOUBLETAP_NAME" })
                 })));
@@ -48,10 +46,9 @@ namespace UniversalSurvivorUnlocks.Tests
         [Fact]
         public void APrerequisiteBlocksUntilMetAndAStageObjectiveStartsOverOnANewStage()
         {
-            MissionDefinition chained = GiveMission("RtPrereqTargetBody", "PerPlayer", "Individual",
-                Objective("UseSkill", 1, null, "warm_up"),
+            MissionDefinition chained = GiveMission("RtPrereqTargetBody", Objective("UseSkill", 1, null, "warm_up"),
                 Objective("Kill", 1, new JObject { ["afterObjectiveId"] = "warm_up" }, "finisher"));
-            MissionDefinition staged = GiveMission("RtStageTargetBody", "PerPlayer", "Individual", Objective("Kill", 5, null, null, "Stage"));
+            MissionDefinition staged = GiveMission("RtStageTargetBody", Objective("Kill", 5, null, null, "Stage"));
             NetworkUser alice = Player("PrereqAlice", "RtCommandoBody");
             Run.Begin();
 
@@ -72,11 +69,14 @@ namespace UniversalSurvivorUnlocks.Tests
         }
 
         [Fact]
-        public void RewardScopeNamesTheRecipients()
+        public void SharedProgressAndTheRewardScopeNameTheRecipients()
         {
-            GiveMission("RtIndividualTargetBody", "PerPlayer", "Individual", Objective("Kill", 1));
-            GiveMission("RtCoopTargetBody", "Shared", "Session", Objective("UseSkill", 2));
-            GiveMission("TinkatonBody", "Shared", "Mixed", Objective("Kill", 2, null, "scrap_6"));
+            // Individual: see the custom mission paying its completer only (RuntimeMissionTests).
+            MissionDefinition coop = GiveMission("RtCoopTargetBody", Objective("UseSkill", 2));
+            MissionDefinition mixed = GiveMission("TinkatonBody", Objective("Kill", 2, null, "scrap_6"));
+            coop.ProgressScope = mixed.ProgressScope = "Shared";
+            coop.RewardScope = "Session";
+            mixed.RewardScope = "Mixed";
             NetworkUser alice = Player("ScopeAlice", "RtCommandoBody");
             NetworkUser bob = Player("ScopeBob", "RtHuntressBody");
             NetworkUser carol = Player("ScopeCarol", "RtHuntressBody");
@@ -88,7 +88,7 @@ namespace UniversalSurvivorUnlocks.Tests
             Body(bob).skillLocator.primary.ExecuteIfReady();
             Kill(Body(alice), Monster());
             var unlocked = new List<bool>();
-            foreach (string body in new[] { "RtIndividualTargetBody", "RtCoopTargetBody", "TinkatonBody" })
+            foreach (string body in new[] { "RtCoopTargetBody", "TinkatonBody" })
             {
                 unlocked.Add(HasSurvivor(alice, body));
                 unlocked.Add(HasSurvivor(bob, body));
@@ -97,13 +97,13 @@ namespace UniversalSurvivorUnlocks.Tests
 
             Finish(alice, bob, carol);
 
-            Assert.Equal(new[] { true, false, false, true, true, true, true, true, false }, unlocked);
+            Assert.Equal(new[] { true, true, true, true, true, false }, unlocked);
         }
 
         [Fact]
         public void NothingCountsOutsideARunOrForANonPlayerButAPlayersMinionDoes()
         {
-            MissionDefinition mission = GiveMission("RtGateTargetBody", "PerPlayer", "Individual", Objective("Kill", 5));
+            MissionDefinition mission = GiveMission("RtGateTargetBody", Objective("Kill", 5));
             NetworkUser alice = Player("GateAlice", "RtCommandoBody");
             Run.Begin();
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using BepInEx.Logging;
@@ -16,14 +17,25 @@ namespace UniversalSurvivorUnlocks.Tests
         }
 
         [Fact]
-        public void StartWritesTheThreeLoggingEntriesToTheConfigFile()
+        public void StartWritesTheLoggingEntriesStartsTheRuntimeAndLogsEachContentStepInOrder()
         {
             string cfg = File.ReadAllText(plugin.PluginConfigPath);
+            string[] steps =
+            {
+                "[MISSION LIBRARY] Presets:", "[USU] Plug-in iniciado.", "[USU] Contenido del juego cargado.",
+                "[SURVIVOR CATALOG] Survivors instalados:", "[SURVIVORS JSON] Survivors.json listo", "[LOCALIZATION] Textos de supervivientes registrados:",
+                "[ACHIEVEMENTS] Logros de desafíos registrados:", "[MISSION PROFILE] Perfiles construidos", "[LOCAL POWER] G4 construido",
+                "[GENERATED MISSION] G7 construido", "[MISSION AUTHORITY] Integridad final", "[PERSISTENCE MIGRATION] C5 OK"
+            };
+            List<string> lines = plugin.Lines.ToList();
+            int[] at = steps.Select(step => lines.FindIndex(l => l.StartsWith(step))).ToArray();
 
             Assert.Contains("[Logging]", cfg);
             Assert.Contains("DiagnosticLogging = False", cfg);
             Assert.Contains("VerboseLogging = False", cfg);
             Assert.Contains("ExtendedAuditLogging = False", cfg);
+            Assert.DoesNotContain(-1, at);
+            Assert.Equal(at.OrderBy(i => i), at);
         }
 
         [Fact]

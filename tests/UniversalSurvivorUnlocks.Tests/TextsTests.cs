@@ -212,7 +212,7 @@ namespace UniversalSurvivorUnlocks.Tests
             {
                 string before = Language.GetString("ROB_HUNK_BODY_LORE");
                 NetworkUser user = NetworkUser.Connect("texts-hunk", "RtCommandoBody", LocalUserManager.GetFirstLocalUser());
-                MissionDefinition mission = RuntimeKit.GiveMission("RobHunkBody", "PerPlayer", "Individual", RuntimeKit.Objective("Kill", 1));
+                MissionDefinition mission = RuntimeKit.GiveMission("RobHunkBody", RuntimeKit.Objective("Kill", 1));
                 mission.Routes[0].Id = "hunk_escape";
                 Run.Begin();
                 RuntimeKit.Kill(RuntimeKit.Body(user), RuntimeKit.Monster());
