@@ -1,7 +1,9 @@
 using System.Linq;
+using RoR2;
 using RoR2.UI;
 using UnityEngine;
 using Xunit;
+using static UniversalSurvivorUnlocks.Tests.RuntimeKit;
 
 namespace UniversalSurvivorUnlocks.Tests
 {
@@ -30,10 +32,14 @@ namespace UniversalSurvivorUnlocks.Tests
         }
 
         [Fact]
-        public void HunkEscapeCardWaitsFadesInHoldsFadesOutAndHides()
+        public void HunkEscapeCompletionCardWaitsFadesInHoldsFadesOutAndHides()
         {
-            // HUNK's escape outcome shows its card for 5.5 s.
-            HunkMissionMedalReporter.ShowIfApplicable("RobHunkBody", HunkMissionMedalReporter.ResolveOutcome("RobHunkBody", "hunk_escape"), null);
+            // A player completes HUNK's escape route: its card shows for 5.5 s.
+            NetworkUser alice = Player("MedalAlice", "RtCommandoBody");
+            GiveMission("RobHunkBody", Objective("Kill", 1)).Routes[0].Id = "hunk_escape";
+            Run.Begin();
+            Kill(Body(alice), Monster());
+            Finish(alice);
             GameObject card = Card();
             CanvasGroup group = card.GetComponent<CanvasGroup>();
 
