@@ -59,7 +59,7 @@ namespace UniversalSurvivorUnlocks.Tests
         public void CatalogReadsSlotsVariantsAndTheLocalProfilesUnlocks()
         {
             SurvivorContentProfile before = ContentCatalogReflection.ReadSurvivorProfiles(null).Single(p => p.BodyName == "CatalogModdedBody");
-            HostContent.LocalProfile.GrantUnlockable(before.SurvivorDef.unlockableDef);
+            HostContent.LocalUser.userProfile.GrantUnlockable(before.SurvivorDef.unlockableDef);
             SurvivorContentProfile after = ContentCatalogReflection.ReadSurvivorProfiles(null).Single(p => p.BodyName == "CatalogModdedBody");
 
             Assert.True(before.SurvivorInfo.IsModded);

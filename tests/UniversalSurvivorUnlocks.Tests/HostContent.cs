@@ -95,10 +95,9 @@ namespace UniversalSurvivorUnlocks.Tests
             return def;
         }
 
-        /// <summary>The first local user's profile, signed in on first use as "TestProfile".</summary>
-        public static UserProfile LocalProfile =>
-            LocalUserManager.GetFirstLocalUser()?.userProfile
-            ?? LocalUserManager.AddLocalUser(new UserProfile { name = "TestProfile" }).userProfile;
+        /// <summary>The first local user, signed in on first use with the profile "TestProfile".</summary>
+        public static LocalUser LocalUser =>
+            LocalUserManager.GetFirstLocalUser() ?? LocalUserManager.AddLocalUser(new UserProfile { name = "TestProfile" });
 
         private static SkillDef MakeSkill(string prefix, HostSkill skill, ContentPack pack)
         {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Text;
 using RoR2;
 using UnityEngine;
-using UnityEngine.Networking;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -20,37 +19,36 @@ namespace UniversalSurvivorUnlocks.Tests
         }
 
         /// <summary>
-        /// The first local user signs in with a profile of its own and plays one body; disposing
-        /// signs the previous profile back in.
+        /// The first local user signs in with a profile of its own and connects playing one body;
+        /// disposing signs the previous profile back in.
         /// </summary>
         private sealed class Player : IDisposable
         {
-            private readonly LocalUser local;
+            private readonly LocalUser local = HostContent.LocalUser;
             private readonly UserProfile previousProfile;
             private readonly NetworkUser previousUser;
             private readonly GameObject master;
 
             public Player(string profileName, string bodyName)
             {
-                local = LocalUserManager.GetFirstLocalUser() ?? LocalUserManager.AddLocalUser(new UserProfile { name = "TextsDefault" });
                 previousProfile = local.userProfile;
                 previousUser = local.currentNetworkUser;
                 Profile = new UserProfile { name = profileName, fileName = profileName + ".xml" };
                 local.userProfile = Profile;
-                GameObject userObject = new GameObject("NetworkUser " + profileName);
-                userObject.AddComponent<NetworkIdentity>();
-                local.currentNetworkUser = userObject.AddComponent<NetworkUser>();
+                User = NetworkUser.Connect(profileName, bodyName, local);
                 master = new GameObject("Master " + profileName);
                 master.AddComponent<CharacterMaster>().bodyPrefab = BodyCatalog.FindBodyPrefab(bodyName) ?? new GameObject(bodyName);
-                master.AddComponent<PlayerCharacterMasterController>().networkUser = local.currentNetworkUser;
+                master.AddComponent<PlayerCharacterMasterController>().networkUser = User;
             }
 
             public UserProfile Profile { get; }
 
+            public NetworkUser User { get; }
+
             public void Dispose()
             {
                 Object.Destroy(master);
-                Object.Destroy(local.currentNetworkUser.gameObject);
+                User.Disconnect();
                 local.userProfile = previousProfile;
                 local.currentNetworkUser = previousUser;
             }
@@ -208,15 +206,13 @@ namespace UniversalSurvivorUnlocks.Tests
         [Fact]
         public void HunkEscapeCompletionStoresTheRouteTheLoreShowsItsAnnexAndTheMedalIsShown()
         {
-            using (Player player = new Player("texts-hunk", "CommandoBody"))
+            using (Player player = new Player("texts-hunk", "RtCommandoBody"))
             {
                 string before = Language.GetString("ROB_HUNK_BODY_LORE");
-                NetworkUser user = NetworkUser.Connect("texts-hunk", "RtCommandoBody", LocalUserManager.GetFirstLocalUser());
-                MissionDefinition mission = RuntimeKit.GiveMission("RobHunkBody", RuntimeKit.Objective("Kill", 1));
-                mission.Routes[0].Id = "hunk_escape";
+                RuntimeKit.GiveMission("RobHunkBody", RuntimeKit.Objective("Kill", 1)).Routes[0].Id = "hunk_escape";
                 Run.Begin();
-                RuntimeKit.Kill(RuntimeKit.Body(user), RuntimeKit.Monster());
-                RuntimeKit.Finish(user);
+                RuntimeKit.Kill(RuntimeKit.Body(player.User), RuntimeKit.Monster());
+                RuntimeKit.Finish();
                 string after = Language.GetString("ROB_HUNK_BODY_LORE");
 
                 Assert.StartsWith("[U.S.S. FIELD RECORDER — PARTIAL RECOVERY]", before);
