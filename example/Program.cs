@@ -40,7 +40,7 @@ namespace Example
             PrintSurvivorsJson();
             PrintAndRerollGeneratedMissions();
 
-            PlayCaptainRun(profile);
+            PlayCaptainRun();
             PlayMissionRun(profile);
             PlayObjectiveRun();
             PlayCampaignRuns();
@@ -57,10 +57,8 @@ namespace Example
             AddSurvivor(game, "CaptainBody", "CAPTAIN_BODY", "Captain", "The captain of the UES Safe Travels.");
             ContentManager.AddContentPack(game);
 
-            ContentPack knight = new ContentPack { identifier = "com.fanto.TheKnight" };
-            AddSurvivor(knight, "KnightBody", "VIBON_KNIGHT", "The Knight", "A silent vessel.");
+            AddModded("com.fanto.TheKnight", "KnightBody", "The Knight", "VIBON_KNIGHT", "A silent vessel.");
             Language.english.SetStringByToken("VIBON_KNIGHT_PRIMARY_NAIL_DESCRIPTION", "Slash for <style=cIsDamage>220% damage</style>. Aim up to slash upward; aim down in the air to pogo off enemies.");
-            ContentManager.AddContentPack(knight);
 
             ContentPack end = new ContentPack { identifier = "com.example.TheEnd" };
             UnlockableDef dragon = new UnlockableDef { cachedName = "Skins.Dragon.Ender", nameToken = "ENDER_UNLOCKABLE_NAME" };
@@ -108,27 +106,19 @@ namespace Example
         /// <summary>Three modded survivors with no unlock of their own, whose skills carry English texts.</summary>
         private static void PlaceAnalysisContent()
         {
-            ContentPack archer = new ContentPack { identifier = "com.example.Archer" };
-            SkillLocator locator = AddSurvivor(archer, "ArcherBody", "EXAMPLE_ARCHER", "Archer", "").AddComponent<SkillLocator>();
+            SkillLocator locator = AddModded("com.example.Archer", "ArcherBody", "Archer", "EXAMPLE_ARCHER").AddComponent<SkillLocator>();
             locator.primary = AddSkill(locator.gameObject, "primary", "EXAMPLE_ARCHER_SHOT", "Quick Shot", "Fire an arrow for 250% damage.");
             locator.secondary = AddSkill(locator.gameObject, "secondary", "EXAMPLE_ARCHER_BOLT", "Piercing Bolt", "Launch a piercing projectile for 600% damage.");
             locator.utility = AddSkill(locator.gameObject, "utility", "EXAMPLE_ARCHER_ROLL", "Evasive Roll", "Dash forward and become invulnerable for 1 second.");
             locator.special = AddSkill(locator.gameObject, "special", "EXAMPLE_ARCHER_RAIN", "Rain of Arrows", "Rain arrows in an area for 8x150% damage.");
-            ContentManager.AddContentPack(archer);
-
-            ContentPack medic = new ContentPack { identifier = "com.example.Medic" };
-            locator = AddSurvivor(medic, "MedicBody", "EXAMPLE_MEDIC", "Medic", "").AddComponent<SkillLocator>();
+            locator = AddModded("com.example.Medic", "MedicBody", "Medic", "EXAMPLE_MEDIC").AddComponent<SkillLocator>();
             locator.primary = AddSkill(locator.gameObject, "primary", "EXAMPLE_MEDIC_SCALPEL", "Scalpel", "Slash nearby enemies in melee for 200% damage.");
             locator.secondary = AddSkill(locator.gameObject, "secondary", "EXAMPLE_MEDIC_FIELD", "Mending Field", "Heal allies for 20% of their maximum health.");
             locator.special = AddSkill(locator.gameObject, "special", "EXAMPLE_MEDIC_FINISHER", "Finisher", "Execute enemies below 20% health for 1000% damage.");
-            ContentManager.AddContentPack(medic);
-
-            ContentPack brawler = new ContentPack { identifier = "com.example.Brawler" };
-            locator = AddSurvivor(brawler, "BrawlerBody", "EXAMPLE_BRAWLER", "Brawler", "").AddComponent<SkillLocator>();
+            locator = AddModded("com.example.Brawler", "BrawlerBody", "Brawler", "EXAMPLE_BRAWLER").AddComponent<SkillLocator>();
             locator.primary = AddSkill(locator.gameObject, "primary", "EXAMPLE_BRAWLER_PUNCH", "Punch", "Punch enemies in melee for 300% damage.");
             locator.secondary = AddSkill(locator.gameObject, "secondary", "EXAMPLE_BRAWLER_HEAL", "Heal Up", "Heal yourself for 15% health.");
             locator.special = AddSkill(locator.gameObject, "special", "EXAMPLE_BRAWLER_SLAM", "Slam", "Slam the ground for 800% damage.");
-            ContentManager.AddContentPack(brawler);
         }
 
         /// <summary>
@@ -206,8 +196,33 @@ namespace Example
             return prefab;
         }
 
+        /// <summary>A modded survivor alone in its mod's content pack.</summary>
+        private static GameObject AddModded(string pack, string bodyName, string englishName, string prefix = null, string englishLore = "")
+        {
+            ContentPack mod = new ContentPack { identifier = pack };
+            GameObject prefab = AddSurvivor(mod, bodyName, prefix ?? bodyName.Replace("Body", "").ToUpperInvariant(), englishName, englishLore);
+            ContentManager.AddContentPack(mod);
+            return prefab;
+        }
+
+        /// <summary>A player with a profile of its own joins before the run.</summary>
+        private static NetworkUser Connect(string name, string bodyName) =>
+            NetworkUser.Connect(name, bodyName, new LocalUser { userProfile = new UserProfile { name = name, fileName = name + ".xml" } });
+
+        /// <summary>Prints which of the survivors each player's profile now holds; the players leave.</summary>
+        private static void PrintUnlocked(string title, NetworkUser[] users, params string[] bodies)
+        {
+            Console.WriteLine("== " + title + " ==");
+            foreach (NetworkUser user in users)
+            {
+                string[] unlocked = bodies.Where(b => user.localUser.userProfile.HasUnlockable(SurvivorUnlockManager.FindSurvivorDef(b)?.unlockableDef)).ToArray();
+                Console.WriteLine("   " + user.userName + ": " + string.Join(", ", unlocked));
+                user.Disconnect();
+            }
+        }
+
         /// <summary>One player wins a run as Captain by escaping the Moon; the texts are read before and after.</summary>
-        private static void PlayCaptainRun(UserProfile profile)
+        private static void PlayCaptainRun()
         {
             Print("Huntress lore before the run", Language.GetString("HUNTRESS_BODY_LORE"));
             Print("Knight nail (es-419)", Language.GetString("VIBON_KNIGHT_PRIMARY_NAIL_DESCRIPTION", "es-419"));
@@ -236,8 +251,7 @@ namespace Example
             CharacterBody huntress = player.master.GetBody();
             for (int i = 0; i < 12; i++)
             {
-                CharacterBody monster = CharacterMaster.SpawnMonster("LemurianBody").GetBody();
-                monster.healthComponent.TakeDamage(new DamageInfo { damage = 500f, attacker = huntress.gameObject });
+                Kill(huntress, Monster("LemurianBody", Vector3.zero));
                 RoR2Application.FixedStep(0.5f);
             }
 
@@ -270,6 +284,15 @@ namespace Example
                 locator.utility = slot == "utility" ? skill : null;
             }
 
+            foreach (string name in new[] { "Drone1Body", "Drone2Body", "EmergencyDroneBody", "WispBody" })
+            {
+                GameObject prefab = new GameObject(name);
+                prefab.AddComponent<CharacterBody>();
+                prefab.AddComponent<SkillLocator>().primary = prefab.AddComponent<GenericSkill>();
+                prefab.AddComponent<NetworkIdentity>();
+                game.bodyPrefabs.Add(prefab);
+            }
+
             ContentManager.AddContentPack(game);
             foreach ((string body, string name, string pack) in new[]
             {
@@ -278,22 +301,9 @@ namespace Example
                 ("SonicBody", "Sonic", "com.ds_gaming.Sonic"), ("DarthVaderBody", "Darth Vader", "com.PopcornFactory.DarthVaderMod")
             })
             {
-                ContentPack mod = new ContentPack { identifier = pack };
-                AddSurvivor(mod, body, body.Replace("Body", "").ToUpperInvariant(), name, "");
-                ContentManager.AddContentPack(mod);
+                AddModded(pack, body, name);
             }
 
-            ContentPack bodies = new ContentPack { identifier = "RoR2.BaseContent" };
-            foreach (string name in new[] { "Drone1Body", "Drone2Body", "EmergencyDroneBody", "WispBody" })
-            {
-                GameObject prefab = new GameObject(name);
-                prefab.AddComponent<CharacterBody>();
-                prefab.AddComponent<SkillLocator>().primary = prefab.AddComponent<GenericSkill>();
-                prefab.AddComponent<NetworkIdentity>();
-                bodies.bodyPrefabs.Add(prefab);
-            }
-
-            ContentManager.AddContentPack(bodies);
             BuffCatalog.SetBuffDefs(new BuffDef { name = "MercExpose" });
             foreach (string item in new[] { "Dagger", "Infusion", "NovaOnHeal", "NearbyDamageBonus" })
             {
@@ -313,7 +323,7 @@ namespace Example
         private static void PlayObjectiveRun()
         {
             string[] bodies = { "CommandoBody", "MercBody", "ToolbotBody", "LoaderBody", "TreebotBody" };
-            NetworkUser[] users = bodies.Select(b => NetworkUser.Connect(b.Replace("Body", "Player"), b, new LocalUser { userProfile = new UserProfile { name = b.Replace("Body", "Player") } })).ToArray();
+            NetworkUser[] users = bodies.Select(b => Connect(b.Replace("Body", "Player"), b)).ToArray();
             Run run = Run.Begin(DifficultyIndex.Normal, "shipgraveyard");
             CharacterBody commando = users[0].master.GetBody(), merc = users[1].master.GetBody(), mult = users[2].master.GetBody(), loader = users[3].master.GetBody(), rex = users[4].master.GetBody();
 
@@ -372,14 +382,7 @@ namespace Example
             users[0].master.SpawnMinion("EmergencyDroneBody").GetBody().skillLocator.primary.ExecuteIfReady();
             run.End();
 
-            Console.WriteLine("== Survivors unlocked by the objective run ==");
-            foreach (NetworkUser user in users)
-            {
-                string[] unlocked = new[] { "BayoBody", "GwenBody", "RobUltronBody", "HornetBody", "KnightBody", "ShadowBody", "SonicBody", "DarthVaderBody" }
-                    .Where(b => user.localUser.userProfile.HasUnlockable(SurvivorUnlockManager.FindSurvivorDef(b)?.unlockableDef)).ToArray();
-                Console.WriteLine("   " + user.userName + ": " + string.Join(", ", unlocked));
-                user.Disconnect();
-            }
+            PrintUnlocked("Survivors unlocked by the objective run", users, "BayoBody", "GwenBody", "RobUltronBody", "HornetBody", "KnightBody", "ShadowBody", "SonicBody", "DarthVaderBody");
         }
 
         /// <summary>
@@ -394,9 +397,7 @@ namespace Example
                 ("AH64Body", "AH-64 Apache", "com.JohnstonStu.AH64"), ("CelestialWarTankBody", "Celestial War Tank", "com.example.CelestialWarTank"), ("RobHunkBody", "HUNK", "com.rob.Hunk")
             })
             {
-                ContentPack mod = new ContentPack { identifier = pack };
-                AddSurvivor(mod, body, body.Replace("Body", "").ToUpperInvariant(), name, "");
-                ContentManager.AddContentPack(mod);
+                AddModded(pack, body, name);
             }
 
             string folder = Path.Combine(Paths.ConfigPath, "UniversalSurvivorUnlocks");
@@ -428,8 +429,8 @@ namespace Example
             Console.WriteLine("== Campaigns before the run ==");
             Console.WriteLine("   AH-64: " + AH64CampaignTracker.BuildProgressText().Replace("\n", " "));
             Console.WriteLine("   Tank: " + CWTCampaignTracker.BuildProgressText().Replace("\n", " "));
-            NetworkUser pilotUser = NetworkUser.Connect("PilotPlayer", "HuntressBody", new LocalUser { userProfile = new UserProfile { name = "PilotPlayer", fileName = "PilotPlayer.xml" } });
-            NetworkUser tankerUser = NetworkUser.Connect("TankerPlayer", "CaptainBody", new LocalUser { userProfile = new UserProfile { name = "TankerPlayer", fileName = "TankerPlayer.xml" } });
+            NetworkUser pilotUser = Connect("PilotPlayer", "HuntressBody");
+            NetworkUser tankerUser = Connect("TankerPlayer", "CaptainBody");
             Run run = Run.Begin(DifficultyIndex.Hard, "goolake");
             new GameObject("Teleporter").AddComponent<TeleporterInteraction>();
             CharacterBody pilot = pilotUser.master.GetBody(), tank = tankerUser.master.GetBody();
@@ -486,13 +487,7 @@ namespace Example
             Console.WriteLine("== Campaigns after the run (saved to AH64Campaign.json / CWTCampaign.json) ==");
             Console.WriteLine("   AH-64: " + AH64CampaignTracker.BuildProgressText().Replace("\n", " "));
             Console.WriteLine("   Tank: " + CWTCampaignTracker.BuildProgressText().Replace("\n", " "));
-            foreach (NetworkUser user in new[] { pilotUser, tankerUser })
-            {
-                string[] unlocked = new[] { "AH64Body", "CelestialWarTankBody", "RobHunkBody" }
-                    .Where(b => user.localUser.userProfile.HasUnlockable(SurvivorUnlockManager.FindSurvivorDef(b)?.unlockableDef)).ToArray();
-                Console.WriteLine("   " + user.userName + " unlocked: " + string.Join(", ", unlocked));
-                user.Disconnect();
-            }
+            PrintUnlocked("Survivors unlocked by the campaign run", new[] { pilotUser, tankerUser }, "AH64Body", "CelestialWarTankBody", "RobHunkBody");
         }
 
         /// <summary>The survivor browser: a 200-high viewport over 20 rows of 40; the player selects row 12 with the gamepad.</summary>
