@@ -1,36 +1,15 @@
 // Stand-in for the game's generated On.* hook assembly: per hooked method, orig_/hook_ delegates and an event whose hooks wrap the method's body, last added outermost.
 using System;
-using System.Collections.Generic;
 
 namespace On
 {
-    /// <summary>The hooks added to one method, in the order they were added.</summary>
-    internal sealed class HookEndpoint<THook> where THook : Delegate
+    internal static class HookChain
     {
-        private readonly List<THook> hooks = new List<THook>();
-
-        public void Add(THook hook)
-        {
-            if (hook != null)
-            {
-                hooks.Add(hook);
-            }
-        }
-
-        public void Remove(THook hook)
-        {
-            int index = hooks.LastIndexOf(hook);
-            if (index >= 0)
-            {
-                hooks.RemoveAt(index);
-            }
-        }
-
-        /// <summary>Wraps the real body: the first hook sees the body as orig, the last added hook is called first.</summary>
-        public TOrig Wrap<TOrig>(TOrig body, Func<THook, TOrig, TOrig> bind)
+        /// <summary>Wraps the real body in the event's hooks: the first added sees the body as orig, the last added is called first.</summary>
+        public static TOrig Wrap<THook, TOrig>(THook hooks, TOrig body, Func<THook, TOrig, TOrig> bind) where THook : Delegate
         {
             TOrig chain = body;
-            foreach (THook hook in hooks.ToArray())
+            foreach (THook hook in hooks?.GetInvocationList() ?? Array.Empty<Delegate>())
             {
                 chain = bind(hook, chain);
             }
@@ -48,15 +27,9 @@ namespace On.RoR2
 
         public delegate string hook_GetLocalizedStringByToken(orig_GetLocalizedStringByToken orig, global::RoR2.Language self, string token);
 
-        private static readonly HookEndpoint<hook_GetLocalizedStringByToken> getLocalizedStringByToken = new HookEndpoint<hook_GetLocalizedStringByToken>();
-
-        public static event hook_GetLocalizedStringByToken GetLocalizedStringByToken
-        {
-            add => getLocalizedStringByToken.Add(value);
-            remove => getLocalizedStringByToken.Remove(value);
-        }
+        public static event hook_GetLocalizedStringByToken GetLocalizedStringByToken;
 
         internal static string InvokeGetLocalizedStringByToken(orig_GetLocalizedStringByToken body, global::RoR2.Language self, string token)
-            => getLocalizedStringByToken.Wrap(body, (hook, inner) => (s, t) => hook(inner, s, t))(self, token);
+            => HookChain.Wrap(GetLocalizedStringByToken, body, (hook, inner) => (s, t) => hook(inner, s, t))(self, token);
     }
 }

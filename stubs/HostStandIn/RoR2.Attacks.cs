@@ -66,18 +66,8 @@ namespace On.RoR2
 
         public static event hook_Fire Fire;
 
-        /// <summary>Runs the hooks, the last added outermost, with the real body innermost.</summary>
         internal static void Run(global::RoR2.BulletAttack self, orig_Fire body)
-        {
-            orig_Fire chain = body;
-            foreach (hook_Fire hook in Fire?.GetInvocationList() ?? new Delegate[0])
-            {
-                orig_Fire inner = chain;
-                chain = s => hook(inner, s);
-            }
-
-            chain(self);
-        }
+            => HookChain.Wrap(Fire, body, (hook, inner) => s => hook(inner, s))(self);
     }
 
     public static partial class BlastAttack
@@ -88,18 +78,8 @@ namespace On.RoR2
 
         public static event hook_Fire Fire;
 
-        /// <summary>Runs the hooks, the last added outermost, with the real body innermost.</summary>
         internal static global::RoR2.BlastAttack.Result Run(global::RoR2.BlastAttack self, orig_Fire body)
-        {
-            orig_Fire chain = body;
-            foreach (hook_Fire hook in Fire?.GetInvocationList() ?? new Delegate[0])
-            {
-                orig_Fire inner = chain;
-                chain = s => hook(inner, s);
-            }
-
-            return chain(self);
-        }
+            => HookChain.Wrap(Fire, body, (hook, inner) => s => hook(inner, s))(self);
     }
 }
 

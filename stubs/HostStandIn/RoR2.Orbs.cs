@@ -40,17 +40,7 @@ namespace On.RoR2.Orbs
 
         public static event hook_AddOrb AddOrb;
 
-        /// <summary>Runs the hooks, the last added outermost, with the real body innermost.</summary>
         internal static void Run(global::RoR2.Orbs.OrbManager self, global::RoR2.Orbs.Orb orb, orig_AddOrb body)
-        {
-            orig_AddOrb chain = body;
-            foreach (hook_AddOrb hook in AddOrb?.GetInvocationList() ?? new System.Delegate[0])
-            {
-                orig_AddOrb inner = chain;
-                chain = (s, o) => hook(inner, s, o);
-            }
-
-            chain(self, orb);
-        }
+            => HookChain.Wrap(AddOrb, body, (hook, inner) => (s, o) => hook(inner, s, o))(self, orb);
     }
 }

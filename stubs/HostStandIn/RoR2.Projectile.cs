@@ -33,17 +33,7 @@ namespace On.RoR2.Projectile
 
         public static event hook_Start Start;
 
-        /// <summary>Runs the hooks, the last added outermost, with the real body innermost.</summary>
         internal static void Run(global::RoR2.Projectile.ProjectileController self, orig_Start body)
-        {
-            orig_Start chain = body;
-            foreach (hook_Start hook in Start?.GetInvocationList() ?? new System.Delegate[0])
-            {
-                orig_Start inner = chain;
-                chain = s => hook(inner, s);
-            }
-
-            chain(self);
-        }
+            => HookChain.Wrap(Start, body, (hook, inner) => s => hook(inner, s))(self);
     }
 }
