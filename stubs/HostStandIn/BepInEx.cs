@@ -17,12 +17,10 @@ namespace BepInEx
         {
             this.GUID = GUID;
             this.Name = Name;
-            this.Version = Version;
         }
 
         public string GUID { get; }
         public string Name { get; }
-        public string Version { get; }
     }
 
     public static partial class Paths
@@ -191,12 +189,8 @@ namespace BepInEx.Logging
 {
     public enum LogLevel
     {
-        Fatal = 1,
-        Error = 2,
         Warning = 4,
-        Message = 8,
-        Info = 16,
-        Debug = 32
+        Info = 16
     }
 
     public sealed class LogEventArgs : EventArgs
@@ -250,7 +244,6 @@ namespace BepInEx.Logging
         public string SourceName { get; }
 
         public void Log(LogLevel level, object data) => Logger.Write(this, level, data);
-        public void LogError(object data) => Log(LogLevel.Error, data);
         public void LogWarning(object data) => Log(LogLevel.Warning, data);
         public void LogInfo(object data) => Log(LogLevel.Info, data);
     }

@@ -6,7 +6,6 @@ namespace EntityStates
     /// <summary>A state a machine runs; the handlers only read its type.</summary>
     public partial class EntityState
     {
-        public RoR2.EntityStateMachine outer { get; internal set; }
     }
 
     public partial class GenericCharacterMain : EntityState
@@ -42,11 +41,6 @@ namespace EntityStates.Toolbot
 
 namespace EntityStates.Loader
 {
-    /// <summary>Loader firing the grapple.</summary>
-    public partial class FireHook : EntityState
-    {
-    }
-
     /// <summary>Loader swinging on a hooked grapple.</summary>
     public partial class GrappleSwing : EntityState
     {
@@ -58,16 +52,10 @@ namespace RoR2
     /// <summary>Runs one state at a time on a game object; the host sets the state.</summary>
     public partial class EntityStateMachine : MonoBehaviour
     {
-
         public EntityStates.EntityState state { get; private set; }
 
         public void SetState(EntityStates.EntityState newState)
         {
-            if (newState != null)
-            {
-                newState.outer = this;
-            }
-
             state = newState;
         }
     }

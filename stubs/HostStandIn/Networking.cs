@@ -80,8 +80,7 @@ namespace R2API.Networking
     [Flags]
     public enum NetworkDestination : byte
     {
-        Clients = 1,
-        Server = 2
+        Clients = 1
     }
 
     public static partial class NetworkingAPI
@@ -100,23 +99,15 @@ namespace R2API.Networking
             return true;
         }
 
-        /// <summary>Writes the message with its header, then hands the bytes to each receiver this machine plays.</summary>
+        /// <summary>Writes the message with its header; sent to clients, the bytes are read back and received here, as this machine is its own client.</summary>
         internal static void Send(INetMessage message, NetworkDestination destination)
         {
             NetworkWriter writer = new NetworkWriter();
             writer.Write(message.GetType().FullName.GetHashCode());
             message.Serialize(writer);
-            byte[] bytes = writer.ToArray();
-            bool toClients = (destination & NetworkDestination.Clients) != 0;
-            bool toServer = (destination & NetworkDestination.Server) != 0 && NetworkServer.active;
-            if (toClients)
+            if ((destination & NetworkDestination.Clients) != 0)
             {
-                Receive(bytes);
-            }
-
-            if (toServer)
-            {
-                Receive(bytes);
+                Receive(writer.ToArray());
             }
         }
 

@@ -24,14 +24,12 @@ namespace R2API
             }
         }
 
-        public static LanguageOverlay AddOverlay(string key, string value) => AddOverlay(key, value, GenericLanguage);
-
         /// <summary>An overlay wins over the game's and the added tokens; a later overlay replaces an earlier one.</summary>
         public static LanguageOverlay AddOverlay(string key, string value, string language)
         {
             Hook();
             Table(overlayTokens, language)[key] = value;
-            return new LanguageOverlay(key, value, language);
+            return new LanguageOverlay();
         }
 
         private static Dictionary<string, string> Table(Dictionary<string, Dictionary<string, string>> tables, string language)
@@ -81,17 +79,8 @@ namespace R2API
         }
     }
 
+    /// <summary>The handle AddOverlay returns; the plug-in only keeps it.</summary>
     public partial class LanguageOverlay
     {
-        internal readonly string key;
-        internal readonly string value;
-        internal readonly string language;
-
-        internal LanguageOverlay(string key, string value, string language)
-        {
-            this.key = key;
-            this.value = value;
-            this.language = string.IsNullOrEmpty(language) ? "generic" : language;
-        }
     }
 }

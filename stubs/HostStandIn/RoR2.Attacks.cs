@@ -1,6 +1,4 @@
-// Stand-in for the game's bullet and blast attacks (with their On hooks), Unity's active scene and physics ray casts against ground the host placed.
-using System;
-using System.Collections.Generic;
+// Stand-in for the game's bullet and blast attacks (with their On hooks), Unity's active scene and physics ray casts in a world without colliders.
 using System.Linq;
 using UnityEngine;
 
@@ -87,29 +85,17 @@ namespace UnityEngine
 {
     public enum QueryTriggerInteraction
     {
-        UseGlobal,
-        Ignore,
-        Collide
+        Ignore
     }
 
     public partial struct RaycastHit
     {
-        public Vector3 point { get; set; }
-        public float distance { get; set; }
     }
 
-    /// <summary>
-    /// Ray casts against horizontal ground planes the host placed (<see cref="PlaceGround"/>); with
-    /// no ground placed, every ray hits nothing.
-    /// </summary>
+    /// <summary>Ray casts: the stand-in world has no colliders (no physics), so every ray hits nothing.</summary>
     public static partial class Physics
     {
-        private static readonly List<(float height, int layer)> grounds = new List<(float, int)>();
-
         public const int DefaultRaycastLayers = ~(1 << 2);
-
-        /// <summary>Host: places an endless horizontal ground at this height on this layer (the world layer by default).</summary>
-        public static void PlaceGround(float height, int layer = 11) => grounds.Add((height, layer));
 
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask, QueryTriggerInteraction queryTriggerInteraction)
             => Raycast(origin, direction, out _, maxDistance, layerMask);
@@ -117,32 +103,7 @@ namespace UnityEngine
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = default;
-            float length = direction.magnitude;
-            if (length <= 0f || Math.Abs(direction.y) < 1e-6f)
-            {
-                return false;
-            }
-
-            bool found = false;
-            foreach ((float height, int layer) in grounds)
-            {
-                if ((layerMask & (1 << layer)) == 0)
-                {
-                    continue;
-                }
-
-                // Distance along the normalized ray to the plane y = height.
-                float distance = (height - origin.y) / direction.y * length;
-                if (distance < 0f || distance > maxDistance || (found && distance >= hitInfo.distance))
-                {
-                    continue;
-                }
-
-                found = true;
-                hitInfo = new RaycastHit { point = origin + direction * (distance / length), distance = distance };
-            }
-
-            return found;
+            return false;
         }
     }
 }

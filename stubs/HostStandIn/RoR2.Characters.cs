@@ -11,9 +11,7 @@ namespace RoR2
         None = -1,
         Neutral = 0,
         Player = 1,
-        Monster = 2,
-        Lunar = 3,
-        Void = 4
+        Monster = 2
     }
 
     public partial class TeamComponent : MonoBehaviour

@@ -6,48 +6,31 @@ namespace RoR2
 {
     public partial struct ProcChainMask
     {
-        public uint mask;
     }
 
     public partial class DamageInfo
     {
         public float damage;
-        public bool crit;
         public bool rejected;
         public GameObject attacker;
         public GameObject inflictor;
-        public Vector3 position;
-        public ProcChainMask procChainMask;
     }
 
     public partial class DamageReport
     {
-        public DamageReport(DamageInfo damageInfo, HealthComponent victim, float damageDealt, float combinedHealthBeforeDamage)
+        public DamageReport(DamageInfo damageInfo, HealthComponent victim)
         {
-            this.damageInfo = damageInfo;
-            this.victim = victim;
-            this.damageDealt = damageDealt;
-            this.combinedHealthBeforeDamage = combinedHealthBeforeDamage;
             victimBody = victim != null ? victim.body : null;
             victimMaster = victimBody != null ? victimBody.master : null;
-            victimTeamIndex = victimBody?.teamComponent != null ? victimBody.teamComponent.teamIndex : TeamIndex.None;
-            attacker = damageInfo?.attacker;
+            GameObject attacker = damageInfo?.attacker;
             attackerBody = attacker != null ? attacker.GetComponent<CharacterBody>() : null;
             attackerMaster = attackerBody != null ? attackerBody.master : null;
-            attackerTeamIndex = attackerBody?.teamComponent != null ? attackerBody.teamComponent.teamIndex : TeamIndex.None;
         }
 
-        public DamageInfo damageInfo { get; }
-        public HealthComponent victim { get; }
-        public float damageDealt { get; }
-        public float combinedHealthBeforeDamage { get; }
-        public GameObject attacker { get; }
         public CharacterBody attackerBody { get; }
         public CharacterMaster attackerMaster { get; }
-        public TeamIndex attackerTeamIndex { get; }
         public CharacterBody victimBody { get; }
         public CharacterMaster victimMaster { get; }
-        public TeamIndex victimTeamIndex { get; }
     }
 
     public partial class HealthComponent : MonoBehaviour
@@ -79,7 +62,7 @@ namespace RoR2
             health = Math.Max(0f, health - damageInfo.damage);
             if (before > 0f && health <= 0f)
             {
-                GlobalEventManager.RaiseDeath(new DamageReport(damageInfo, this, before - health, before));
+                GlobalEventManager.RaiseDeath(new DamageReport(damageInfo, this));
             }
         }
 
@@ -105,12 +88,7 @@ namespace RoR2
     public static partial class GlobalEventManager
     {
         public static event Action<DamageReport> onDeathProcServer;
-        public static event Action<DamageReport> onCharacterDeathGlobal;
 
-        internal static void RaiseDeath(DamageReport report)
-        {
-            onCharacterDeathGlobal?.Invoke(report);
-            onDeathProcServer?.Invoke(report);
-        }
+        internal static void RaiseDeath(DamageReport report) => onDeathProcServer?.Invoke(report);
     }
 }

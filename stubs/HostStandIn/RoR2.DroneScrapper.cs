@@ -7,21 +7,10 @@ namespace RoR2
 {
     public partial class DroneScrapperController : MonoBehaviour
     {
-        /// <summary>The drone being scrapped, or null.</summary>
-        public GameObject scrappingDrone { get; private set; }
-
-        public int scrappedCount { get; private set; }
-
-        /// <summary>Server: takes the drone with this id. Not inlined, so a patch of it takes effect.</summary>
+        /// <summary>Server: takes the drone with this id (turning it into scrap is engine work nothing reads). Not inlined, so a patch of it takes effect.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void BeginScrapping(NetworkInstanceId droneId)
         {
-            GameObject drone = NetworkServer.FindLocalObject(droneId);
-            if (drone != null)
-            {
-                scrappingDrone = drone;
-                scrappedCount++;
-            }
         }
     }
 }

@@ -6,7 +6,6 @@ namespace RoR2
 {
     public enum Interactability
     {
-        Disabled = 0,
         ConditionsNotMet = 1,
         Available = 2
     }
@@ -49,18 +48,11 @@ namespace RoR2
     /// </summary>
     public partial class PurchaseInteraction : MonoBehaviour, IInteractable
     {
-        public bool available { get; set; } = true;
         public ItemIndex costItem { get; set; } = ItemIndex.None;
         public int cost { get; set; }
-        public int purchaseCount { get; private set; }
 
         public Interactability GetInteractability(Interactor activator)
         {
-            if (!available)
-            {
-                return Interactability.Disabled;
-            }
-
             Inventory inventory = activator?.GetComponent<CharacterBody>()?.inventory;
             if (costItem != ItemIndex.None && (inventory == null || inventory.GetItemCountPermanent(costItem) < cost))
             {
@@ -77,7 +69,6 @@ namespace RoR2
                 activator?.GetComponent<CharacterBody>()?.inventory?.RemoveItemPermanent(costItem, cost);
             }
 
-            purchaseCount++;
             ShrineBloodBehavior shrine = GetComponent<ShrineBloodBehavior>();
             if (shrine != null)
             {
@@ -88,32 +79,20 @@ namespace RoR2
 
     public partial class ShrineBloodBehavior : MonoBehaviour
     {
-        public int maxPurchaseCount { get; set; } = 3;
         public int purchaseCount { get; private set; }
 
         public void AddShrineStack(Interactor interactor)
         {
-            On.RoR2.ShrineBloodBehavior.Invoke_AddShrineStack(this, interactor, (self, activator) =>
-            {
-                if (self.purchaseCount < self.maxPurchaseCount)
-                {
-                    self.purchaseCount++;
-                    PurchaseInteraction purchase = self.GetComponent<PurchaseInteraction>();
-                    if (purchase != null && self.purchaseCount >= self.maxPurchaseCount)
-                    {
-                        purchase.available = false;
-                    }
-                }
-            });
+            On.RoR2.ShrineBloodBehavior.Invoke_AddShrineStack(this, interactor, (self, activator) => self.purchaseCount++);
         }
     }
 
     /// <summary>A scrapper: the interactor that opened it chooses a pickup, which is taken from its inventory (up to ten copies).</summary>
     public partial class ScrapperController : MonoBehaviour, IInteractable
     {
-        public int maxItemsToScrapAtATime { get; set; } = 10;
+        private const int MaxItemsToScrapAtATime = 10;
+
         public Interactor interactor { get; private set; }
-        public int itemsEaten { get; private set; }
 
         public Interactability GetInteractability(Interactor activator) => Interactability.Available;
 
@@ -133,7 +112,7 @@ namespace RoR2
                     return;
                 }
 
-                self.itemsEaten += inventory.RemoveItemPermanent(def.itemIndex, self.maxItemsToScrapAtATime);
+                inventory.RemoveItemPermanent(def.itemIndex, MaxItemsToScrapAtATime);
             });
         }
     }

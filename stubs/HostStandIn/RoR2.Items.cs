@@ -10,21 +10,10 @@ namespace RoR2
         None = -1
     }
 
-    public enum ItemTier
-    {
-        Tier1 = 0,
-        Tier2 = 1,
-        Tier3 = 2,
-        Lunar = 3,
-        Boss = 4,
-        NoTier = 5
-    }
-
     public partial class ItemDef
     {
         public string name { get; set; } = "";
         public string nameToken { get; set; } = "";
-        public ItemTier tier { get; set; } = ItemTier.Tier1;
         public ItemIndex itemIndex { get; internal set; } = ItemIndex.None;
     }
 
@@ -35,7 +24,7 @@ namespace RoR2
         public static int itemCount => defs.Count;
 
         /// <summary>The host adds an item to the catalog (or returns the one of that name).</summary>
-        public static ItemDef Register(string name, string nameToken = "", ItemTier tier = ItemTier.Tier1)
+        public static ItemDef Register(string name, string nameToken = "")
         {
             ItemIndex existing = FindItemIndex(name);
             if (existing != ItemIndex.None)
@@ -43,7 +32,7 @@ namespace RoR2
                 return defs[(int)existing];
             }
 
-            ItemDef def = new ItemDef { name = name, nameToken = nameToken ?? "", tier = tier, itemIndex = (ItemIndex)defs.Count };
+            ItemDef def = new ItemDef { name = name, nameToken = nameToken ?? "", itemIndex = (ItemIndex)defs.Count };
             defs.Add(def);
             PickupCatalog.RegisterItem(def.itemIndex);
             return def;
@@ -84,7 +73,6 @@ namespace RoR2
     {
         public PickupIndex pickupIndex { get; internal set; }
         public ItemIndex itemIndex { get; internal set; } = ItemIndex.None;
-        public EquipmentIndex equipmentIndex { get; internal set; } = EquipmentIndex.None;
     }
 
     public static partial class PickupCatalog

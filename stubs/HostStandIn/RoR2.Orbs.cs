@@ -1,12 +1,10 @@
 // Stand-in for the game's orbs (homing effects such as N'kuhana's skulls) and the orb manager's AddOrb hook.
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace RoR2.Orbs
 {
     public partial class Orb
     {
-        public Vector3 origin;
     }
 
     /// <summary>The skull N'kuhana's Opinion launches; <see cref="attacker"/> is the launching body's object.</summary>
@@ -17,8 +15,6 @@ namespace RoR2.Orbs
 
     public partial class OrbManager : MonoBehaviour
     {
-        private readonly List<Orb> orbs = new List<Orb>();
-
         public static OrbManager instance { get; private set; }
 
         private void Awake()
@@ -26,7 +22,8 @@ namespace RoR2.Orbs
             instance = this;
         }
 
-        public void AddOrb(Orb orb) => On.RoR2.Orbs.OrbManager.Run(this, orb, (self, o) => self.orbs.Add(o));
+        /// <summary>Runs the AddOrb hook chain; the orb's flight and hit are engine work nothing reads.</summary>
+        public void AddOrb(Orb orb) => On.RoR2.Orbs.OrbManager.Run(this, orb, (self, o) => { });
     }
 }
 

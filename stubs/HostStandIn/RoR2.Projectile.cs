@@ -8,9 +8,7 @@ namespace RoR2.Projectile
     {
         public GameObject owner;
 
-        public bool started { get; private set; }
-
-        private void Start() => On.RoR2.Projectile.ProjectileController.Run(this, self => self.started = true);
+        private void Start() => On.RoR2.Projectile.ProjectileController.Run(this, self => { });
     }
 }
 

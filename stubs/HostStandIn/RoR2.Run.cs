@@ -8,18 +8,8 @@ namespace RoR2
 {
     public enum DifficultyIndex
     {
-        Invalid = -1,
-        Easy = 0,
         Normal = 1,
-        Hard = 2,
-        Eclipse1 = 3,
-        Eclipse2 = 4,
-        Eclipse3 = 5,
-        Eclipse4 = 6,
-        Eclipse5 = 7,
-        Eclipse6 = 8,
-        Eclipse7 = 9,
-        Eclipse8 = 10
+        Hard = 2
     }
 
     public partial class Run : MonoBehaviour
@@ -32,7 +22,6 @@ namespace RoR2
         public static event Action<Run> onRunDestroyGlobal;
 
         public DifficultyIndex selectedDifficulty { get; set; } = DifficultyIndex.Normal;
-        public int stageClearCount { get; private set; }
 
         public float GetRunStopwatch() => runStopwatch;
 
@@ -65,7 +54,6 @@ namespace RoR2
         {
             if (Stage.instance != null)
             {
-                stageClearCount++;
                 Destroy(Stage.instance.gameObject);
             }
 
@@ -124,15 +112,10 @@ namespace RoR2
     {
         public static Stage instance { get; internal set; }
         public static event Action<Stage> onStageStartGlobal;
-        public static event Action<Stage> onServerStageBegin;
 
         public SceneDef sceneDef { get; set; }
 
-        internal static void RaiseStageStart(Stage stage)
-        {
-            onServerStageBegin?.Invoke(stage);
-            onStageStartGlobal?.Invoke(stage);
-        }
+        internal static void RaiseStageStart(Stage stage) => onStageStartGlobal?.Invoke(stage);
 
         private void OnDestroy()
         {
@@ -170,7 +153,6 @@ namespace RoR2
         /// <summary>The host's fixed step: advances the clock and the run stopwatch, then raises onFixedUpdate.</summary>
         public static void FixedStep(float deltaTime)
         {
-            Time.fixedDeltaTime = deltaTime;
             Time.time += deltaTime;
             Time.unscaledTime += deltaTime;
             if (Run.instance != null)
@@ -180,13 +162,5 @@ namespace RoR2
 
             onFixedUpdate?.Invoke();
         }
-    }
-}
-
-namespace UnityEngine
-{
-    public static partial class Time
-    {
-        public static float fixedDeltaTime { get; internal set; } = 0.02f;
     }
 }

@@ -11,18 +11,12 @@ namespace UnityEngine
 {
     public partial class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject, new() => new T();
     }
 }
 
 namespace RoR2
 {
     public enum BodyIndex
-    {
-        None = -1
-    }
-
-    public enum SurvivorIndex
     {
         None = -1
     }
@@ -35,14 +29,12 @@ namespace RoR2
         public string displayNameToken;
         public string descriptionToken;
         public bool hidden;
-        public SurvivorIndex survivorIndex = SurvivorIndex.None;
     }
 
     public partial class UnlockableDef : ScriptableObject
     {
         public string cachedName;
         public string nameToken;
-        public bool hidden;
     }
 
     /// <summary>Survivors in load order; the host fills it from the loaded content packs.</summary>
@@ -52,11 +44,7 @@ namespace RoR2
 
         public static SurvivorDef[] survivorDefs => defs.ToArray();
 
-        internal static void Register(SurvivorDef def)
-        {
-            def.survivorIndex = (SurvivorIndex)defs.Count;
-            defs.Add(def);
-        }
+        internal static void Register(SurvivorDef def) => defs.Add(def);
     }
 
     /// <summary>Body prefabs by index and name; registering a prefab stamps its CharacterBody's bodyIndex.</summary>
@@ -71,8 +59,6 @@ namespace RoR2
             int i = prefabs.FindIndex(p => string.Equals(p.name, bodyName, StringComparison.Ordinal));
             return i < 0 ? BodyIndex.None : (BodyIndex)i;
         }
-
-        public static BodyIndex FindBodyIndex(GameObject bodyObject) => bodyObject == null ? BodyIndex.None : FindBodyIndex(bodyObject.name);
 
         public static string GetBodyName(BodyIndex index) => GetBodyPrefab(index)?.name;
 
@@ -146,8 +132,6 @@ namespace RoR2
             set => overrideSkill = value;
         }
 
-        public string skillNameToken => skillDef?.skillNameToken;
-        public string skillDescriptionToken => skillDef?.skillDescriptionToken;
     }
 
     /// <summary>One local player's saved profile: its name and the unlockables it holds.</summary>
@@ -249,7 +233,6 @@ namespace RoR2.ContentManagement
 
         public string identifier => src.identifier;
         public IEnumerable<SurvivorDef> survivorDefs => src.survivorDefs;
-        public IEnumerable<GameObject> bodyPrefabs => src.bodyPrefabs;
         public IEnumerable<UnlockableDef> unlockableDefs => src.unlockableDefs;
         public IEnumerable<SkillDef> skillDefs => src.skillDefs;
         public IEnumerable<SkillFamily> skillFamilies => src.skillFamilies;

@@ -18,7 +18,6 @@ namespace UnityEngine
 
         public static Vector3 zero => new Vector3(0f, 0f, 0f);
         public static Vector3 down => new Vector3(0f, -1f, 0f);
-        public static Vector3 up => new Vector3(0f, 1f, 0f);
         public float sqrMagnitude => x * x + y * y + z * z;
         public float magnitude => (float)Math.Sqrt(sqrMagnitude);
 
@@ -33,10 +32,7 @@ namespace UnityEngine
         public static float Abs(float f) => Math.Abs(f);
         public static float Min(float a, float b) => Math.Min(a, b);
         public static float Max(float a, float b) => Math.Max(a, b);
-        public static int Min(int a, int b) => Math.Min(a, b);
-        public static int Max(int a, int b) => Math.Max(a, b);
         public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
-        public static int Clamp(int value, int min, int max) => Math.Clamp(value, min, max);
         public static float Clamp01(float value) => Math.Clamp(value, 0f, 1f);
         public static int RoundToInt(float f) => (int)Math.Round(f);
     }

@@ -87,9 +87,7 @@ namespace UnityEngine
 
     public enum RenderMode
     {
-        ScreenSpaceOverlay,
-        ScreenSpaceCamera,
-        WorldSpace
+        ScreenSpaceOverlay
     }
 
     /// <summary>A UI rectangle: size and position from its anchors, pivot and offsets within the parent's rectangle.</summary>
@@ -204,16 +202,12 @@ namespace UnityEngine.UI
     {
         public enum ScaleMode
         {
-            ConstantPixelSize,
-            ScaleWithScreenSize,
-            ConstantPhysicalSize
+            ScaleWithScreenSize = 1
         }
 
         public enum ScreenMatchMode
         {
-            MatchWidthOrHeight,
-            Expand,
-            Shrink
+            MatchWidthOrHeight
         }
 
         public ScaleMode uiScaleMode { get; set; }
@@ -251,22 +245,18 @@ namespace TMPro
     public enum TextAlignmentOptions
     {
         Left,
-        Center,
-        Right
+        Center
     }
 
     public enum FontStyles
     {
         Normal = 0,
-        Bold = 1,
-        Italic = 2
+        Bold = 1
     }
 
     public enum TextOverflowModes
     {
-        Overflow,
-        Ellipsis,
-        Truncate
+        Ellipsis = 1
     }
 
     public partial class TextMeshProUGUI : UnityEngine.UI.Graphic

@@ -65,10 +65,6 @@ namespace UnityEngine
         private readonly List<Component> components = new List<Component>();
         private bool activeSelfValue = true;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
@@ -81,7 +77,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get; }
-        public GameObject gameObject => this;
         public bool activeSelf => activeSelfValue;
         public bool activeInHierarchy => activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
@@ -104,11 +99,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => components.Where(IsLive).OfType<T>().FirstOrDefault();
-        public Component GetComponent(Type type) => components.Where(IsLive).FirstOrDefault(type.IsInstanceOfType);
         public T[] GetComponents<T>() => components.Where(IsLive).OfType<T>().ToArray();
-        public T GetComponentInChildren<T>() => GetComponentsInChildren<T>(false).FirstOrDefault();
-        public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
-        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
@@ -188,8 +179,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
-        public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
-        public T[] GetComponentsInChildren<T>(bool includeInactive) => gameObject.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
 
         internal override void OnHostDestroy()
@@ -237,7 +226,6 @@ namespace UnityEngine
         public static float unscaledTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
         public static float time { get; internal set; }
-        public static float deltaTime { get; internal set; }
     }
 
     /// <summary>The engine's frame loop: runs Awake when a component is added, Start before its first tick and Update on each live, enabled behaviour per tick.</summary>
@@ -249,7 +237,6 @@ namespace UnityEngine
         public static void Tick(float deltaTime)
         {
             Time.unscaledDeltaTime = deltaTime;
-            Time.deltaTime = deltaTime;
             Time.unscaledTime += deltaTime;
             Time.time += deltaTime;
             behaviours.RemoveAll(b => b.IsDestroyed);
@@ -305,8 +292,6 @@ namespace UnityEngine
 
     public static partial class Debug
     {
-        public static void Log(object message) => Console.WriteLine(message);
-        public static void LogWarning(object message) => Console.WriteLine(message);
         public static void LogError(object message) => Console.Error.WriteLine(message);
         public static void LogException(Exception exception) => Console.Error.WriteLine(exception);
     }
