@@ -18,8 +18,6 @@ namespace UniversalSurvivorUnlocks
         private static IReadOnlyList<MissionProfile> currentProfiles;
         private static ManualLogSource logger;
 
-        public static int Count => Candidates.Count;
-
         public static void Initialize(IReadOnlyList<MissionProfile> profiles, ManualLogSource activeLogger)
         {
             currentProfiles = profiles;

@@ -29,16 +29,9 @@ namespace UniversalSurvivorUnlocks
         private static readonly List<LocalPowerAssessment> Assessments = new List<LocalPowerAssessment>();
         private static ManualLogSource logger;
 
-        public static int Count => Assessments.Count;
-
         public static void Initialize(IReadOnlyList<MissionProfile> profiles, ManualLogSource activeLogger)
         {
             logger = activeLogger;
-            Rebuild(profiles);
-        }
-
-        public static void Rebuild(IReadOnlyList<MissionProfile> profiles)
-        {
             Assessments.Clear();
             if (profiles != null)
             {
@@ -253,7 +246,7 @@ namespace UniversalSurvivorUnlocks
             float extra = 0f;
             for (int i = 0; i < capabilities.Length; i++)
             {
-                float strength = CapabilityStrength(profile, capabilities[i]);
+                float strength = MissionTemplateCompatibilityResolver.CapabilityStrength(profile, capabilities[i]);
                 if (strength <= 0f)
                     continue;
                 if (strength > best)
@@ -268,22 +261,6 @@ namespace UniversalSurvivorUnlocks
             }
 
             return Clamp(50f * best + 10f * extra + magnitude, 0f, 100f);
-        }
-
-        private static float CapabilityStrength(MissionProfile profile, MissionProfileCapability capability)
-        {
-            if (!profile.Capabilities.Contains(capability))
-                return 0f;
-
-            MissionEvidenceConfidence strongest = MissionEvidenceConfidence.Low;
-            for (int i = 0; i < profile.Evidence.Count; i++)
-            {
-                MissionCapabilityEvidence evidence = profile.Evidence[i];
-                if (evidence != null && evidence.Capability == capability && evidence.Confidence > strongest)
-                    strongest = evidence.Confidence;
-            }
-
-            return ConfidenceStrength(strongest);
         }
 
         /// <summary>
@@ -304,7 +281,7 @@ namespace UniversalSurvivorUnlocks
                     Kind = kind,
                     SkillStableId = skill.StableId ?? "",
                     Detail = signal.Detail ?? "",
-                    RawContribution = weight * ConfidenceStrength(signal.Confidence),
+                    RawContribution = weight * MissionTemplateCompatibilityResolver.ConfidenceStrength(signal.Confidence),
                     Confidence = signal.Confidence
                 });
                 power.IndirectSignalCount++;
@@ -384,19 +361,6 @@ namespace UniversalSurvivorUnlocks
             float communityScore = 70f + 10f * (int)rating.Tier;
             power.CommunityAdjustment = (communityScore - power.LocalPowerScore) * Clamp(rating.Confidence, 0f, 1f);
             power.ResolvedPowerScore = power.LocalPowerScore + power.CommunityAdjustment;
-        }
-
-        private static float ConfidenceStrength(MissionEvidenceConfidence confidence)
-        {
-            switch (confidence)
-            {
-                case MissionEvidenceConfidence.High:
-                    return 1f;
-                case MissionEvidenceConfidence.Medium:
-                    return 0.9f;
-                default:
-                    return 0.8f;
-            }
         }
 
         private static float Clamp(float value, float minimum, float maximum)

@@ -17,20 +17,13 @@ namespace UniversalSurvivorUnlocks
 
         private static ManualLogSource logger;
 
-        public static int Count => Profiles.Count;
-
-        public static void Initialize(IReadOnlyList<SurvivorContentProfile> contentProfiles, ManualLogSource activeLogger)
-        {
-            logger = activeLogger;
-            Rebuild(contentProfiles);
-        }
-
         /// <summary>
         /// Content profiles without SurvivorDef or BodyPrefab give no mission profile and are
         /// counted as skipped.
         /// </summary>
-        public static void Rebuild(IReadOnlyList<SurvivorContentProfile> contentProfiles)
+        public static void Initialize(IReadOnlyList<SurvivorContentProfile> contentProfiles, ManualLogSource activeLogger)
         {
+            logger = activeLogger;
             Profiles.Clear();
             ProfilesByBody.Clear();
 

@@ -372,7 +372,7 @@ namespace UniversalSurvivorUnlocks
             }
         }
 
-        private static float CapabilityStrength(MissionProfile profile, MissionProfileCapability capability)
+        internal static float CapabilityStrength(MissionProfile profile, MissionProfileCapability capability)
         {
             // This returns 0 whenever the capability is not listed, even if evidence rows name it.
             if (!HasCapability(profile, capability))
@@ -444,7 +444,7 @@ namespace UniversalSurvivorUnlocks
         /// <summary>
         /// High maps to 1, Medium to 0.90, and any other confidence to 0.80.
         /// </summary>
-        private static float ConfidenceStrength(MissionEvidenceConfidence confidence)
+        internal static float ConfidenceStrength(MissionEvidenceConfidence confidence)
         {
             switch (confidence)
             {
