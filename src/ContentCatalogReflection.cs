@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using BepInEx.Logging;
@@ -17,8 +16,6 @@ namespace UniversalSurvivorUnlocks
     /// </summary>
     public static class ContentCatalogReflection
     {
-        private const BindingFlags MemberFlags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.IgnoreCase;
-
         /// <summary>Packs of the game itself; every other pack is a mod's.</summary>
         private const string VanillaPackPrefix = "RoR2.";
 
@@ -150,7 +147,7 @@ namespace UniversalSurvivorUnlocks
             AddSlot(locator.utility, SurvivorContentSkillSlot.Utility, bodyName, profile, groups, seen);
             AddSlot(locator.special, SurvivorContentSkillSlot.Special, bodyName, profile, groups, seen);
 
-            object passive = ReadMemberValue(locator, "passiveSkill");
+            object passive = MissionProfileAnalyzer.ReadMemberValue(locator, "passiveSkill");
             if (passive != null && ReadBool(passive, false, "enabled"))
             {
                 string nameToken = ReadString(passive, "skillNameToken");
@@ -252,77 +249,13 @@ namespace UniversalSurvivorUnlocks
 
         public static bool ReadBool(object target, bool fallback, string member)
         {
-            object value = ReadMemberValue(target, member);
-            if (value is bool b)
-            {
-                return b;
-            }
-
-            return value != null && bool.TryParse(value.ToString(), out bool parsed) ? parsed : fallback;
+            return MissionProfileAnalyzer.ReadMemberValue(target, member) is bool value ? value : fallback;
         }
 
-        /// <summary>A string member's value, or the text of a string collection joined by ", "; "" when missing.</summary>
+        /// <summary>A string member's value; "" when missing.</summary>
         public static string ReadString(object target, string member)
         {
-            object value = ReadMemberValue(target, member);
-            if (value == null)
-            {
-                return "";
-            }
-
-            if (value is string s)
-            {
-                return s;
-            }
-
-            if (value is IEnumerable items)
-            {
-                List<string> parts = new List<string>();
-                foreach (object item in items)
-                {
-                    if (item != null)
-                    {
-                        parts.Add(item.ToString());
-                    }
-                }
-
-                return string.Join(", ", parts);
-            }
-
-            return value.ToString() ?? "";
-        }
-
-        /// <summary>A field or parameterless property found by name (any case), or null.</summary>
-        public static object ReadMemberValue(object target, string member)
-        {
-            if (target == null || string.IsNullOrWhiteSpace(member))
-            {
-                return null;
-            }
-
-            try
-            {
-                for (Type type = target.GetType(); type != null; type = type.BaseType)
-                {
-                    FieldInfo field = type.GetField(member, MemberFlags | BindingFlags.DeclaredOnly);
-                    if (field != null)
-                    {
-                        return field.GetValue(target);
-                    }
-
-                    PropertyInfo property = type.GetProperty(member, MemberFlags | BindingFlags.DeclaredOnly);
-                    if (property != null && property.GetIndexParameters().Length == 0 && property.CanRead)
-                    {
-                        return property.GetValue(target, null);
-                    }
-                }
-            }
-            catch (Exception)
-            {
-                return null;
-            }
-
-            return null;
+            return MissionProfileAnalyzer.ReadMemberValue(target, member)?.ToString() ?? "";
         }
     }
 }

@@ -2197,7 +2197,7 @@ namespace UniversalSurvivorUnlocks
         /// members are ignored. If the property exists but returns null, the field is not tried.
         /// Any reflection exception, including an ambiguous name, yields null.
         /// </summary>
-        private static object ReadMemberValue(object target, string memberName)
+        internal static object ReadMemberValue(object target, string memberName)
         {
             if (target == null || string.IsNullOrWhiteSpace(memberName))
             {
