@@ -10,7 +10,6 @@ namespace UniversalSurvivorUnlocks
     {
         public string Key { get; private set; } = "";
         public string PersistentKey { get; private set; } = "";
-        public string DisplayName { get; private set; } = "";
 
         public static NetworkUser GetNetworkUser(CharacterMaster master)
         {
@@ -44,8 +43,7 @@ namespace UniversalSurvivorUnlocks
             identity = new MissionPlayerIdentity
             {
                 Key = "user:" + platform,
-                PersistentKey = "platform:" + platform,
-                DisplayName = user.userName ?? ""
+                PersistentKey = "platform:" + platform
             };
             return true;
         }
