@@ -1,4 +1,3 @@
-using System;
 using BepInEx.Logging;
 using RoR2;
 using UnityEngine.Networking;
@@ -6,9 +5,8 @@ using UnityEngine.Networking;
 namespace UniversalSurvivorUnlocks
 {
     /// <summary>
-    /// "Kill" objectives (generated missions): each enemy a player or the player's minion kills
-    /// adds 1. The objective's target category "AnyEnemy" (or none) takes any body of another
-    /// team; "Boss" takes only bosses.
+    /// "Kill" objectives (generated missions): each enemy (any body of another team) a player or
+    /// the player's minion kills adds 1.
     /// </summary>
     public static class KillEnemiesTracker
     {
@@ -65,7 +63,7 @@ namespace UniversalSurvivorUnlocks
             for (int i = 0; i < bindings.Count; i++)
             {
                 MissionObjectiveRuntimeBinding binding = bindings[i];
-                if (binding?.Mission == null || binding.Objective == null || !MatchesTarget(binding.Objective, report.victimBody))
+                if (binding?.Mission == null || binding.Objective == null)
                 {
                     continue;
                 }
@@ -75,18 +73,6 @@ namespace UniversalSurvivorUnlocks
                     result == null ? "" : string.Format("Bajas: {0:0.##}/{1:0.##}", result.CurrentValue, result.RequiredValue),
                     null, report.victimBody);
             }
-        }
-
-        private static bool MatchesTarget(MissionObjective objective, CharacterBody victim)
-        {
-            string category = objective.Target?.Category?.Trim() ?? "";
-            if (string.Equals(category, "Boss", StringComparison.OrdinalIgnoreCase))
-            {
-                return victim.isBoss;
-            }
-
-            string id = objective.Target?.Id?.Trim() ?? "";
-            return string.IsNullOrWhiteSpace(id) || string.Equals(id, MissionCompositionProgressEvaluator.GetBodyName(victim), StringComparison.OrdinalIgnoreCase);
         }
     }
 }

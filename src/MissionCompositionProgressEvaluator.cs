@@ -83,7 +83,7 @@ namespace UniversalSurvivorUnlocks
                 state.SetCompleted(true);
                 result.ObjectiveCompleted = true;
                 if (IsRouteComplete(missionId, route, routeIndex, scope, user))
-                    result.MissionCompleted = MissionProgressRegistry.MarkMissionCompleted(scope, user, missionId, route.Id);
+                    result.MissionCompleted = MissionProgressRegistry.MarkMissionCompleted(scope, user, missionId);
             }
 
             return result;
@@ -228,7 +228,7 @@ namespace UniversalSurvivorUnlocks
             }
         }
 
-        internal static string GetBodyName(CharacterBody body)
+        private static string GetBodyName(CharacterBody body)
         {
             if (body == null)
                 return "";

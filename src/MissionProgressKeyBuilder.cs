@@ -9,18 +9,14 @@ namespace UniversalSurvivorUnlocks
     /// </summary>
     public static class MissionProgressKeyBuilder
     {
-        public const string SharedOwnerKey = "shared";
-        public const string GlobalOwnerKey = "global";
-
         /// <summary>
-        /// "PerPlayer" (or "Individual") counts per player and "Global" once for everyone; any
-        /// other value, "Shared" included, is shared by the session.
+        /// "PerPlayer" counts per player and "Global" once for everyone; any other value, "Shared"
+        /// included, is shared by the session.
         /// </summary>
         public static MissionProgressScope GetProgressScope(MissionDefinition mission)
         {
             string scope = mission?.ProgressScope?.Trim();
-            if (string.Equals(scope, "PerPlayer", StringComparison.OrdinalIgnoreCase)
-                || string.Equals(scope, "Individual", StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(scope, "PerPlayer", StringComparison.OrdinalIgnoreCase))
                 return MissionProgressScope.PerPlayer;
             if (string.Equals(scope, "Global", StringComparison.OrdinalIgnoreCase))
                 return MissionProgressScope.Global;
@@ -45,9 +41,9 @@ namespace UniversalSurvivorUnlocks
         public static string GetOwnerKey(MissionProgressScope scope, NetworkUser user)
         {
             if (scope == MissionProgressScope.Global)
-                return GlobalOwnerKey;
+                return "global";
             if (scope == MissionProgressScope.Shared)
-                return SharedOwnerKey;
+                return "shared";
             return MissionPlayerIdentity.TryCreate(user, out MissionPlayerIdentity identity) ? identity.Key : "";
         }
 

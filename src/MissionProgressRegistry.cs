@@ -13,7 +13,7 @@ namespace UniversalSurvivorUnlocks
     public static class MissionProgressRegistry
     {
         private static readonly Dictionary<string, MissionObjectiveProgressState> States = new Dictionary<string, MissionObjectiveProgressState>(StringComparer.Ordinal);
-        private static readonly Dictionary<string, string> CompletedMissions = new Dictionary<string, string>(StringComparer.Ordinal);
+        private static readonly HashSet<string> CompletedMissions = new HashSet<string>(StringComparer.Ordinal);
         private static ManualLogSource logger;
         private static bool initialized;
 
@@ -103,22 +103,14 @@ namespace UniversalSurvivorUnlocks
         public static bool IsMissionCompleted(MissionProgressScope scope, NetworkUser user, string missionId)
         {
             string owner = MissionProgressKeyBuilder.GetOwnerKey(scope, user);
-            return !string.IsNullOrWhiteSpace(owner) && CompletedMissions.ContainsKey(MissionKey(owner, missionId));
+            return !string.IsNullOrWhiteSpace(owner) && CompletedMissions.Contains(MissionKey(owner, missionId));
         }
 
         /// <summary>Returns false when the owner had already completed the mission.</summary>
-        public static bool MarkMissionCompleted(MissionProgressScope scope, NetworkUser user, string missionId, string routeId)
+        public static bool MarkMissionCompleted(MissionProgressScope scope, NetworkUser user, string missionId)
         {
             string owner = MissionProgressKeyBuilder.GetOwnerKey(scope, user);
-            if (string.IsNullOrWhiteSpace(owner))
-                return false;
-
-            string key = MissionKey(owner, missionId);
-            if (CompletedMissions.ContainsKey(key))
-                return false;
-
-            CompletedMissions[key] = routeId ?? "";
-            return true;
+            return !string.IsNullOrWhiteSpace(owner) && CompletedMissions.Add(MissionKey(owner, missionId));
         }
     }
 }
