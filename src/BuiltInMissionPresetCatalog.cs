@@ -65,11 +65,6 @@ namespace UniversalSurvivorUnlocks
             return ((List<MissionPreset>)GetAll()).FindAll(p => OfficialMissionPresetRegistry.IsOfficialPresetId(p.PresetId));
         }
 
-        public static IReadOnlyList<MissionPreset> GetLegacy()
-        {
-            return ((List<MissionPreset>)GetAll()).FindAll(p => p.IsLegacy);
-        }
-
         /// <summary>The preset with this id (trimmed, any case), or null.</summary>
         public static MissionPreset Get(string presetId)
         {

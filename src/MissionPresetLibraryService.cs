@@ -33,7 +33,7 @@ namespace UniversalSurvivorUnlocks
             IReadOnlyList<MissionPreset> all = BuiltInMissionPresetCatalog.GetAll();
             string categories = string.Join(", ", all.GroupBy(p => p.Category, StringComparer.OrdinalIgnoreCase).Select(g => g.Key + ": " + g.Count()));
             logger?.LogInfo("[MISSION LIBRARY] Presets: " + all.Count + " | Asignables: " + all.Count(IsAssignable) +
-                " | Oficiales: " + BuiltInMissionPresetCatalog.GetOfficial().Count + " | Legacy: " + BuiltInMissionPresetCatalog.GetLegacy().Count +
+                " | Oficiales: " + BuiltInMissionPresetCatalog.GetOfficial().Count +
                 " | Categorías: " + categories);
         }
     }

@@ -33,7 +33,8 @@ namespace UniversalSurvivorUnlocks
             HunkLoreRouteStore.RegisterNativeLoreHook(Logger);
             SurvivorUnlockManager.RegisterChallengeAchievements(Logger);
             RunAnalysisPipeline(profiles, survivors);
-            MissionAuthorityIntegrityValidator.Validate(Logger, BuiltInMissionPresetCatalog.GetOfficial(), BuiltInMissionPresetCatalog.GetLegacy());
+            // No legacy presets are made: the validator reports the registry entries without one.
+            MissionAuthorityIntegrityValidator.Validate(Logger, BuiltInMissionPresetCatalog.GetOfficial(), new List<MissionPreset>());
             PersistenceMigrationAuditService.Audit(Logger);
         }
 
