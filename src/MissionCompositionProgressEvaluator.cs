@@ -66,8 +66,6 @@ namespace UniversalSurvivorUnlocks
                 return Reject(result, "objective_completed");
 
             string refusal = CheckConditions(route.Conditions, context) ?? CheckConditions(objective.Conditions, context);
-            if (refusal == null && route.Rules != null && route.Rules.ResetOnDeath && !MissionStageDeathTracker.HasNotDied(context))
-                refusal = "died_this_stage";
             if (refusal != null)
                 return Reject(result, refusal);
             if (!MissionObjectivePrerequisiteEvaluator.AreSatisfied(missionId, route, routeIndex, objective, scope, user))
