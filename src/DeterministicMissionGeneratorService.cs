@@ -87,8 +87,8 @@ namespace UniversalSurvivorUnlocks
             bool allowManualRegeneration = false)
         {
             candidate = null;
-            MissionProfile profile = FindProfile(bodyName);
-            if (profile == null || (!allowManualRegeneration && !IsAutomaticTarget(profile)))
+            if (!MissionProfileService.TryGetByBodyName(bodyName, out MissionProfile profile)
+                || (!allowManualRegeneration && !IsAutomaticTarget(profile)))
             {
                 return false;
             }
@@ -108,26 +108,6 @@ namespace UniversalSurvivorUnlocks
             return DeterministicMissionGenerator.GenerateForSurvivor(
                 MissionTemplateCompatibilityService.GetForSurvivor(profile.SurvivorId),
                 nonce ?? "");
-        }
-
-        private static MissionProfile FindProfile(string bodyName)
-        {
-            string body = bodyName?.Trim() ?? "";
-            if (currentProfiles == null || body.Length == 0)
-            {
-                return null;
-            }
-
-            for (int i = 0; i < currentProfiles.Count; i++)
-            {
-                MissionProfile profile = currentProfiles[i];
-                if (profile != null && string.Equals(profile.BodyName, body, StringComparison.OrdinalIgnoreCase))
-                {
-                    return profile;
-                }
-            }
-
-            return null;
         }
 
         /// <summary>
