@@ -6,14 +6,13 @@ using UnityEngine.Networking;
 namespace UniversalSurvivorUnlocks
 {
     /// <summary>
-    /// Server side: for each victim, the players whose hits left it poisoned. While a hit is
-    /// being processed, the appliers recorded before that hit are the ones it reports.
+    /// Server side: for each victim, the players whose hits left it poisoned. A hit's applier is
+    /// recorded after the hit, so while a hit is being processed the appliers are those before it.
     /// </summary>
     public static class MissionPreDamageStatusTracker
     {
         private const string PoisonBuffName = "Poisoned";
         private static readonly Dictionary<CharacterBody, HashSet<string>> Appliers = new Dictionary<CharacterBody, HashSet<string>>();
-        private static readonly Dictionary<CharacterBody, List<string>> BeforeCurrentDamage = new Dictionary<CharacterBody, List<string>>();
         private static ManualLogSource logger;
         private static bool initialized;
 
@@ -35,7 +34,6 @@ namespace UniversalSurvivorUnlocks
         private static void Clear(Run run)
         {
             Appliers.Clear();
-            BeforeCurrentDamage.Clear();
         }
 
         private static void OnTakeDamageProcess(On.RoR2.HealthComponent.orig_TakeDamageProcess orig, HealthComponent self, DamageInfo damageInfo)
@@ -47,18 +45,9 @@ namespace UniversalSurvivorUnlocks
                 return;
             }
 
-            Appliers.TryGetValue(victim, out HashSet<string> known);
-            BeforeCurrentDamage[victim] = known != null ? new List<string>(known) : new List<string>();
             BuffDef poison = BuffCatalog.GetBuffDef(BuffCatalog.FindBuffIndex(PoisonBuffName));
             int poisonBefore = victim.GetBuffCount(poison);
-            try
-            {
-                orig(self, damageInfo);
-            }
-            finally
-            {
-                BeforeCurrentDamage.Remove(victim);
-            }
+            orig(self, damageInfo);
 
             // A hit that adds poison records its attacker's owning player for later hits.
             if (poison == null || victim.GetBuffCount(poison) <= poisonBefore || damageInfo?.attacker == null)
@@ -70,7 +59,7 @@ namespace UniversalSurvivorUnlocks
             CharacterMaster player = PlayerOwnerResolver.ResolveOwningPlayerMaster(attacker?.master);
             if (player != null && MissionPlayerIdentity.TryCreate(player, out MissionPlayerIdentity identity))
             {
-                if (known == null)
+                if (!Appliers.TryGetValue(victim, out HashSet<string> known))
                 {
                     Appliers[victim] = known = new HashSet<string>();
                 }
@@ -81,11 +70,6 @@ namespace UniversalSurvivorUnlocks
 
         public static IReadOnlyList<string> GetPoisonAppliersBeforeCurrentDamage(CharacterBody victim)
         {
-            if (victim != null && BeforeCurrentDamage.TryGetValue(victim, out List<string> before))
-            {
-                return before;
-            }
-
             return victim != null && Appliers.TryGetValue(victim, out HashSet<string> known) ? new List<string>(known) : new List<string>();
         }
     }
