@@ -80,13 +80,13 @@ namespace UniversalSurvivorUnlocks
                 if (unlockable == null || AchievementManager.allAchievementDefs.Any(d => d != null && d.identifier == identifier))
                     continue;
 
-                string tokenPrefix = "USU_ACHIEVEMENT_" + body.ToUpperInvariant();
+                string tokenPrefix = SurvivorLocalization.GetOfficialTokenPrefix(body);
                 AchievementManager.AddAchievementDef(new AchievementDef
                 {
                     identifier = identifier,
                     unlockableRewardIdentifier = unlockable.cachedName,
-                    nameToken = tokenPrefix + "_NAME",
-                    descriptionToken = tokenPrefix + "_DESCRIPTION",
+                    nameToken = tokenPrefix + "_ACHIEVEMENT_NAME",
+                    descriptionToken = tokenPrefix + "_ACHIEVEMENT_DESCRIPTION",
                     type = ChallengeManager.GetAchievementType(entry.Challenge),
                     serverTrackerType = ChallengeManager.GetServerTrackerType(entry.Challenge)
                 });

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Newtonsoft.Json.Linq;
 using RoR2;
 using RoR2.Projectile;
@@ -171,6 +172,8 @@ namespace UniversalSurvivorUnlocks.Tests
             Assert.Equal(100, (int)saved["TeleporterBosses"]);
             Assert.True(HasSurvivor(carol, "CampaignTankBody"));
             Assert.False(HasSurvivor(dave, "CampaignTankBody"));
+            AchievementDef achievement = AchievementManager.allAchievementDefs.Single(d => d.identifier == "USU_CampaignTankBody_UNLOCK");
+            Assert.Equal("Steel Campaign: Land Supremacy", Language.GetString(achievement.nameToken, "en"));
             using (FreshStart restart = new FreshStart(plugin.ConfigFolder))
             {
                 Assert.StartsWith("100.0/100 km (Acueducto 10.0/10, Delta 10.0/10, Abisales 10.0/10)\n10,000/10,000 impactos explosivos\n1,000/1,000 bajas cercanas\n100/100 jefes",
