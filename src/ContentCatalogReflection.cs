@@ -127,8 +127,7 @@ namespace UniversalSurvivorUnlocks
             {
                 Source = SurvivorContentUnlockSource.Original,
                 HasRequirement = true,
-                IsUnlocked = profile != null && profile.HasUnlockable(unlockable),
-                UnlockableName = unlockable.cachedName ?? unlockable.name ?? ""
+                IsUnlocked = profile != null && profile.HasUnlockable(unlockable)
             };
         }
 
@@ -155,7 +154,7 @@ namespace UniversalSurvivorUnlocks
             {
                 string nameToken = ReadString(passive, "skillNameToken");
                 string descriptionToken = ReadString(passive, "skillDescriptionToken");
-                SurvivorContentSkillGroup group = new SurvivorContentSkillGroup { Slot = SurvivorContentSkillSlot.Passive, SlotName = "passive" };
+                SurvivorContentSkillGroup group = new SurvivorContentSkillGroup { Slot = SurvivorContentSkillSlot.Passive };
                 group.Variants.Add(new SurvivorContentSkillVariant
                 {
                     StableId = StableId(bodyName, "passive", 0, nameToken),
@@ -163,7 +162,6 @@ namespace UniversalSurvivorUnlocks
                     DisplayName = Text(nameToken),
                     Description = Text(descriptionToken),
                     NameToken = nameToken,
-                    DescriptionToken = descriptionToken,
                     VariantIndex = 0,
                     IsDefaultVariant = true
                 });
@@ -185,7 +183,7 @@ namespace UniversalSurvivorUnlocks
 
             SkillFamily family = skill.skillFamily;
             string slotName = string.IsNullOrWhiteSpace(skill.skillName) ? slot.ToString().ToLowerInvariant() : skill.skillName;
-            SurvivorContentSkillGroup group = new SurvivorContentSkillGroup { Slot = slot, SlotName = slotName };
+            SurvivorContentSkillGroup group = new SurvivorContentSkillGroup { Slot = slot };
             SkillFamily.Variant[] variants = family != null && family.variants != null ? family.variants : Array.Empty<SkillFamily.Variant>();
             for (int i = 0; i < variants.Length; i++)
             {
@@ -205,7 +203,6 @@ namespace UniversalSurvivorUnlocks
                     DisplayName = Text(def.skillNameToken),
                     Description = Text(def.skillDescriptionToken),
                     NameToken = def.skillNameToken ?? "",
-                    DescriptionToken = def.skillDescriptionToken ?? "",
                     VariantIndex = i,
                     IsDefaultVariant = i == family.defaultVariantIndex,
                     Unlock = unlockable == null

@@ -9,9 +9,6 @@ namespace UniversalSurvivorUnlocks
     {
         public SurvivorContentSkillSlot Slot { get; set; }
 
-        /// <summary>The GenericSkill's skillName, "" when it has none.</summary>
-        public string SlotName { get; set; } = "";
-
         public List<SurvivorContentSkillVariant> Variants { get; } = new List<SurvivorContentSkillVariant>();
     }
 }

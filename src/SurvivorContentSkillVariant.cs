@@ -13,7 +13,6 @@ namespace UniversalSurvivorUnlocks
         public string DisplayName { get; set; } = "";
         public string Description { get; set; } = "";
         public string NameToken { get; set; } = "";
-        public string DescriptionToken { get; set; } = "";
         public int VariantIndex { get; set; }
         public bool IsDefaultVariant { get; set; }
         public SurvivorContentUnlock Unlock { get; set; } = new SurvivorContentUnlock();

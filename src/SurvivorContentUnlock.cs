@@ -11,8 +11,5 @@ namespace UniversalSurvivorUnlocks
         public bool HasRequirement { get; set; }
 
         public bool IsUnlocked { get; set; } = true;
-
-        /// <summary>The unlockable's name, "" when there is none.</summary>
-        public string UnlockableName { get; set; } = "";
     }
 }
