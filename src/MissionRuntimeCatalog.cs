@@ -46,19 +46,19 @@ namespace UniversalSurvivorUnlocks
             return list;
         }
 
-        public static void Clear()
+        private static void Clear()
         {
             ByType.Clear();
             MissionRuntimeActivityPlan.SetActiveTypes(null);
         }
 
-        /// <summary>Rebinds the run's missions from the session's effective entries and returns the number of missions bound.</summary>
-        public static int Rebuild(string reason)
+        /// <summary>Rebinds the run's missions from the session's effective entries.</summary>
+        private static void Rebuild(string reason)
         {
             Clear();
             if (Run.instance == null)
             {
-                return 0;
+                return;
             }
 
             SessionMissionRegistry.Refresh();
@@ -88,7 +88,6 @@ namespace UniversalSurvivorUnlocks
 
             MissionRuntimeActivityPlan.SetActiveTypes(ByType.Keys);
             logger?.LogInfo("[MISSION V2] Misiones enlazadas (" + reason + ") | Misiones: " + missions + " | Objetivos: " + objectives);
-            return missions;
         }
 
         private static int Bind(string body, MissionDefinition mission)

@@ -1,11 +1,10 @@
 using BepInEx.Logging;
-using RoR2;
 
 namespace UniversalSurvivorUnlocks
 {
     /// <summary>
-    /// Applies a changed survivor configuration to the runtime: during a run the missions are bound
-    /// again; outside a run the next run start reads the change.
+    /// Applies a changed survivor configuration to the runtime. Changes are made outside a run, so
+    /// the next run start binds them.
     /// </summary>
     public static class MissionRuntimeRefreshService
     {
@@ -24,18 +23,9 @@ namespace UniversalSurvivorUnlocks
             UsuLog.Verbose(logger, "[MISSION V2] MissionRuntimeRefreshService inicializado.");
         }
 
-        /// <summary>Returns true when the run's missions were bound again.</summary>
-        public static bool ApplyBodyConfiguration(string bodyName, ManualLogSource log, string reason)
+        public static void ApplyBodyConfiguration(string bodyName, ManualLogSource log, string reason)
         {
-            ManualLogSource target = log ?? logger;
-            if (Run.instance == null || !MissionProgressRegistry.IsRunActive)
-            {
-                UsuLog.Verbose(target, "[MISSION V2] Configuración aplicada para la próxima run | Body: " + bodyName + " | Motivo: " + reason);
-                return false;
-            }
-
-            MissionRuntimeCatalog.Rebuild(reason + " (" + bodyName + ")");
-            return true;
+            UsuLog.Verbose(log ?? logger, "[MISSION V2] Configuración aplicada para la próxima run | Body: " + bodyName + " | Motivo: " + reason);
         }
     }
 }

@@ -280,12 +280,6 @@ namespace UniversalSurvivorUnlocks
                 changed |= Set(entry.SurvivorId, id, v => entry.SurvivorId = v);
             }
 
-            if (entry.Challenge == null)
-            {
-                entry.Challenge = new SurvivorChallengeJson();
-                changed = true;
-            }
-
             return changed;
         }
 
@@ -297,7 +291,6 @@ namespace UniversalSurvivorUnlocks
         {
             file.AvailableSurvivors.Remove(key);
             file.UnavailableSurvivors.Remove(key);
-            entry = entry ?? new SurvivorJsonEntry { BodyName = key };
             SurvivorMissionRecord record = SurvivorMissionRecord.FromEntry(key, entry);
             string recordKey = string.IsNullOrWhiteSpace(record.SurvivorId) ? record.BodyName : record.SurvivorId;
             file.DormantMissions[recordKey] = record;

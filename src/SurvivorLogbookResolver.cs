@@ -32,7 +32,7 @@ namespace UniversalSurvivorUnlocks
             UnlockableDef unlockable = profile.SurvivorDef != null ? profile.SurvivorDef.unlockableDef : null;
             if (unlockable == null)
             {
-                return new Entry(profile.SurvivorUnlock == null || profile.SurvivorUnlock.IsUnlocked);
+                return new Entry(true);
             }
 
             UserProfile local = LocalUserManager.GetFirstLocalUser()?.userProfile;
