@@ -66,8 +66,6 @@ namespace UniversalSurvivorUnlocks
                 return Reject(result, "objective_completed");
 
             string refusal = CheckConditions(route.Conditions, context) ?? CheckConditions(objective.Conditions, context);
-            if (refusal == null && route.Rules != null && route.Rules.ResetOnDeath && !MissionStageDeathTracker.HasNotDied(context))
-                refusal = "died_this_stage";
             if (refusal != null)
                 return Reject(result, refusal);
             if (!MissionObjectivePrerequisiteEvaluator.AreSatisfied(missionId, route, routeIndex, objective, scope, user))
@@ -83,7 +81,7 @@ namespace UniversalSurvivorUnlocks
                 state.SetCompleted(true);
                 result.ObjectiveCompleted = true;
                 if (IsRouteComplete(missionId, route, routeIndex, scope, user))
-                    result.MissionCompleted = MissionProgressRegistry.MarkMissionCompleted(scope, user, missionId, route.Id);
+                    result.MissionCompleted = MissionProgressRegistry.MarkMissionCompleted(scope, user, missionId);
             }
 
             return result;
@@ -228,7 +226,7 @@ namespace UniversalSurvivorUnlocks
             }
         }
 
-        internal static string GetBodyName(CharacterBody body)
+        private static string GetBodyName(CharacterBody body)
         {
             if (body == null)
                 return "";

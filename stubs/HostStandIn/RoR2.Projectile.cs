@@ -8,9 +8,7 @@ namespace RoR2.Projectile
     {
         public GameObject owner;
 
-        public bool started { get; private set; }
-
-        private void Start() => On.RoR2.Projectile.ProjectileController.Run(this, self => self.started = true);
+        private void Start() => On.RoR2.Projectile.ProjectileController.Run(this, self => { });
     }
 }
 
@@ -33,17 +31,7 @@ namespace On.RoR2.Projectile
 
         public static event hook_Start Start;
 
-        /// <summary>Runs the hooks, the last added outermost, with the real body innermost.</summary>
         internal static void Run(global::RoR2.Projectile.ProjectileController self, orig_Start body)
-        {
-            orig_Start chain = body;
-            foreach (hook_Start hook in Start?.GetInvocationList() ?? new System.Delegate[0])
-            {
-                orig_Start inner = chain;
-                chain = s => hook(inner, s);
-            }
-
-            chain(self);
-        }
+            => HookChain.Wrap(Start, body, (hook, inner) => s => hook(inner, s))(self);
     }
 }
