@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using BepInEx.Logging;
 using R2API;
 using RoR2;
@@ -25,10 +24,10 @@ namespace UniversalSurvivorUnlocks
             SurvivorDef def = survivor?.SurvivorDef;
             CharacterBody body = def != null && def.bodyPrefab != null ? def.bodyPrefab.GetComponent<CharacterBody>() : null;
             var tokens = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-            AddToken(tokens, ReadText(def, "loreToken"));
-            AddToken(tokens, ReadText(body, "loreToken"));
-            AddDerived(tokens, ReadText(def, "displayNameToken"));
-            AddDerived(tokens, ReadText(body, "baseNameToken"));
+            AddToken(tokens, MissionProfileAnalyzer.ReadMemberValue(def, "loreToken") as string);
+            AddToken(tokens, MissionProfileAnalyzer.ReadMemberValue(body, "loreToken") as string);
+            AddDerived(tokens, MissionProfileAnalyzer.ReadMemberValue(def, "displayNameToken") as string);
+            AddDerived(tokens, MissionProfileAnalyzer.ReadMemberValue(body, "baseNameToken") as string);
             if (tokens.Count == 0)
             {
                 logger?.LogWarning("[DIARIO I] Sin token de lore para " + bodyName + "; diario no registrado.");
@@ -78,27 +77,6 @@ namespace UniversalSurvivorUnlocks
             {
                 tokens.Add(nameToken.Substring(0, nameToken.Length - "_NAME".Length) + "_LORE");
             }
-        }
-
-        /// <summary>
-        /// Members are read by name, so a body component without one gives null.
-        /// </summary>
-        private static string ReadText(object target, string member)
-        {
-            if (target == null)
-            {
-                return null;
-            }
-
-            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            FieldInfo field = target.GetType().GetField(member, flags);
-            if (field != null)
-            {
-                return field.GetValue(target) as string;
-            }
-
-            PropertyInfo property = target.GetType().GetProperty(member, flags);
-            return property != null && property.GetIndexParameters().Length == 0 ? property.GetValue(target, null) as string : null;
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using BepInEx.Logging;
 using RoR2;
@@ -79,28 +78,10 @@ namespace UniversalSurvivorUnlocks
             descriptionToken = null;
             GameObject body = survivor?.SurvivorDef?.bodyPrefab;
             SkillLocator locator = body != null ? body.GetComponent<SkillLocator>() : null;
-            object passive = ReadMember(locator, "passiveSkill");
-            nameToken = ReadMember(passive, "skillNameToken") as string;
-            descriptionToken = ReadMember(passive, "skillDescriptionToken") as string;
+            object passive = MissionProfileAnalyzer.ReadMemberValue(locator, "passiveSkill");
+            nameToken = MissionProfileAnalyzer.ReadMemberValue(passive, "skillNameToken") as string;
+            descriptionToken = MissionProfileAnalyzer.ReadMemberValue(passive, "skillDescriptionToken") as string;
             return !string.IsNullOrWhiteSpace(nameToken) && !string.IsNullOrWhiteSpace(descriptionToken);
-        }
-
-        private static object ReadMember(object target, string member)
-        {
-            if (target == null)
-            {
-                return null;
-            }
-
-            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            FieldInfo field = target.GetType().GetField(member, flags);
-            if (field != null)
-            {
-                return field.GetValue(target);
-            }
-
-            PropertyInfo property = target.GetType().GetProperty(member, flags);
-            return property != null && property.GetIndexParameters().Length == 0 ? property.GetValue(target, null) : null;
         }
     }
 }
