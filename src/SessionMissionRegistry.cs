@@ -30,14 +30,14 @@ namespace UniversalSurvivorUnlocks
 
         public static IReadOnlyCollection<SurvivorJsonEntry> Entries => Effective.Values;
 
-        /// <summary>Rebuilds the effective entries from the loaded Survivors.json and returns their count.</summary>
-        public static int Refresh()
+        /// <summary>Rebuilds the effective entries from the loaded Survivors.json.</summary>
+        public static void Refresh()
         {
             Effective.Clear();
             SurvivorJsonFile config = SurvivorJsonManager.CurrentConfig;
             if (config?.AvailableSurvivors == null)
             {
-                return 0;
+                return;
             }
 
             foreach (KeyValuePair<string, SurvivorJsonEntry> pair in config.AvailableSurvivors)
@@ -48,8 +48,6 @@ namespace UniversalSurvivorUnlocks
                     Effective[effective.BodyName] = effective;
                 }
             }
-
-            return Effective.Count;
         }
 
         public static bool TryGetEffectiveEntry(string bodyName, out SurvivorJsonEntry entry)
