@@ -9,9 +9,9 @@ namespace UniversalSurvivorUnlocks.Tests
     {
         public static readonly BuffDef MercExpose = new BuffDef { name = "MercExpose" };
 
-        public static void Hit(CharacterBody attacker, CharacterBody victim, float damage = 1f, GameObject inflictor = null)
+        public static void Hit(CharacterBody attacker, CharacterBody victim, GameObject inflictor = null)
         {
-            victim.healthComponent.TakeDamage(new DamageInfo { damage = damage, attacker = attacker.gameObject, inflictor = inflictor });
+            victim.healthComponent.TakeDamage(new DamageInfo { damage = 1f, attacker = attacker.gameObject, inflictor = inflictor });
         }
 
         public static void State(CharacterBody body, EntityState state)
@@ -20,7 +20,7 @@ namespace UniversalSurvivorUnlocks.Tests
         }
 
         /// <summary>A Primordial Cube's gravity sphere fired by the body, its radial force at the position; the engine starts it on the next tick.</summary>
-        public static GameObject Cube(CharacterBody owner, Vector3 position, float radius)
+        public static void Cube(CharacterBody owner, Vector3 position, float radius)
         {
             GameObject cube = new GameObject("GravSphere(Clone)");
             cube.AddComponent<RoR2.Projectile.ProjectileController>().owner = owner.gameObject;
@@ -29,7 +29,6 @@ namespace UniversalSurvivorUnlocks.Tests
             force.transform.position = position;
             force.AddComponent<RadialForce>().radius = radius;
             HostLoop.Tick(0.02f);
-            return cube;
         }
 
         public static void HoldCube(CharacterBody body, int crystals)

@@ -30,7 +30,7 @@ namespace UniversalSurvivorUnlocks.Tests
             // The player's own Survivors.json already holds a custom mission for one survivor.
             HostContent.AddSurvivor("RtCustomTargetBody", "Rt Custom Target", "com.example.RuntimeTargets", null,
                 new HostSkill("primary", "RtCustomShot", "Shot", "Shoot for 100% damage."));
-            string path = Path.Combine(ConfigFolder, "UniversalSurvivorUnlocks", "Survivors.json");
+            string path = SurvivorsJsonPath;
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             JObject file = File.Exists(path) ? JObject.Parse(File.ReadAllText(path))
                 : new JObject { ["schemaVersion"] = SurvivorJsonFile.CurrentSchemaVersion, ["availableSurvivors"] = new JObject() };

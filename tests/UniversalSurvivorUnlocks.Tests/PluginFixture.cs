@@ -32,7 +32,7 @@ namespace UniversalSurvivorUnlocks.Tests
             PlaceRuntimeContent();
             PlaceObjectiveContent();
             PlaceCampaignContent();
-            Plugin = new GameObject("BepInEx_Manager").AddComponent<UniversalPlugin>();
+            new GameObject("BepInEx_Manager").AddComponent<UniversalPlugin>();
             RoR2Application.onLoad?.Invoke();
         }
 
@@ -45,7 +45,6 @@ namespace UniversalSurvivorUnlocks.Tests
         partial void PlaceCampaignContent();
 
         public string ConfigFolder { get; }
-        public UniversalPlugin Plugin { get; }
         public string PluginConfigPath => Path.Combine(ConfigFolder, "com.dalbelix.UniversalSurvivorUnlocks.cfg");
 
         public IReadOnlyList<string> Lines

@@ -76,7 +76,7 @@ namespace UniversalSurvivorUnlocks.Tests
 
         private static int Count(string text, string part) => (text.Length - text.Replace(part, "").Length) / part.Length;
 
-        private string SafeId(string profile) => Convert.ToBase64String(Encoding.UTF8.GetBytes(profile)).Replace('/', '_').Replace('+', '-').TrimEnd('=');
+        private static string SafeId(string profile) => Convert.ToBase64String(Encoding.UTF8.GetBytes(profile)).Replace('/', '_').Replace('+', '-').TrimEnd('=');
 
         [Fact]
         public void KnightSkillTextIsRegisteredInSpanishFromItsLiveEnglish()
