@@ -61,7 +61,7 @@ namespace UniversalSurvivorUnlocks.Tests
             Object.Destroy(run.gameObject);
         }
 
-        private static string InSpanish(Func<string> read)
+        private static T InSpanish<T>(Func<T> read)
         {
             Language.SetCurrentLanguage("es-419");
             try
@@ -85,11 +85,7 @@ namespace UniversalSurvivorUnlocks.Tests
                 "Ataca e inflige <style=cIsDamage>200% de daño</style>. Apunta hacia arriba para atacar hacia arriba; apunta hacia abajo en el aire para rebotar sobre los enemigos.",
                 Language.GetString("VIBON_KNIGHT_PRIMARY_NAIL_DESCRIPTION", "es-419"));
             Assert.Equal("Aguijón", Language.GetString("VIBON_KNIGHT_PRIMARY_NAIL_NAME", "es-ES"));
-        }
-
-        [Fact]
-        public void SpanishIsWithheldWhenTheLiveEnglishLacksTheExpectedWording()
-        {
+            // The live English of this skill lacks the expected wording: its Spanish is withheld.
             Assert.Equal(
                 "Conjure a spirit that flies forward for <style=cIsDamage>300% damage</style>.",
                 Language.GetString("VIBON_KNIGHT_SECONDARY_SPIRIT_DESCRIPTION", "es-419"));
@@ -106,14 +102,18 @@ namespace UniversalSurvivorUnlocks.Tests
         }
 
         [Fact]
-        public void VanillaLoreGainsDiaryIIAndTheBroadcastHint()
+        public void VanillaLoreGainsDiaryIIAndTheBroadcastHintOncePerLookup()
         {
             using (new Player("texts-huntress", "HuntressBody"))
             {
                 string lore = Language.GetString("HUNTRESSBODY_LORE");
+                string[] spanish = InSpanish(() => new[] { Language.GetString("HUNTRESSBODY_LORE"), Language.GetString("HUNTRESSBODY_LORE") });
 
                 Assert.StartsWith("Field notes about Huntress.\n\n<size=18><b>Log II — A Hunter's Trail (USU)</b></size>\n", lore);
                 Assert.Contains("<b>Log III — A Signal Among Survivors (USU)</b></size>\n<color=#888888>LOG III · SIGNAL INTERFERENCE</color>", lore);
+                Assert.Equal(spanish[0], spanish[1]);
+                Assert.Equal(1, Count(spanish[1], "Diario II —"));
+                Assert.Equal(1, Count(spanish[1], "Diario III —"));
             }
         }
 
@@ -171,20 +171,6 @@ namespace UniversalSurvivorUnlocks.Tests
                 Assert.Equal(locked, afterLoss);
                 Assert.Contains("<b>Log II — Beyond the Blueprints (USU)</b>", unlocked);
                 Assert.DoesNotContain("Locked (USU)", unlocked);
-            }
-        }
-
-        [Fact]
-        public void ASecondLookupOfTheSameTokenAddsNoPageTwice()
-        {
-            using (new Player("texts-twice", "HuntressBody"))
-            {
-                string first = InSpanish(() => Language.GetString("HUNTRESSBODY_LORE"));
-                string second = InSpanish(() => Language.GetString("HUNTRESSBODY_LORE"));
-
-                Assert.Equal(first, second);
-                Assert.Equal(1, Count(second, "Diario II —"));
-                Assert.Equal(1, Count(second, "Diario III —"));
             }
         }
 
