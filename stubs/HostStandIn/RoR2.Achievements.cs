@@ -12,6 +12,8 @@ namespace RoR2
         public string unlockableRewardIdentifier;
         public string nameToken;
         public string descriptionToken;
+        public System.Type type;
+        public System.Type serverTrackerType;
     }
 
     public static partial class AchievementManager

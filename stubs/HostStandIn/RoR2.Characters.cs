@@ -257,12 +257,3 @@ namespace RoR2
         }
     }
 }
-
-namespace RoR2
-{
-    public partial class AchievementDef
-    {
-        public System.Type type;
-        public System.Type serverTrackerType;
-    }
-}

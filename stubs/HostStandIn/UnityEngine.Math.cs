@@ -34,6 +34,5 @@ namespace UnityEngine
         public static float Max(float a, float b) => Math.Max(a, b);
         public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
         public static float Clamp01(float value) => Math.Clamp(value, 0f, 1f);
-        public static int RoundToInt(float f) => (int)Math.Round(f);
     }
 }

@@ -23,7 +23,7 @@ namespace UniversalSurvivorUnlocks.Tests
 
         private static void Advance(float seconds)
         {
-            for (int i = 0; i < Mathf.RoundToInt(seconds / 0.05f); i++)
+            for (int i = 0; i < System.Math.Round(seconds / 0.05f); i++)
             {
                 HostLoop.Tick(0.05f);
             }
