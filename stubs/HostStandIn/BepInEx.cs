@@ -224,12 +224,9 @@ namespace BepInEx.Logging
         internal static void Write(ManualLogSource source, LogLevel level, object data)
         {
             LogEventArgs args = new LogEventArgs(data, level, source);
-            lock (Listeners)
+            foreach (ILogListener listener in Listeners.ToArray())
             {
-                foreach (ILogListener listener in Listeners.ToArray())
-                {
-                    listener.LogEvent(source, args);
-                }
+                listener.LogEvent(source, args);
             }
         }
     }

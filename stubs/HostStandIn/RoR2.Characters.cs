@@ -1,5 +1,4 @@
 // Stand-in for the game's characters: masters, player controllers, network users' masters and unlock delivery, bodies' runtime parts, teams and minions.
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using UnityEngine;

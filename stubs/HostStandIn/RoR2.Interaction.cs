@@ -1,5 +1,4 @@
 // Stand-in for the game's interactions: interactors, interactables, purchases (item costs), scrappers and blood shrines.
-using System;
 using UnityEngine;
 
 namespace RoR2

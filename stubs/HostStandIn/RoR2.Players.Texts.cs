@@ -1,6 +1,5 @@
 // Stand-in for the players the victory records read: the local user's network user, the profile's file name and unlock event.
 using System;
-using UnityEngine;
 
 namespace RoR2
 {
@@ -17,7 +16,5 @@ namespace RoR2
 
         /// <summary>Raised when a profile gains an unlockable it did not hold.</summary>
         public static event Action<UserProfile, UnlockableDef> onUnlockableGranted;
-
-        private static void RaiseUnlockableGranted(UserProfile profile, UnlockableDef unlockableDef) => onUnlockableGranted?.Invoke(profile, unlockableDef);
     }
 }

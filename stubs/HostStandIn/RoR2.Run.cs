@@ -1,6 +1,5 @@
 // Stand-in for the game's run flow: Run start and destroy, stages, the run stopwatch, difficulty and the fixed update.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 

@@ -2,8 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Linq;
-using RoR2.ContentManagement;
 using RoR2.Skills;
 using UnityEngine;
 
@@ -147,7 +145,7 @@ namespace RoR2
         {
             if (unlockableDef != null && unlocks.Add(unlockableDef.cachedName ?? ""))
             {
-                RaiseUnlockableGranted(this, unlockableDef);
+                onUnlockableGranted?.Invoke(this, unlockableDef);
             }
         }
     }
