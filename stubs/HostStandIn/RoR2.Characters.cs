@@ -1,5 +1,4 @@
 // Stand-in for the game's characters: masters, player controllers, network users' masters and unlock delivery, bodies' runtime parts, teams and minions.
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using UnityEngine;
@@ -255,14 +254,5 @@ namespace RoR2
         {
             stock = maxStock;
         }
-    }
-}
-
-namespace RoR2
-{
-    public partial class AchievementDef
-    {
-        public System.Type type;
-        public System.Type serverTrackerType;
     }
 }
