@@ -493,23 +493,24 @@ namespace Example
         /// <summary>The survivor browser: a 200-high viewport over 20 rows of 40; the player selects row 12 with the gamepad.</summary>
         private static void ScrollSurvivorBrowser()
         {
+            RectTransform Rect(string name, Transform parent, float height, float y)
+            {
+                RectTransform rect = (RectTransform)new GameObject(name, typeof(RectTransform)).transform;
+                rect.SetParent(parent, false);
+                rect.anchorMin = rect.anchorMax = rect.pivot = new Vector2(0.5f, 1f);
+                rect.sizeDelta = new Vector2(400f, height);
+                rect.anchoredPosition = new Vector2(0f, y);
+                return rect;
+            }
+
             GameObject browser = new GameObject("SurvivorBrowser", typeof(RectTransform));
             RectTransform viewport = (RectTransform)browser.transform;
             viewport.sizeDelta = new Vector2(400f, 200f);
             UnityEngine.UI.ScrollRect scroll = browser.AddComponent<UnityEngine.UI.ScrollRect>();
-            RectTransform content = (RectTransform)new GameObject("Rows", typeof(RectTransform)).transform;
-            content.SetParent(viewport, false);
-            content.anchorMin = content.anchorMax = new Vector2(0.5f, 1f);
-            content.pivot = new Vector2(0.5f, 1f);
-            content.sizeDelta = new Vector2(400f, 800f);
+            RectTransform content = Rect("Rows", viewport, 800f, 0f);
             for (int i = 0; i < 20; i++)
             {
-                RectTransform row = (RectTransform)new GameObject("Row " + i, typeof(RectTransform)).transform;
-                row.SetParent(content, false);
-                row.anchorMin = row.anchorMax = new Vector2(0.5f, 1f);
-                row.pivot = new Vector2(0.5f, 1f);
-                row.sizeDelta = new Vector2(400f, 40f);
-                row.anchoredPosition = new Vector2(0f, -40f * i);
+                Rect("Row " + i, content, 40f, -40f * i);
             }
 
             scroll.viewport = viewport;
