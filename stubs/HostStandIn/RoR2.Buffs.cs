@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace RoR2
 {
@@ -49,10 +48,7 @@ namespace RoR2
 
     public partial class CharacterBody
     {
-        // Kept outside the body's fields, so a body copied from a prefab starts without the prefab's buffs.
-        private static readonly ConditionalWeakTable<CharacterBody, Dictionary<BuffIndex, int>> buffTable = new ConditionalWeakTable<CharacterBody, Dictionary<BuffIndex, int>>();
-
-        private Dictionary<BuffIndex, int> buffCounts => buffTable.GetValue(this, _ => new Dictionary<BuffIndex, int>());
+        private readonly Dictionary<BuffIndex, int> buffCounts = new Dictionary<BuffIndex, int>();
 
         /// <summary>The buffs with at least one stack.</summary>
         public BuffIndex[] activeBuffsList => buffCounts.Where(p => p.Value > 0).Select(p => p.Key).ToArray();
@@ -68,6 +64,5 @@ namespace RoR2
                 buffCounts[buffDef.buffIndex] = GetBuffCount(buffDef) + 1;
             }
         }
-
     }
 }
