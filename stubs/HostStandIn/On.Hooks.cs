@@ -29,7 +29,7 @@ namespace On.RoR2
 
         public static event hook_GetLocalizedStringByToken GetLocalizedStringByToken;
 
-        internal static string InvokeGetLocalizedStringByToken(orig_GetLocalizedStringByToken body, global::RoR2.Language self, string token)
+        internal static string Invoke_GetLocalizedStringByToken(global::RoR2.Language self, string token, orig_GetLocalizedStringByToken body)
             => HookChain.Wrap(GetLocalizedStringByToken, body, (hook, inner) => (s, t) => hook(inner, s, t))(self, token);
     }
 }

@@ -10,7 +10,7 @@ namespace RoR2
         public GameObject owner;
         public uint bulletCount = 1;
 
-        public void Fire() => On.RoR2.BulletAttack.Run(this, self => { });
+        public void Fire() => On.RoR2.BulletAttack.Invoke_Fire(this, self => { });
     }
 
     /// <summary>An explosion: every live body within <see cref="radius"/> of <see cref="position"/> that is not on the attacker's team is hit.</summary>
@@ -25,7 +25,7 @@ namespace RoR2
             public int hitCount;
         }
 
-        public Result Fire() => On.RoR2.BlastAttack.Run(this, self => self.CountHits());
+        public Result Fire() => On.RoR2.BlastAttack.Invoke_Fire(this, self => self.CountHits());
 
         private Result CountHits()
         {
@@ -64,7 +64,7 @@ namespace On.RoR2
 
         public static event hook_Fire Fire;
 
-        internal static void Run(global::RoR2.BulletAttack self, orig_Fire body)
+        internal static void Invoke_Fire(global::RoR2.BulletAttack self, orig_Fire body)
             => HookChain.Wrap(Fire, body, (hook, inner) => s => hook(inner, s))(self);
     }
 
@@ -76,7 +76,7 @@ namespace On.RoR2
 
         public static event hook_Fire Fire;
 
-        internal static global::RoR2.BlastAttack.Result Run(global::RoR2.BlastAttack self, orig_Fire body)
+        internal static global::RoR2.BlastAttack.Result Invoke_Fire(global::RoR2.BlastAttack self, orig_Fire body)
             => HookChain.Wrap(Fire, body, (hook, inner) => s => hook(inner, s))(self);
     }
 }

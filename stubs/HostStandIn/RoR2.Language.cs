@@ -55,7 +55,7 @@ namespace RoR2
 
         /// <summary>Runs the On.RoR2.Language.GetLocalizedStringByToken chain around the table lookup.</summary>
         public string GetLocalizedStringByToken(string token)
-            => On.RoR2.Language.InvokeGetLocalizedStringByToken(LookUpToken, this, token);
+            => On.RoR2.Language.Invoke_GetLocalizedStringByToken(this, token, LookUpToken);
 
         private static string LookUpToken(Language self, string token)
         {

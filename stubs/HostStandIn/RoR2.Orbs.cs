@@ -23,7 +23,7 @@ namespace RoR2.Orbs
         }
 
         /// <summary>Runs the AddOrb hook chain; the orb's flight and hit are engine work nothing reads.</summary>
-        public void AddOrb(Orb orb) => On.RoR2.Orbs.OrbManager.Run(this, orb, (self, o) => { });
+        public void AddOrb(Orb orb) => On.RoR2.Orbs.OrbManager.Invoke_AddOrb(this, orb, (self, o) => { });
     }
 }
 
@@ -37,7 +37,7 @@ namespace On.RoR2.Orbs
 
         public static event hook_AddOrb AddOrb;
 
-        internal static void Run(global::RoR2.Orbs.OrbManager self, global::RoR2.Orbs.Orb orb, orig_AddOrb body)
+        internal static void Invoke_AddOrb(global::RoR2.Orbs.OrbManager self, global::RoR2.Orbs.Orb orb, orig_AddOrb body)
             => HookChain.Wrap(AddOrb, body, (hook, inner) => (s, o) => hook(inner, s, o))(self, orb);
     }
 }

@@ -8,7 +8,7 @@ namespace RoR2.Projectile
     {
         public GameObject owner;
 
-        private void Start() => On.RoR2.Projectile.ProjectileController.Run(this, self => { });
+        private void Start() => On.RoR2.Projectile.ProjectileController.Invoke_Start(this, self => { });
     }
 }
 
@@ -31,7 +31,7 @@ namespace On.RoR2.Projectile
 
         public static event hook_Start Start;
 
-        internal static void Run(global::RoR2.Projectile.ProjectileController self, orig_Start body)
+        internal static void Invoke_Start(global::RoR2.Projectile.ProjectileController self, orig_Start body)
             => HookChain.Wrap(Start, body, (hook, inner) => s => hook(inner, s))(self);
     }
 }
