@@ -35,6 +35,9 @@ namespace UniversalSurvivorUnlocks.Tests
             return property != null ? property.GetValue(null) : t.GetMethod(member, all).Invoke(null, args);
         }
 
+        /// <summary>Creates one of the host's objects in this start.</summary>
+        public object NewHostObject(string type, params object[] args) => Activator.CreateInstance(Host.GetType(type, true), args);
+
         public void Dispose() => Unload();
     }
 }

@@ -39,19 +39,25 @@ namespace UniversalSurvivorUnlocks.Tests
         }
 
         [Fact]
-        public void ToggleFlipsTheEntrySavesTheFileAndGatesTheLevel()
+        public void ToggleFlipsTheEntryGatesTheLevelAndTheValueSurvivesARestart()
         {
             ManualLogSource log = new ManualLogSource("toggle-test");
             bool before = UsuLog.ExtendedAuditEnabled;
 
             UsuLog.ToggleExtendedAudit();
             UsuLog.ExtendedAudit(log, "audit while on");
-            string saved = File.ReadAllText(plugin.PluginConfigPath);
+            bool afterRestart;
+            using (FreshStart restart = new FreshStart(plugin.ConfigFolder))
+            {
+                restart.Call("UsuLog", "Initialize", restart.NewHostObject("BepInEx.Configuration.ConfigFile", plugin.PluginConfigPath, true));
+                afterRestart = (bool)restart.Call("UsuLog", "ExtendedAuditEnabled");
+            }
+
             UsuLog.ToggleExtendedAudit();
             UsuLog.ExtendedAudit(log, "audit while off");
 
             Assert.False(before);
-            Assert.Contains("ExtendedAuditLogging = True", saved);
+            Assert.True(afterRestart);
             Assert.Contains("ExtendedAuditLogging = False", File.ReadAllText(plugin.PluginConfigPath));
             Assert.Contains("audit while on", plugin.Lines);
             Assert.DoesNotContain("audit while off", plugin.Lines);
