@@ -99,14 +99,7 @@ namespace UniversalSurvivorUnlocks
 
             if (mode == MissionUnlockMode.Mixed)
             {
-                // The player who completed the mission always takes part.
-                List<NetworkUser> mixed = MixedMissionParticipationTracker.EligibleRecipients(binding);
-                if (completer != null && !mixed.Contains(completer))
-                {
-                    mixed.Add(completer);
-                }
-
-                return mixed;
+                return MixedMissionParticipationTracker.EligibleRecipients(binding);
             }
 
             // Every connected player with an identity, once per identity.
