@@ -1,4 +1,5 @@
-// Stand-in for the game's bullet and blast attacks (with their On hooks), Unity's active scene and physics ray casts in a world without colliders.
+// Stand-in for the game's bullet and blast attacks (with their On hooks), Unity's active scene and physics ray casts against ground the host placed.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -92,10 +93,21 @@ namespace UnityEngine
     {
     }
 
-    /// <summary>Ray casts: the stand-in world has no colliders (no physics), so every ray hits nothing.</summary>
+    /// <summary>
+    /// Ray casts against the level grounds the host placed (<see cref="PlaceGround"/>); with none
+    /// placed, every ray hits nothing. Only the downward rays the plug-in casts are answered.
+    /// </summary>
     public static partial class Physics
     {
+        private static readonly List<float> grounds = new List<float>();
+
         public const int DefaultRaycastLayers = ~(1 << 2);
+
+        /// <summary>Host: places an endless level ground at this height.</summary>
+        public static void PlaceGround(float height) => grounds.Add(height);
+
+        /// <summary>Host: removes the grounds placed so far.</summary>
+        public static void ClearGround() => grounds.Clear();
 
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask, QueryTriggerInteraction queryTriggerInteraction)
             => Raycast(origin, direction, out _, maxDistance, layerMask);
@@ -103,7 +115,7 @@ namespace UnityEngine
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = default;
-            return false;
+            return direction.y < 0f && grounds.Any(height => height <= origin.y && origin.y - height <= maxDistance);
         }
     }
 }

@@ -69,6 +69,10 @@ namespace UniversalSurvivorUnlocks.Tests
             Step(12);
             new BulletAttack { owner = pilot.gameObject, bulletCount = 6 }.Fire();
             new BulletAttack { owner = Body(bob).gameObject, bulletCount = 40 }.Fire();
+            // Hovering just above the ground is not flying.
+            Physics.PlaceGround(pilot.corePosition.y - 2f);
+            new BulletAttack { owner = pilot.gameObject, bulletCount = 3 }.Fire();
+            Physics.ClearGround();
             string afterShots = AH64CampaignTracker.BuildProgressText();
             new BulletAttack { owner = pilot.gameObject, bulletCount = 500 }.Fire();
             Launch(pilot, "HellfireMissile(Clone)");

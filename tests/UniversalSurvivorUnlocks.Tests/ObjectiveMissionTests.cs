@@ -154,6 +154,10 @@ namespace UniversalSurvivorUnlocks.Tests
             Kill(loader, Monster("WispBody", airborne: true));
             Grapple(loader);
             Kill(loader, Monster("WispBody"));
+            CharacterBody hovering = Monster("WispBody", airborne: true);
+            Physics.PlaceGround(hovering.corePosition.y - 1f);
+            Kill(loader, hovering);
+            Physics.ClearGround();
             Kill(loader, Monster("ObjLemurianBody", airborne: true));
             Kill(loader, Monster("WispBody", airborne: true));
             double counted = Progress(alice, "HornetBody", mission);
