@@ -33,6 +33,7 @@ namespace BepInEx
     {
         protected BaseUnityPlugin()
         {
+            R2API.LanguageAPI.SetHooks();
             BepInPlugin info = (BepInPlugin)Attribute.GetCustomAttribute(GetType(), typeof(BepInPlugin));
             string guid = info?.GUID ?? GetType().FullName;
             Config = new ConfigFile(Path.Combine(Paths.ConfigPath, guid + ".cfg"), true);

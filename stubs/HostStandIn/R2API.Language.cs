@@ -16,7 +16,6 @@ namespace R2API
         /// <summary>Adds a token for a language; a token already added for that language keeps its first value.</summary>
         public static void Add(string key, string value, string language)
         {
-            Hook();
             Dictionary<string, string> table = Table(customTokens, language);
             if (!table.ContainsKey(key))
             {
@@ -27,7 +26,6 @@ namespace R2API
         /// <summary>An overlay wins over the game's and the added tokens; a later overlay replaces an earlier one.</summary>
         public static LanguageOverlay AddOverlay(string key, string value, string language)
         {
-            Hook();
             Table(overlayTokens, language)[key] = value;
             return new LanguageOverlay();
         }
@@ -44,8 +42,8 @@ namespace R2API
             return table;
         }
 
-        /// <summary>R2API hooks the lookup the first time a token is added.</summary>
-        private static void Hook()
+        /// <summary>R2API's set-hooks stage: the chain loader starts R2API before the plug-ins that depend on it.</summary>
+        internal static void SetHooks()
         {
             if (hooked)
             {

@@ -237,7 +237,7 @@ namespace RoR2
         public int maxStock { get; set; } = 1;
         public CharacterBody characterBody => GetComponent<CharacterBody>();
 
-        /// <summary>The host fires the skill: one stock is spent (when it has stock) and the body is told.</summary>
+        /// <summary>The host fires the skill: its SkillDef's stockToConsume is spent (when it has stock) and the body is told.</summary>
         public bool ExecuteIfReady()
         {
             if (stock <= 0)
@@ -245,7 +245,7 @@ namespace RoR2
                 return false;
             }
 
-            stock--;
+            stock -= skillDef?.stockToConsume ?? 1;
             characterBody?.OnSkillActivated(this);
             return true;
         }

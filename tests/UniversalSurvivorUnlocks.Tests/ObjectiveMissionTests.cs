@@ -178,7 +178,7 @@ namespace UniversalSurvivorUnlocks.Tests
             CharacterBody loader = Body(alice);
             GenericSkill hook = loader.skillLocator.secondary;
 
-            hook.stock = 2;
+            hook.skillDef.stockToConsume = 0;
             hook.ExecuteIfReady();
             hook.stock--;
             Step(0.1f);

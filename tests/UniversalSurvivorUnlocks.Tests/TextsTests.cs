@@ -134,14 +134,17 @@ namespace UniversalSurvivorUnlocks.Tests
         }
 
         [Fact]
-        public void EncounterGateStaysClosedUntilTheCaptainBroadcast()
+        public void EncounterGatesStayClosedUntilTheCaptainBroadcastAndTheSurvivorsWin()
         {
             string beforeBroadcast;
             string afterBroadcast;
+            string bayonettaBefore;
+            string bayonettaAfter;
             using (new Player("texts-scout", "ScoutBody"))
             {
                 GameOver("ObliterationEnding");
                 beforeBroadcast = Language.GetString("KENKO_SCOUT_LORE");
+                bayonettaBefore = Language.GetString("PSYCHE_BAYO_LORE");
             }
 
             using (new Player("texts-scout", "CaptainBody"))
@@ -150,10 +153,18 @@ namespace UniversalSurvivorUnlocks.Tests
                 afterBroadcast = Language.GetString("KENKO_SCOUT_LORE");
             }
 
+            using (new Player("texts-scout", "BayoBody"))
+            {
+                GameOver("MainEnding");
+                bayonettaAfter = Language.GetString("PSYCHE_BAYO_LORE");
+            }
+
             Assert.Contains("...position established...", beforeBroadcast);
             Assert.DoesNotContain("position established", afterBroadcast);
             Assert.DoesNotContain("Locked", afterBroadcast);
             Assert.True(afterBroadcast.Length > 1000);
+            Assert.StartsWith("<color=#888888>[CORRUPTED FILE — SIGNAL INTERFERENCE]</color>", bayonettaBefore);
+            Assert.StartsWith("<size=22><b>Bayonetta — Log I: An Audience Without Angels</b></size>", bayonettaAfter);
         }
 
         [Fact]
