@@ -31,8 +31,8 @@ namespace UniversalSurvivorUnlocks
             RegisterSurvivorTexts(survivors);
             TheEndAchievementLocalization.Register(Logger);
             HunkLoreRouteStore.RegisterNativeLoreHook(Logger);
-            SurvivorUnlockManager.RegisterChallengeAchievements(Logger);
             RunAnalysisPipeline(profiles, survivors);
+            SurvivorUnlockManager.RegisterChallengeAchievements(Logger);
             // No legacy presets are made: the validator reports the registry entries without one.
             MissionAuthorityIntegrityValidator.Validate(Logger, BuiltInMissionPresetCatalog.GetOfficial(), new List<MissionPreset>());
             PersistenceMigrationAuditService.Audit(Logger);

@@ -24,6 +24,7 @@ namespace UniversalSurvivorUnlocks.Tests
 
             Assert.True(DeterministicMissionGeneratorService.TryPreviewForBody("AnalysisArcherBody", nonce, out GeneratedMissionCandidate first));
             Assert.True(DeterministicMissionGeneratorService.TryPreviewForBody("AnalysisArcherBody", nonce, out GeneratedMissionCandidate second));
+            AchievementDef achievement = AchievementManager.allAchievementDefs.Single(d => d.identifier == "USU_AnalysisArcherBody_UNLOCK");
             Assert.Equal("GeneratedMission", (string)challenge["type"]);
             Assert.Equal("Generated", (string)challenge["missionConfig"]["source"]);
             Assert.False(string.IsNullOrWhiteSpace((string)challenge["name"]));
@@ -33,6 +34,7 @@ namespace UniversalSurvivorUnlocks.Tests
             Assert.Equal((string)challenge["parameters"]["generatedMissionId"], first.CandidateId);
             Assert.Equal(first.CandidateId, second.CandidateId);
             Assert.Equal(first.Parameters.Amount, second.Parameters.Amount);
+            Assert.Equal(SurvivorUnlockManager.FindSurvivorDef("AnalysisArcherBody").unlockableDef.cachedName, achievement.unlockableRewardIdentifier);
         }
 
         [Fact]

@@ -24,8 +24,8 @@ namespace UniversalSurvivorUnlocks.Tests
             {
                 "[MISSION LIBRARY] Presets:", "[USU] Plug-in iniciado.", "[USU] Contenido del juego cargado.",
                 "[SURVIVOR CATALOG] Survivors instalados:", "[SURVIVORS JSON] Survivors.json listo", "[LOCALIZATION] Textos de supervivientes registrados:",
-                "[ACHIEVEMENTS] Logros de desafíos registrados:", "[MISSION PROFILE] Perfiles construidos", "[LOCAL POWER] G4 construido",
-                "[GENERATED MISSION] G7 construido", "[MISSION AUTHORITY] Integridad final", "[PERSISTENCE MIGRATION] C5 OK"
+                "[MISSION PROFILE] Perfiles construidos", "[LOCAL POWER] G4 construido", "[GENERATED MISSION] G7 construido",
+                "[ACHIEVEMENTS] Logros de desafíos registrados:", "[MISSION AUTHORITY] Integridad final", "[PERSISTENCE MIGRATION] C5 OK"
             };
             List<string> lines = plugin.Lines.ToList();
             int[] at = steps.Select(step => lines.FindIndex(l => l.StartsWith(step))).ToArray();
