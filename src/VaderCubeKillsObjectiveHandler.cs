@@ -275,7 +275,10 @@ namespace UniversalSurvivorUnlocks
                 // When the cube belongs to another player, that owner is recorded alongside the
                 // killer's progress.
                 if (cube.CubeOwner != owner)
+                {
                     MissionContributionLedger.RecordValidatedVaderCubeOwner(binding, result, cube.CubeOwner);
+                    MixedMissionParticipationTracker.RecordVaderCubeOwner(binding, result, cube.CubeOwner);
+                }
                 GenericMissionDispatcher.HandleProgressResult(binding, result, "Mercenary: muerte dentro del RadialForce del Cubo", user, report.victimBody);
             }
         }

@@ -257,7 +257,7 @@ namespace UniversalSurvivorUnlocks.Tests
         [Fact]
         public void VaderCountsKillsInsideTheClampedRadiusWhenKillerAndOwnerHoldTheCrystals()
         {
-            MissionDefinition mission = GiveMission("DarthVaderBody", "VaderCubeKills", 2, new JObject { ["requiredItemCount"] = 10 });
+            MissionDefinition preset = SurvivorJsonManager.GetEntryAnywhere("DarthVaderBody").Challenge.Mission;
             NetworkUser alice = Player("VaderAlice", "MercBody");
             NetworkUser bob = Player("VaderBob", "MercBody");
             Run.Begin();
@@ -267,17 +267,21 @@ namespace UniversalSurvivorUnlocks.Tests
             HoldCube(killer, 9);
             Cube(owner, Vector3.zero, 75f);
 
-            Kill(owner, Monster(position: new Vector3(50f, 0f, 0f)));
-            Kill(owner, Monster(position: new Vector3(70f, 0f, 0f)));
             Kill(killer, Monster(position: new Vector3(5f, 0f, 0f)));
-            double bobsBefore = Progress(bob, "DarthVaderBody", mission);
+            double withNineCrystals = Progress(bob, "DarthVaderBody", preset);
             Give(killer, "NearbyDamageBonus", 1);
-            Kill(killer, Monster(position: new Vector3(5f, 0f, 0f)));
-            double[] counted = { Progress(alice, "DarthVaderBody", mission), bobsBefore, Progress(bob, "DarthVaderBody", mission) };
-            Kill(owner, Monster(position: new Vector3(0f, 0f, 20f)));
+            Kill(killer, Monster(position: new Vector3(70f, 0f, 0f)));
+            Kill(killer, Monster(position: new Vector3(50f, 0f, 0f)));
+            double counted = Progress(bob, "DarthVaderBody", preset);
+            for (int kill = 1; kill < 66; kill++)
+            {
+                Kill(killer, Monster(position: new Vector3(5f, 0f, 0f)));
+            }
+
             Finish(alice, bob);
 
-            Assert.Equal(new[] { 1d, 0d, 1d }, counted);
+            Assert.Equal(new[] { 0d, 1d }, new[] { withNineCrystals, counted });
+            Assert.True(HasSurvivor(bob, "DarthVaderBody"));
             Assert.True(HasSurvivor(alice, "DarthVaderBody"));
         }
 
