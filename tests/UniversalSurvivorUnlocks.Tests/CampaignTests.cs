@@ -9,7 +9,7 @@ using static UniversalSurvivorUnlocks.Tests.RuntimeKit;
 
 namespace UniversalSurvivorUnlocks.Tests
 {
-    /// <summary>J29 and J30: the AH-64 and Celestial War Tank campaigns across runs and starts, and the rules of their files.</summary>
+    /// <summary>The AH-64 and Celestial War Tank campaigns across runs and starts, and the rules of their files.</summary>
     [Collection("Plugin")]
     public sealed class CampaignTests
     {

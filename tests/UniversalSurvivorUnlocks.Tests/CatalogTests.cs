@@ -36,7 +36,7 @@ namespace UniversalSurvivorUnlocks.Tests
             new SurvivorInfo { BodyName = body, DisplayName = body, ContentPackIdentifier = pack, IsModded = true, Status = SurvivorStatus.Available };
 
         [Fact]
-        public void J3_StartWritesEachInstalledSurvivorToSurvivorsJson()
+        public void StartWritesEachInstalledSurvivorToSurvivorsJson()
         {
             JObject file = SurvivorsJson;
             JObject vanilla = (JObject)file["availableSurvivors"]["CatalogVanillaBody"];
@@ -76,7 +76,7 @@ namespace UniversalSurvivorUnlocks.Tests
         }
 
         [Fact]
-        public void J4_OfficialEntryIsGovernedByUsuAndTargetsItsPreset()
+        public void OfficialEntryIsGovernedByUsuAndTargetsItsPreset()
         {
             MissionProviderSelectionState official = MissionProviderSelectionPolicy.ResolveFromStoredEntry(SurvivorJsonManager.GetEntryAnywhere("SonicBody"));
             MissionProviderSelectionState modded = MissionProviderSelectionPolicy.ResolveFromStoredEntry(SurvivorJsonManager.GetEntryAnywhere("CatalogModdedBody"));
@@ -89,7 +89,7 @@ namespace UniversalSurvivorUnlocks.Tests
         }
 
         [Fact]
-        public void J5_InstalledOfficialSurvivorGetsItsChallengeAndTheValidatorReports()
+        public void InstalledOfficialSurvivorGetsItsChallengeAndTheValidatorReports()
         {
             JObject challenge = (JObject)SurvivorsJson["availableSurvivors"]["SonicBody"]["challenge"];
 

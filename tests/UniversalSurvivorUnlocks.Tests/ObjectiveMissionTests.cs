@@ -11,7 +11,7 @@ using static UniversalSurvivorUnlocks.Tests.RuntimeKit;
 namespace UniversalSurvivorUnlocks.Tests
 {
     /// <summary>
-    /// J22–J28: each survivor-specific objective counts the events its handler describes, refuses
+    /// Each survivor-specific objective counts the events its handler describes, refuses
     /// the others, and completing it unlocks the survivor.
     /// </summary>
     [Collection("Plugin")]

@@ -7,7 +7,7 @@ using static UniversalSurvivorUnlocks.Tests.RuntimeKit;
 
 namespace UniversalSurvivorUnlocks.Tests
 {
-    /// <summary>J15–J21 and J33: missions bound at run start, advanced by the host's events, completed and unlocked.</summary>
+    /// <summary>Missions bound at run start, advanced by the host's events, completed and unlocked.</summary>
     [Collection("Plugin")]
     public sealed class RuntimeMissionTests
     {
@@ -81,31 +81,31 @@ namespace UniversalSurvivorUnlocks.Tests
             CharacterBody body = Body(alice);
             Inventory inventory = alice.master.inventory;
 
-            // UseSkill (J17): two activations.
+            // UseSkill: two activations.
             body.skillLocator.primary.ExecuteIfReady();
             body.skillLocator.primary.RestoreStock();
             body.skillLocator.primary.ExecuteIfReady();
-            // Heal (J18): after the skill uses, 30 lands, then 30 of 50 (capped at full health);
+            // Heal: after the skill uses, 30 lands, then 30 of 50 (capped at full health);
             // regeneration does not count.
             body.healthComponent.health = 40f;
             body.healthComponent.Heal(30f, default(ProcChainMask));
             body.healthComponent.Heal(50f, default(ProcChainMask));
             body.healthComponent.health = 90f;
             body.healthComponent.Heal(5f, default(ProcChainMask), false);
-            // InteractWithTarget (J19): two purchases at shrine A and one at shrine B.
+            // InteractWithTarget: two purchases at shrine A and one at shrine B.
             GameObject shrineA = BloodShrine();
             GameObject shrineB = BloodShrine();
             body.GetComponent<Interactor>().AttemptInteraction(shrineA);
             body.GetComponent<Interactor>().AttemptInteraction(shrineA);
             body.GetComponent<Interactor>().AttemptInteraction(shrineB);
-            // ConsumeItemOnInteraction (J20): a lockbox taking two keys.
+            // ConsumeItemOnInteraction: a lockbox taking two keys.
             inventory.GiveItemPermanent(ItemCatalog.FindItemIndex("RtKey"), 3);
             GameObject lockbox = new GameObject("RtLockbox");
             PurchaseInteraction purchase = lockbox.AddComponent<PurchaseInteraction>();
             purchase.costItem = ItemCatalog.FindItemIndex("RtKey");
             purchase.cost = 2;
             body.GetComponent<Interactor>().AttemptInteraction(lockbox);
-            // ScrapItems (J21): four trinkets scrapped.
+            // ScrapItems: four trinkets scrapped.
             ItemIndex trinket = ItemCatalog.FindItemIndex("RtTrinket");
             inventory.GiveItemPermanent(trinket, 4);
             ScrapperController scrapper = new GameObject("Scrapper").AddComponent<ScrapperController>();

@@ -6,7 +6,7 @@ using static UniversalSurvivorUnlocks.Tests.RuntimeKit;
 
 namespace UniversalSurvivorUnlocks.Tests
 {
-    /// <summary>The rules J15 rests on: conditions, prerequisites, reset scopes, recipients, who may earn.</summary>
+    /// <summary>The rules the runtime missions rest on: conditions, prerequisites, reset scopes, recipients, who may earn.</summary>
     [Collection("Plugin")]
     public sealed class RuntimeRuleTests
     {
