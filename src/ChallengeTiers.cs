@@ -7,7 +7,7 @@ namespace UniversalSurvivorUnlocks
     /// <summary>
     /// Resolves a survivor challenge only from already-calculated local power.
     ///
-    /// G5 uses the powerAssessments (LocalPowerTier -> LocalPowerScore)
+    /// The challenge tier uses the powerAssessments (LocalPowerTier -> LocalPowerScore)
     /// and semantic profile as its input. Community evidence may shift the
     /// effective power by at most one band, and only counts as integrated when
     /// it comes from at least two independent sources.
@@ -219,7 +219,7 @@ namespace UniversalSurvivorUnlocks
     }
 
     /// <summary>
-    /// In-memory index for local G5 ChallengeTierAssessments,
+    /// In-memory index for local ChallengeTierAssessments,
     /// looked up by target id or body name.
     /// </summary>
     public static class ChallengeTierService
@@ -261,8 +261,8 @@ namespace UniversalSurvivorUnlocks
         }
 
         /// <summary>
-        /// Rebuild from the G4 power assessments. Community tiers remain
-        /// inputs to the resolver, never the tier resolved by G5.
+        /// Rebuild from the local power assessments. Community tiers remain
+        /// inputs to the resolver, never the tier resolved here.
         /// </summary>
         public static void Rebuild(
             IReadOnlyList<LocalPowerAssessment> powerAssessments)

@@ -5,7 +5,7 @@ using System.Globalization;
 namespace UniversalSurvivorUnlocks
 {
     /// <summary>
-    /// Builds deterministic, temporary mission blueprints from G6 compatibility.
+    /// Builds deterministic, temporary mission blueprints from the mission template compatibility.
     ///
     /// Only families that can be materialized at runtime and that do not require
     /// target usage are considered. Authored missions override the generated ones.

@@ -6,8 +6,8 @@ using Newtonsoft.Json.Linq;
 namespace UniversalSurvivorUnlocks
 {
     /// <summary>
-    /// G7 coordinator: one generated candidate per modded survivor without an original unlock,
-    /// from its G6 assessments and the nonce stored with its generated mission in Survivors.json
+    /// Generation coordinator: one generated candidate per modded survivor without an original unlock,
+    /// from its template compatibility assessments and the nonce stored with its generated mission in Survivors.json
     /// (empty for a first generation), so the same survivor and nonce give the same mission.
     /// </summary>
     public static class DeterministicMissionGeneratorService
@@ -26,7 +26,7 @@ namespace UniversalSurvivorUnlocks
         }
 
         /// <summary>
-        /// Regenerates every candidate from the current G6 index and the stored nonces. False when
+        /// Regenerates every candidate from the current compatibility index and the stored nonces. False when
         /// Initialize never ran.
         /// </summary>
         public static bool RebuildCurrent()

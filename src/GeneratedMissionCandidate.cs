@@ -1,7 +1,7 @@
 namespace UniversalSurvivorUnlocks
 {
     /// <summary>
-    /// One generated mission blueprint for one survivor (G7): the chosen family, the seed that
+    /// One generated mission blueprint for one survivor: the chosen family, the seed that
     /// chose it, its scores and its parameter plan.
     /// </summary>
     public sealed class GeneratedMissionCandidate

@@ -1,7 +1,7 @@
 namespace UniversalSurvivorUnlocks
 {
     /// <summary>
-    /// The tunable numbers of a generated mission (G7): objective kind, amount, reset scope and
+    /// The tunable numbers of a generated mission: objective kind, amount, reset scope and
     /// limits, as DeterministicMissionGenerator plans them for the candidate's tier.
     /// </summary>
     public sealed class GeneratedMissionParameterPlan

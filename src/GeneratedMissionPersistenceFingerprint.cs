@@ -112,7 +112,7 @@ namespace UniversalSurvivorUnlocks
                 mission.Remove("usuPresetId");
                 // Los snapshots Custom son copias derivadas de la misión del
                 // template y se regeneran durante el startup. Deben aceptar la
-                // configuración actual en vez de bloquear la migración G8.
+                // configuración actual en vez de bloquear la migración.
                 mission.Remove("customMission");
                 mission.Remove("customMissionSnapshot");
                 mission.Remove("generatedMission");

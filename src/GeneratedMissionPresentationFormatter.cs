@@ -12,7 +12,7 @@ using UnityEngine.Events;
 namespace UniversalSurvivorUnlocks
 {
     /// <summary>
-    /// Aplica el formato canónico de presentación previsto en F3 para misiones Generated.
+    /// Aplica el formato canónico de presentación para misiones Generated.
     /// Esta visualización no altera misión, progreso, guardado ni detección de contexto.
     /// </summary>
     public static class GeneratedMissionPresentationFormatter

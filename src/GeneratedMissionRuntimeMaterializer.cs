@@ -223,7 +223,7 @@ namespace UniversalSurvivorUnlocks
                     MissionConfiguration config = entry.Challenge.MissionConfig ?? new MissionConfiguration();
                     entry.Challenge.MissionConfig = config;
 
-                    // G14: guardar el owner real de Generated antes de exponer el slot Generated.
+                    // Guardar el owner real de Generated antes de exponer el slot Generated.
                     // Esto mantiene Mercy/Commando/etc. cuando convivan un desbloqueo original y Generated.
                     MissionProviderSlotStore.CaptureActiveSlots(entry.Challenge);
 

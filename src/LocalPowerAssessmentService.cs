@@ -5,7 +5,7 @@ using BepInEx.Logging;
 namespace UniversalSurvivorUnlocks
 {
     /// <summary>
-    /// G4: builds each survivor's LocalPowerAssessment from its mission profile. Body stats,
+    /// Builds each survivor's LocalPowerAssessment from its mission profile. Body stats,
     /// the skills' quantified magnitudes (SkillMagnitudeAnalyzer), the indirect power signals
     /// they imply and the profile's capabilities give a local power score anchored at 100 (the
     /// reference survivor); community evidence (CommunityPowerCatalog) only resolves a delta

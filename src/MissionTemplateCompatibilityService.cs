@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace UniversalSurvivorUnlocks
 {
     /// <summary>
-    /// Coordinador de la compatibilidad mission-template G6 Phase 1.
+    /// Coordinador de la compatibilidad mission-template.
     /// Conserva una lectura consistente de la evaluacion reconstruida desde
     /// los perfiles de survivors y la intencion de tier de challenge. No
     /// elige candidatos finales, resuelve targets, genera pickups, evalua

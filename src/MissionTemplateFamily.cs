@@ -1,7 +1,7 @@
 namespace UniversalSurvivorUnlocks
 {
     /// <summary>
-    /// Mission template families scored by G6. The numbers follow the resolver's order and feed
+    /// Mission template families scored by the compatibility resolver. The numbers follow the resolver's order and feed
     /// the generator's sort and fingerprint, so they must not change.
     /// </summary>
     public enum MissionTemplateFamily

@@ -7,9 +7,9 @@ using System.Collections.Generic;
 namespace UniversalSurvivorUnlocks
 {
     /// <summary>
-    /// Etapa 1 del redesign de misiones: compatibilidad de persistencia.
+    /// Compatibilidad de persistencia de las misiones.
     /// Esta clase no ejecuta misiones ni decide recompensas; sólo protege el
-    /// archivo y deja el estado suficiente para que los Triggers B/C/D
+    /// archivo y deja el estado suficiente para que los pasos siguientes
     /// puedan hacerse sobre un modelo consistente.
     /// </summary>
     public static class SurvivorPersistenceCompatibility
