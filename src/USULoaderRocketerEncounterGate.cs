@@ -70,10 +70,12 @@ internal static class USULoaderRocketerEncounterGate
         // A null original becomes empty, so the result then starts with the blank lines before the
         // title.
         var t = original ?? "";
-        // If either language's unlocked title is already in the text, return it unchanged so a
-        // second call doesn't append the entry again.
+        // If either language's title, locked or unlocked, is already in the text, return it
+        // unchanged so a second call doesn't append the entry again.
         if (t.IndexOf("Una cuestión de altura", StringComparison.OrdinalIgnoreCase) >= 0 ||
-            t.IndexOf("A Matter of Height", StringComparison.OrdinalIgnoreCase) >= 0)
+            t.IndexOf("A Matter of Height", StringComparison.OrdinalIgnoreCase) >= 0 ||
+            t.IndexOf("Diario III — [DATOS DAÑADOS]", StringComparison.OrdinalIgnoreCase) >= 0 ||
+            t.IndexOf("Log III — [CORRUPTED DATA]", StringComparison.OrdinalIgnoreCase) >= 0)
             return t;
 
         var title = IsLoaderIIIUnlocked()

@@ -115,6 +115,13 @@ namespace UniversalSurvivorUnlocks.Tests
                 Assert.Equal(1, Count(spanish[1], "Diario II —"));
                 Assert.Equal(1, Count(spanish[1], "Diario III —"));
             }
+
+            using (new Player("texts-loader", "LoaderBody"))
+            {
+                string loader = InSpanish(() => Language.GetString("LOADERBODY_LORE"));
+
+                Assert.Equal(1, Count(loader, "Diario III — [DATOS DAÑADOS]"));
+            }
         }
 
         [Fact]
